@@ -32,8 +32,12 @@ namespace SOLRIFEN.Log
 		//
 		// 摘要:
 		//     Fatal 级别。
-		Fatal 
-		
+		Fatal,
+		// Names other callers give the same levels.
+		Trace = Debug,
+		Information = Info, info = Info, General = Info, Normal = Info, Business = Info, Message = Info, ShowMessageBox = Info,
+		Caution = Warn
+
 	}
 
 	public class Common

@@ -30,6 +30,14 @@ namespace SOLRIFEN.Log
 		}
 
 
+		/// <summary>
+		/// The four-argument form the main window calls writes at Info level.
+		/// </summary>
+		public static void Write(string strUserName,string strSystem,string strFunc,string Message)
+		{
+			WriteLogFile(strUserName,strSystem,strFunc,Message,MessageLevel.Info);
+		}
+
 		public static void Write(string strUserName,string strSystem,string strFunc,Exception ex,MessageLevel objLevel)
 		{
 			WriteLogFile(strUserName,strSystem,strFunc,ex,objLevel);

@@ -224,15 +224,7 @@ namespace SOLRIFEN.Utility
 		/// <summary>The temporary documents; filePath is the file's full path.</summary>
 		public static List<SOLRIFEN_FileList> getTempFile(ConnInfo cnn, int filter)
 		{
-			List<SOLRIFEN_FileList> list = new List<SOLRIFEN_FileList>();
-			foreach (DataRow r in Db.Query(Docs(cnn), "select * from [tblTempFile] order by ID").Rows)
-				list.Add(new SOLRIFEN_FileList
-				{
-					id = Db.Int(r["ID"]), fileName = Convert.ToString(r["FileName"]), fileType = Convert.ToString(r["FileType"]),
-					fileSize = Convert.ToInt64(r["FileSize"]), filePath = Convert.ToString(r["FilePath"]),
-					modifyDate = Db.Date(r["ModifyDate"]), fileCreateDate = Db.Date(r["FileCreateDate"]), accessDate = Db.Date(r["AccessDate"])
-				});
-			return list;
+			return Entries(Db.Query(Docs(cnn), "select * from [tblTempFile] order by ID"));
 		}
 
 		/// <summary>Empties the tidy-up work table.</summary>
@@ -244,13 +236,20 @@ namespace SOLRIFEN.Utility
 		/// <summary>The entries of the tidy-up work table that share their MD5 with another, grouped.</summary>
 		public static List<SOLRIFEN_FileList> solrifen_fileTranAlikeQuery(ConnInfo cnn)
 		{
+			return Entries(Db.Query(Docs(cnn), "select * from [tblFileTran] where MD5 in (select MD5 from [tblFileTran] group by MD5 having count(*) > 1) order by MD5, ID"));
+		}
+
+		/// <summary>Rows of the temporary and tidy-up tables; filePath as stored.</summary>
+		static List<SOLRIFEN_FileList> Entries(DataTable t)
+		{
 			List<SOLRIFEN_FileList> list = new List<SOLRIFEN_FileList>();
-			foreach (DataRow r in Db.Query(Docs(cnn), "select * from [tblFileTran] where MD5 in (select MD5 from [tblFileTran] group by MD5 having count(*) > 1) order by MD5, ID").Rows)
+			foreach (DataRow r in t.Rows)
 				list.Add(new SOLRIFEN_FileList
 				{
 					id = Db.Int(r["ID"]), fileName = Convert.ToString(r["FileName"]), fileType = Convert.ToString(r["FileType"]),
-					fileSize = Convert.ToInt64(r["FileSize"]), filePath = Convert.ToString(r["FilePath"]),
-					modifyDate = Db.Date(r["ModifyDate"]), accessDate = Db.Date(r["AccessDate"]), createDate = Db.Date(r["CreateDate"])
+					fileSize = Convert.ToInt64(r["FileSize"]), filePath = Convert.ToString(r["FilePath"]), modifyDate = Db.Date(r["ModifyDate"]),
+					accessDate = Db.Date(r["AccessDate"]), createDate = t.Columns.Contains("CreateDate") ? Db.Date(r["CreateDate"]) : null,
+					fileCreateDate = t.Columns.Contains("FileCreateDate") ? Db.Date(r["FileCreateDate"]) : null
 				});
 			return list;
 		}

@@ -27,6 +27,16 @@ namespace SOLRIFEN.Tests
             }
         }
 
+        public static System.Data.DataTable Query(System.Data.IDbConnection c, string sql)
+        {
+            var cmd = c.CreateCommand();
+            cmd.CommandText = sql;
+            var t = new System.Data.DataTable();
+            using (var r = cmd.ExecuteReader())
+                t.Load(r);
+            return t;
+        }
+
         public static string Jet(string file)
         {
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";Jet OLEDB:Database Password=";

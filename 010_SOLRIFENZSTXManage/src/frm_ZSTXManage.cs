@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using System.Collections.Generic;
 
 using SOLRIFEN.Entity;

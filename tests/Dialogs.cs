@@ -6,14 +6,22 @@ using System.Windows.Forms;
 namespace SOLRIFEN.Tests
 {
     /// <summary>
-    /// Answers the message boxes a window opens while a test drives it: each one is closed as soon
-    /// as it shows, and its text is kept for the test to check.
+    /// Answers the dialogs a window opens while a test drives it: each message box is closed as
+    /// soon as it shows, and its text is kept for the test to check; a window of a type the test
+    /// names is handed to the test's action once.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
         readonly Timer timer = new Timer { Interval = 50 };
         readonly Form[] before;
         public readonly List<string> Texts = new List<string>();
+        readonly Dictionary<Type, Action<Form>> actions = new Dictionary<Type, Action<Form>>();
+        readonly HashSet<Form> handled = new HashSet<Form>();
+
+        public void On<T>(Action<T> action) where T : Form
+        {
+            actions[typeof(T)] = f => action((T)f);
+        }
 
         public Dialogs()
         {
@@ -25,6 +33,12 @@ namespace SOLRIFEN.Tests
                     {
                         Texts.Add(Message(f));
                         f.Close();
+                    }
+                    else if (f.Visible && actions.ContainsKey(f.GetType()) && handled.Add(f))
+                    {
+                        Action<Form> act = actions[f.GetType()];
+                        actions.Remove(f.GetType());
+                        act(f);
                     }
             };
             timer.Start();

@@ -7,11 +7,9 @@ using System.Data;
 using System.Drawing;
 using System.Collections;
 using Word = Microsoft.Office.Interop.Word;
-using DBDAO;
 using SOLRIFEN.DBCommon;
 using SOLRIFEN.FormBase;
 using Crownwood.DotNetMagic.Controls;
-using SOLRIFEN.SysControl;
 namespace SOLRIFEN.FileSeach
 {
     public class FrmFileList : BaseForm

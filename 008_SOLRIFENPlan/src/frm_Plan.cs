@@ -374,7 +374,7 @@ namespace SOLRIFEN.Plan
             this.treeControl1.SelectedNode.BeginEdit();
         }
 
-        private void treeControl1_AfterLabelEdit(TreeControl tc, LabelEditEventArgs e)
+        private void treeControl1_AfterLabelEdit(TreeControl tc, Crownwood.DotNetMagic.Controls.LabelEditEventArgs e)
         {
             //择编辑计划本名称
             if (e.Label != null)

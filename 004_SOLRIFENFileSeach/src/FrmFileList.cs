@@ -515,7 +515,7 @@ namespace SOLRIFEN.FileSeach
 
                 // Written to the process's current working directory. XmlDocument.Save replaces
                 // any existing ImportFiles.xml.
-                string strFilePath = Directory.GetCurrentDirectory() + "\\ImportFiles.xml";
+                string strFilePath = Application.StartupPath + "\\ImportFiles.xml";
                 doc.Save(strFilePath);
             }
 

@@ -110,7 +110,7 @@ namespace SOLRIFEN.FileSeach
 			}
 		}
 
-		private void btnOK_Click(object sender, EventArgs e)
+		protected virtual void btnOK_Click(object sender, EventArgs e)
 		{
 			if (fileList.Count == 0)
 				Search();

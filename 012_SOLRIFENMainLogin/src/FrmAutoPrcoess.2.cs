@@ -20,6 +20,7 @@ namespace SOLRIFEN.MainLogin
     public class FrmAutoPrcoess : SOLRIFEN.FormBase.BaseForm
     {
         public Form parentForm;
+        public System.Windows.Forms.Label msgStop_1, msgStop_2, msgStop_3, msgStop_4;
         private string selectPath;
         private int selectFolderID;
         private Hashtable hasFolder;

@@ -4,9 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Menus;
 using System.Diagnostics;
 using System.IO;
 
@@ -14,7 +11,6 @@ using System.Resources;
 
 using SOLRIFEN.Utility;
 using SOLRIFEN.Common;
-using SOLRIFEN.Common.Xml;
 using SOLRIFEN.DBCommon;
 using SOLRIFEN.Entity;
 using System.Data.SqlClient;

@@ -13,14 +13,12 @@ using System.Diagnostics;
 using SOLRIFEN.ZSTXManage;
 using SOLRIFEN.FileDiff;
 using SOLRIFEN.FileSeach;
-using SOLRIFEN.MainLogin.UserRegister;
 using Microsoft.VisualBasic.FileIO;
 using System.Drawing;
 using SOLRIFEN.MailProject ;
 using WordNamespaceObj = Microsoft.Office.Interop.Word;
 using WckNamespaceObj = Microsoft.Office.Core;
 using SOLRIFEN.Plan;
-using SOLRIFEN.FormBase.Common;
 
 namespace SOLRIFEN.MainLogin
 {

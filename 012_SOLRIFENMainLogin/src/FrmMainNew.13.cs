@@ -9,22 +9,15 @@ using System.Windows.Forms;
 using System.Xml;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Docking;
 using System.Net.NetworkInformation;
 
 //计划
-using Plan;
 
 //工作流
-using ZSTXManage;
 
 //文档比较
-using FileDiff;
-using MailProject;
 using SOLRIFEN.Utility;
 using SOLRIFEN.FileSeach;
-using IrisSkin2;
 using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
 namespace SOLRIFEN.MainLogin
 {

@@ -7,19 +7,11 @@ using System.Xml.Serialization;
 using Word = Microsoft.Office.Interop.Word;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Excel = Microsoft.Office.Interop.Excel;
-using Crownwood.DotNetMagic.Menus;
 
-using GARLADEX.ZSTXManage.NTKO.EDM;
 using SOLRIFEN.Utility;
 using Crownwood.DotNetMagic.Common;
 using SOLRIFEN.Log;
-using SOLRIFEN.FormBase.DMA;
-using SOLRIFEN.FormBase.PlugIn;
-using SOLRIFEN.ReferenceDoc.WordDoc;
-using SOLRIFEN.GeneralUtility.DA;
-using SOLRIFEN.FormBase.XmlSerialize;
-using SOLRIFEN.FileDiff.FileMoveCommon.Property_Distribution;
-using SOLRIFEN.FileDiff.FileMoveCommon;
+using SOLRIFEN.FileSeach;
 
 namespace SOLRIFEN.MainLogin
 {

@@ -5,27 +5,21 @@ using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Forms;
 using SOLRIFEN.Common.PlugInInterface;
 using SOLRIFEN.Common.Resources;
 using SOLRIFEN.DBCommon;
 using SOLRIFEN.Entity;
 using SOLRIFEN.FileDiff;
-using SOLRIFEN.FileOpera;
 using SOLRIFEN.FileSeach;
 using SOLRIFEN.GeneralUtility;
 using SOLRIFEN.Log;
-using SOLRIFEN.ObjectModel;
 using SOLRIFEN.Utility;
 using System.Collections.Generic;
-using SOLRIFEN.DAO;
 using System.Drawing;
 using System.Data.SqlClient;
-using MetaDyne.Utility.PriorityQueue;
-using SOLRIFEN.E_Document.E_DocumentPlugIn;
 using Microsoft.Win32;
 using SOLRIFEN.ZSTXManage;
+using EncodingType = SOLRIFEN.MainLogin.frm_MainSimplify.EncodingType;
 namespace SOLRIFEN.MainLogin
 {
     public partial class FrmMainNew : Form

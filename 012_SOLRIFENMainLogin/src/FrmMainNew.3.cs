@@ -6,33 +6,19 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using SOLRIFEN.Common;
 using Common=SOLRIFEN.Common;
-using SOLRIFEN.DBUtility;
 using SOLRIFEN.Entity;
-using SOLRIFEN.Entity.SpecificEntity;
-using SOLRIFEN.BLL;
-using SOLRIFEN.GeneralControl;
-using SOLRIFEN.DBOPReference;
 using SOLRIFEN.GeneralUtility;
-using SOLRIFEN.InterfaceReference;
-using SOLRIFEN.Security;
 using SOLRIFEN;
 using Sunisoft.IrisSkin;
 using SOLRIFEN.DBCommon;
 using Microsoft.Office.Interop.PowerPoint;
 using Crownwood.DotNetMagic.Controls;
-using PubCls=SOLRIFEN.InterfaceReference.PubCls;
 using SOLRIFEN.Log;
 using SOLRIFEN.Common.PlugInInterface;
 using SOLRIFEN.Common.Resources;
 using SOLRIFEN.FileSeach;
 using Microsoft.VisualBasic.Devices;
 using SOLRIFEN.FileDiff;
-using SOLRIFEN.Plan.Form;
-using SOLRIFEN.Plan.Business;
-using SOLRIFEN.Plan.Interface;
-using SOLRIFEN.Plan.Entity;
-using SOLRIFEN.Plan.Common;
-using SOLRIFEN.Plan.Dao;
 using SOLRIFEN.ZSTXManage;
 
 namespace SOLRIFEN.MainLogin
@@ -268,7 +254,7 @@ namespace SOLRIFEN.MainLogin
                 // The menu key is stored, not the resolved .ssk path. On the next start the key
                 // goes through this switch again to find the file. The key is written only when
                 // SOLRIFEN_Info.XML already exists; the file is never created here.
-                string strXmlFile = Path.Combine(Application.StartupPath, "SOLRIFEN_Info.XML");
+                string strXmlFile = Path.Combine(System.Windows.Forms.Application.StartupPath, "SOLRIFEN_Info.XML");
                 if (File.Exists(strXmlFile))
                 {
                     // Trim means a key with stray spaces is saved as its trimmed form, but the
@@ -305,7 +291,7 @@ namespace SOLRIFEN.MainLogin
                 // Restores the normal cursor and lets pending paint messages run before a modal
                 // dialog or background load begins.
                 this.Cursor = Cursors.Arrow;
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 // A zero run count takes the first-run path: a full disk scan in FrmScan. The
                 // background load is started by its callback, not here.
                 if (GlobalParams.RunNumber == 0) //当判断没有初始节点时则扫描磁盘 
@@ -318,7 +304,7 @@ namespace SOLRIFEN.MainLogin
                     // filled the tree.
                     fs.ShowFileToTreeEvent +=new FrmScan.ShowFileToTree(frmScan_ShowFileToTreeEvent);
                     fs.ShowDialog();
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 }
                 else//启动后台进程
                 {
@@ -330,7 +316,7 @@ namespace SOLRIFEN.MainLogin
 
                     // ImportFiles.xml being present marks an import that did not finish. Answering
                     // No deletes it, so the prompt is not shown again.
-                    string strnodefilepath = Application.StartupPath + "\\ImportFiles.xml";
+                    string strnodefilepath = System.Windows.Forms.Application.StartupPath + "\\ImportFiles.xml";
                     if (File.Exists(strnodefilepath))
                     {
                         if (MessageBox.Show("上次导入文档时还有未完成的工作，是否断续操作?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
@@ -398,16 +384,16 @@ namespace SOLRIFEN.MainLogin
             {
                 switch (dll.Ptype)
                 {
-                    case PlugInType.InternalDll:
+                    case Common.PlugInType.InternalDll:
                         break;
-                    case PlugInType.ExternalDll:
+                    case Common.PlugInType.ExternalDll:
                         if (!string.IsNullOrEmpty(dll.Code))
                         {
                             fuOpenPlugIn(dll.Code);
                         }
 
                         break;
-                    case PlugInType.ExternalExe:
+                    case Common.PlugInType.ExternalExe:
                         break;
                 }
             }

@@ -365,7 +365,7 @@ namespace SOLRIFEN.MainLogin
                             // in single quotes. A path that holds both kinds of quote still fails
                             // to parse and ends in the empty catch.
                             string pathLiteral = item[3].Contains("'") ? "\"" + item[3] + "\"" : "'" + item[3] + "'";
-                            XmlNode _node = xmlDoc.FindNode("FileS/FileList/File[@Path=" + pathLiteral + "]");
+                            XmlNode _node = xmlDoc.FindNode("Files/FileList/File[@Path=" + pathLiteral + "]");
                             XmlNode _pnode = _node != null ? _node.ParentNode : null;
                             if (_pnode != null)
                             {
@@ -435,7 +435,7 @@ namespace SOLRIFEN.MainLogin
                     xmlDoc.AppendChild(decl);
 
                     //创建根节点
-                    XmlElement root = xmlDoc.CreateElement("FileS");
+                    XmlElement root = xmlDoc.CreateElement("Files");
                     xmlDoc.AppendChild(root);
 
                     XmlNode node = xmlDoc.CreateElement("FileList");
@@ -448,7 +448,7 @@ namespace SOLRIFEN.MainLogin
                     }
                     root.AppendChild(node);
 
-                    string filepath = System.IO.Directory.GetCurrentDirectory() + "\\ImportFiles.xml";
+                    string filepath = Application.StartupPath + "\\ImportFiles.xml";
                     xmlDoc.Save(filepath);
                     SaveFile();
                     // Entries listed in HTrans_List are taken out of Trans_List by exact,
@@ -548,11 +548,11 @@ namespace SOLRIFEN.MainLogin
             try
             {
                 List<string[]> fff = new List<string[]>();
-                string filepath = System.IO.Directory.GetCurrentDirectory() + "\\ImportFiles.xml";
+                string filepath = Application.StartupPath + "\\ImportFiles.xml";
                 XmlFiles xmlDoc = null;
                 xmlDoc = new XmlFiles(filepath);
 
-                XmlNodeList xnf = xmlDoc.GetNodeList("FileS/FileList");
+                XmlNodeList xnf = xmlDoc.GetNodeList("Files/FileList");
 
                 // Iterates the FileList nodes returned for the path. Files that no longer exist on
                 // disk are skipped silently.

@@ -94,7 +94,7 @@ namespace SOLRIFEN.MainLogin
                     frmfilenew.EnableControlsEvent += new frm_FileNew.EnableControls(EnableControls);
                     // The tab is created before the file loads, so a load failure is reported
                     // through the catch and leaves an empty editor tab behind.
-                    CreateNewTab(TabType.filenew, false, "文档编辑", frmfilenew);
+                    CreateNewTab(Common.TabType.filenew, false, "文档编辑", frmfilenew);
                     if (fileinfo.Extension == ".txt")
                         frmfilenew.richTextBox1.LoadFile(filename, RichTextBoxStreamType.PlainText);
                     else

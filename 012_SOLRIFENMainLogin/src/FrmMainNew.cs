@@ -17,7 +17,6 @@ using SOLRIFEN.DBCommon;
 using SOLRIFEN.GeneralUtility;
 using SOLRIFEN.MailProject;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using SOLRIFEN.FileDiff;
 using SOLRIFEN.FileSeach;
 
@@ -61,6 +60,8 @@ namespace SOLRIFEN.MainLogin
         private System.Collections.Hashtable formObjects = new System.Collections.Hashtable();
 
         public FrmMainNew.WorkType Worktype;
+        /// <summary>What the background worker is doing, which decides how its progress reports are shown.</summary>
+        public enum WorkType { Is_ShowMenu, Is_ShowFile, Is_Import, Is_TranFile, Is_SaveFile1, Is_SaveFile2, Is_SearchFile, Is_AutoSave }
         public CurrentInfo CurrentUserInfo;
         public ConnInfo cnnInfo;
 
@@ -88,6 +89,7 @@ namespace SOLRIFEN.MainLogin
         bool IsEditfile = false;//正在编辑文档，点击目录树文件夹进行提示
 
         frm_FileNew frmfilenew = null;
+        frm_FileLink F_FileLink = null;
 
         private FrmMessageBox pMessageBox = new FrmMessageBox();
         /// <summary>
@@ -141,21 +143,6 @@ namespace SOLRIFEN.MainLogin
         private bool isMouseDown = false;
         #endregion
 
-        /// <summary>
-        ///  定义拖动方式
-        /// </summary>
-        public enum DragType
-        {
-            None,
-            Top,
-            TopRight,
-            Right,
-            BottomRight,
-            Bottom,
-            BottomLeft,
-            Left,
-            TopLeft
-        }
         #region 文件修改与检索
         #region 0.0定义
 
@@ -234,7 +221,6 @@ namespace SOLRIFEN.MainLogin
         /// <summary>
         /// 文件标准图片及顺序：计划重点文件、Excel、Word、PPT、PDF、文本文件，与鼠标移动有关
         /// </summary>
-        private int _image = -1;
 
         #region 用于拖拽的定义
         /// <summary>

@@ -147,7 +147,7 @@ namespace SOLRIFEN.MainLogin
         #region 邮件
         private void mnEmail_Click(object sender, EventArgs e)
         {
-            FrmEmailSend fu = new FrmEmailSend();
+            SOLRIFEN.MailProject.frm_MailClient fu = new SOLRIFEN.MailProject.frm_MailClient(cnnInfo);
             fu.ShowDialog();
         }
         #endregion
@@ -191,7 +191,7 @@ namespace SOLRIFEN.MainLogin
         /// </summary>
         /// <param name="menuStrip"></param>
         /// <param name="toolStrip"></param>
-        public void LoadAllMenu(ContextMenuStrip menuStrip, ToolStrip toolStrip)
+        public void LoadAllMenu(ToolStrip menuStrip, ToolStrip toolStrip)
         {
             // The menu below is fixed in code and does not read the XML file; the existence check
             // only decides whether it is added at all. A null or missing path adds nothing and

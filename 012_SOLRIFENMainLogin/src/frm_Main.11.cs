@@ -7,8 +7,6 @@ using System.Windows.Forms;
 
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Menus;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.FileIO;
 using SOLRIFEN.GeneralUtility;

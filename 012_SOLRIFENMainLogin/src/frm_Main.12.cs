@@ -6,7 +6,6 @@ using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
 using Microsoft.Office.Core;
 using SOLRIFEN.Utility;
@@ -941,7 +940,7 @@ namespace SOLRIFEN.MainLogin
       
                         // Resolved against the process's current directory, so changing the
                         // working directory changes which file is read.
-                        string ImportXmlpath = System.IO.Directory.GetCurrentDirectory() + "\\ImportFiles.xml";
+                        string ImportXmlpath = Application.StartupPath + "\\ImportFiles.xml";
                         if (System.IO.File.Exists(ImportXmlpath))
                         {
                             ishaveXmlData = true;

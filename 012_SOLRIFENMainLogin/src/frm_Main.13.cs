@@ -6,8 +6,6 @@ using System.IO;
 
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Menus;
 
 using SOLRIFEN.DBCommon;
 using SOLRIFEN.Entity;

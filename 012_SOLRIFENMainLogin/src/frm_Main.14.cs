@@ -8,16 +8,8 @@ using Excel = Microsoft.Office.Interop.Excel;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Word = Microsoft.Office.Interop.Word;
 using SOLRIFEN.Entity;
-using dotOffice;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
-using SOLRIFEN.Entity.Helper;
-using SOLRIFEN.MyFileOpr;
-using SOLRIFEN.MyFileOpr.EngineDB;
-using SOLRIFEN.MyFileOpr.View;
 using SOLRIFEN.Log;
-using SLF.PlugInInterface;
-using SOLRIFEN.Parameter;
 using SOLRIFEN.Common.PlugInInterface;
 namespace SOLRIFEN.MainLogin
 {

@@ -1,14 +1,10 @@
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Menus;
 using SOLRIFEN;
-using Common;
 using SOLRIFEN.DBCommon;
 using SOLRIFEN.Entity;
 using SOLRIFEN.FileSeach;
 using SOLRIFEN.GeneralUtility;
 using SOLRIFEN.Plan;
-using SOLRIFEN.Properties;
 using SOLRIFEN.MailProject;
 using SOLRIFEN.Utility;
 using System;
@@ -21,7 +17,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using Msg = SOLRIFEN.ShowMessage.Msg;
 using System.Xml;
 using SOLRIFEN.FileDiff;
 
@@ -825,7 +820,7 @@ namespace SOLRIFEN.MainLogin
                 Application.DoEvents();
             }
             //重复文件管理
-            string path_reup = Directory.GetCurrentDirectory() + "\\" + "ImportFiles.xml";
+            string path_reup = Application.StartupPath + "\\" + "ImportFiles.xml";
             XmlDocument xmldoc = new XmlDocument();
             XmlDeclaration xmldecl = xmldoc.CreateXmlDeclaration("1.0", "utf-8", null);
             xmldoc.AppendChild(xmldecl);

@@ -20,7 +20,7 @@ using SOLRIFEN.ZSTXManage;
 
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Forms;
+using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
 using Microsoft.VisualBasic;
 using SOLRIFEN.Common.PlugInInterface;
 using SOLRIFEN.FileSeach;
@@ -109,7 +109,6 @@ namespace SOLRIFEN.MainLogin
         string oldname = "";
         string oldpath = "";
         int itemindex = 0;
-        bool m_tbchange = false;
 
 
         private BackgroundWorker bw = new BackgroundWorker();

@@ -5,16 +5,13 @@ using System.Timers;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using SOLRIFEN.Common;
 using SOLRIFEN.DBCommon;
 using SOLRIFEN.Entity;
 using SOLRIFEN.FileDiff;
 using SOLRIFEN.FileSeach;
-using SOLRIFEN.FormUtil;
 using SOLRIFEN.GeneralUtility;
 using SOLRIFEN.Log;
-using SOLRIFEN.Mail;
 using SOLRIFEN.MailProject;
 using SOLRIFEN.Plan;
 using SOLRIFEN.Utility;
@@ -22,7 +19,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
 using Office = Microsoft.Office.Core;
 using System.Diagnostics;
-using SOLRIFEN.Security;
 using SOLRIFEN.ZSTXManage;
 
 namespace SOLRIFEN.MainLogin

@@ -5,14 +5,12 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 
-using DotNet.Magic.Core;
-using DotNet.Magic.Docks;
-using DotNet.Magic.Common;
 
 using SOLRIFEN.Entity;
 using SOLRIFEN.DBCommon;
 
 using SOLRIFEN.FileSeach;
+using EncodingType = SOLRIFEN.MainLogin.frm_MainSimplify.EncodingType;
 using SOLRIFEN.FileDiff;
 
 using SOLRIFEN.ZSTXManage;
@@ -21,7 +19,6 @@ using SOLRIFEN.Utility;
 using SOLRIFEN.GeneralUtility;
 using SOLRIFEN.Plan;
 using SOLRIFEN.MailProject;
-using SOLRIFEN.Common.PlugInInterface.Function.Search;
 
 namespace SOLRIFEN.MainLogin
 {

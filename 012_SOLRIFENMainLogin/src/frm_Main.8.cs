@@ -6,7 +6,6 @@ using PP = Microsoft.Office.Interop.PowerPoint;
 using WD = Microsoft.Office.Interop.Word;
 using System.IO;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
 using System.Drawing;
 using SOLRIFEN.Utility;
@@ -141,7 +140,7 @@ namespace SOLRIFEN.MainLogin
 
         #region//菜单弹处处理--
         //切换根目录后菜单操作
-        private void tabGroups_PageChanged(TabbedGroups tg, TabPage tp)
+        private void tabGroups_PageChanged(TabbedGroups tg, Crownwood.DotNetMagic.Controls.TabPage tp)
         {
             if (tp == null)
                 return;
@@ -348,7 +347,7 @@ namespace SOLRIFEN.MainLogin
             }
         }
         //菜单--目录--文本修改
-        private void tcFolder_AfterLabelEdit(TreeControl tc, LabelEditEventArgs e)
+        private void tcFolder_AfterLabelEdit(TreeControl tc, Crownwood.DotNetMagic.Controls.LabelEditEventArgs e)
         {
             // A null Label means the edit ended without a change. A blank one reopens the editor
             // and nothing is renamed.

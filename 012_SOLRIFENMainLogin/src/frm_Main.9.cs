@@ -11,7 +11,6 @@ using SOLRIFEN.DBCommon;
 using SOLRIFEN.GeneralUtility;
 using System.Diagnostics;
 using SOLRIFEN.Common.Resources;
-using Common;
 using System.Text.RegularExpressions;
 using SOLRIFEN.FileSeach;
 
@@ -655,7 +654,7 @@ namespace SOLRIFEN.MainLogin
                 lvImportfile.CheckBoxes = true;
                 lvImportfile.ContextMenuStrip = rmnuFile;
                 // Tab title "导入文件" is the string the context-menu handlers switch on.
-                CreateNewTab(TabType.importfile, false, "导入文件", lvImportfile);
+                CreateNewTab(Common.TabType.importfile, false, "导入文件", lvImportfile);
                 if (folderPath.Count > 0)
                 {
                     foreach (FolderPathInfo model in folderPath)

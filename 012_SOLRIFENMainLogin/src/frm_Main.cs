@@ -21,9 +21,9 @@ using SOLRIFEN.GeneralUtility;
 using SOLRIFEN.Log;
 using SOLRIFEN.MailProject;
 using SOLRIFEN.Plan;
-using SOLRIFEN.SystemConfig;
 using SOLRIFEN.Utility;
 using SOLRIFEN.ZSTXManage;
+using EncodingType = SOLRIFEN.MainLogin.frm_MainSimplify.EncodingType;
 
 
 
@@ -41,7 +41,6 @@ namespace SOLRIFEN.MainLogin
 
         public ConnInfo cnnInfo = null;
 
-        public WorkType Worktype = new WorkType();
         private IList fileList = null;
         private DateTime Import_endTime = DateTime.Now;
         protected List<ListViewItem> ItemsSource = new List<ListViewItem>();
@@ -50,6 +49,9 @@ namespace SOLRIFEN.MainLogin
         [DllImport("shell32.dll")]
         public static extern IntPtr ShellExecute(IntPtr hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, ShowCommands nShowCmd);
         private FileSystemWatcher[] _watch;
+        frm_FileLink F_FileLink = null;
+        /// <summary>The same link window, under the name the window-moving code uses.</summary>
+        frm_FileLink F_Link { get { return F_FileLink; } set { F_FileLink = value; } }
         private StringBuilder sb;
         private DirectoryInfo dirInfo;
         private FileInfo fi;
@@ -93,7 +95,6 @@ namespace SOLRIFEN.MainLogin
 
         #endregion
 
-        private ListViewColumnSorter lvwColumnSorter;
         private Crownwood.DotNetMagic.Controls.Node treeNodeOld;
 
         #region 界面控件
@@ -862,11 +863,11 @@ namespace SOLRIFEN.MainLogin
         //文件排序算法
         private static Comparison<FileTwoName> f = delegate(FileTwoName fa, FileTwoName fb)
         {
-            return fb.file2Name.CompareTo(fa.file2Name);
+            return fb.twoname.CompareTo(fa.twoname);
         };
         private static Comparison<FileTwoName> g = delegate(FileTwoName fa, FileTwoName fb)
         {
-            return fa.file2Name.CompareTo(fb.file2Name);
+            return fa.twoname.CompareTo(fb.twoname);
         };
         #endregion
         #region 拖动工作区

@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
 using SOLRIFEN.Utility;
 using SOLRIFEN.FileSeach;

@@ -13,7 +13,6 @@ using SOLRIFEN.GeneralUtility;
 
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using SOLRIFEN.FileSeach;
 using SOLRIFEN.Log;
 
@@ -33,7 +32,7 @@ namespace SOLRIFEN.MainLogin
         public frm_Login objLogin;
         public CurrentInfo CurrentUserInfo;
         public ConnInfo cnnInfo;
-        private frm_Main.ListViewColumnSorter lvwColumnSorter; 
+        private ListViewColumnSorter lvwColumnSorter; 
         private Hashtable formObjects = new Hashtable();
         /// <summary>
         /// Chooses the job that the single BackgroundWorker runs. bw_DoWork, bw_ProgressChanged and
@@ -472,7 +471,7 @@ namespace SOLRIFEN.MainLogin
         /// a file that is all ASCII also counts as UTF-8. A file that matches none of the tests
         /// falls back to Encoding.Default, the system ANSI code page.
         /// </summary>
-        private class EncodingType
+        internal class EncodingType
         {
             public static System.Text.Encoding GetType(string FILE_NAME)
             {

@@ -147,7 +147,7 @@ namespace Crownwood.DotNetMagic.Controls
 	/// The tab area: one leaf of pages. A page's close is asked for through the tab strip's menu;
 	/// PageCloseRequest may cancel it, otherwise the page goes.
 	/// </summary>
-	public class TabbedGroups : Panel
+	public class TabbedGroups : Panel, System.ComponentModel.ISupportInitialize
 	{
 		public delegate void PageChangeHandler(TabbedGroups tg, TabPage tp);
 		public delegate void PageCloseRequestHandler(TabbedGroups tg, TGCloseRequestEventArgs e);
@@ -199,6 +199,9 @@ namespace Crownwood.DotNetMagic.Controls
 			if (!e.Cancel)
 				leaf.TabPages.Remove(page);
 		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		public string CloseMenuText { get { return closeItem.Text; } set { closeItem.Text = value; } }
 

@@ -721,6 +721,7 @@ namespace SOLRIFEN.MainLogin
 
                 #endregion
                 TabInit();
+                InitMenu();
 
                 if (GlobalParams.IsMinimized)
                 {

@@ -220,6 +220,7 @@ namespace SOLRIFEN.MainLogin
             // Pressing here also calls setMenuEnabled. That only touches the plan menu while the
             // active tab's title is "计划任务".
             lvplanfile.MouseDown += new System.Windows.Forms.MouseEventHandler(FileMenuEnabled);
+            CreateNewTab(Common.TabType.plan, false, "计划任务", lvplanfile);
 
             lvnearfile = new ListView();
             ColumnHeader headercol33 = new ColumnHeader();

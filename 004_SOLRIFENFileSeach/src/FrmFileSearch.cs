@@ -126,14 +126,18 @@ namespace SOLRIFEN.FileSeach
 			Close();
 		}
 
-		/// <summary>ImportFiles.xml beside the program: Files/FileList/File[@Path], as the automatic archive reads it.</summary>
+		/// <summary>ImportFiles.xml beside the program: Files/FileList/File[@Path, @FileNameSize], as the automatic archive reads it.</summary>
 		void WriteImportList()
 		{
 			XmlDocument doc = new XmlDocument();
 			doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
 			XmlElement list = (XmlElement)doc.AppendChild(doc.CreateElement("Files")).AppendChild(doc.CreateElement("FileList"));
-			foreach (string path in fileList)
-				((XmlElement)list.AppendChild(doc.CreateElement("File"))).SetAttribute("Path", path);
+			foreach (string[] f in fileinfo)
+			{
+				XmlElement file = (XmlElement)list.AppendChild(doc.CreateElement("File"));
+				file.SetAttribute("Path", Path.Combine(f[7], f[0]));
+				file.SetAttribute("FileNameSize", f[1]);
+			}
 			doc.Save(Path.Combine(Application.StartupPath, "ImportFiles.xml"));
 		}
 	}

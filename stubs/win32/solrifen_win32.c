@@ -10,6 +10,9 @@
 
 static char *unix_path(const char *path)
 {
+	/* A drive letter ("C:\\...") stands for the root of the file system. */
+	if (path && path[0] && path[1] == ':')
+		path += 2;
 	char *p = strdup(path ? path : "/");
 	for (char *c = p; *c; c++)
 		if (*c == '\\')

@@ -45,6 +45,8 @@ namespace SOLRIFEN.Tests
         /// <summary>New empty databases where the shipped settings point, and a ConnInfo with both open.</summary>
         public static ConnInfo Open()
         {
+            // Each test starts from the shipped settings file.
+            File.Copy(Path.Combine(Dir, "..", "..", "..", "013_SOLRIFENCore", "SOLRIFEN_Info.xml"), Path.Combine(Dir, "SOLRIFEN_Info.xml"), true);
             string program = Dir + GeneralFunction.GetConnectionStringByName("SOLRIFEN_Info.XML", "connectionStrings", "ACCESSDbname", Key);
             string data = Path.Combine(Dir, "Data", GeneralFunction.GetConnectionStringByName("SOLRIFEN_Info.XML", "connectionStrings", "ACCESSDataDbname", Key));
             Create(program, "program.sql");

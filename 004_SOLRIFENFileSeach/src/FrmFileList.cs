@@ -505,7 +505,7 @@ namespace SOLRIFEN.FileSeach
                     // Replace removes every occurrence of this prefix anywhere in the path, not
                     // just at the start.
                     node2.SetAttribute("Path", drow["fullname"].ToString().Replace("复件 ", ""));
-                    node2.SetAttribute("FileNameSize", drow["size"].ToString());
+                    node2.SetAttribute("FileNameSize", drow["name"].ToString().Replace("复件 ", "") + drow["size"].ToString());
                     node.AppendChild(node2);
                     Application.DoEvents();
 

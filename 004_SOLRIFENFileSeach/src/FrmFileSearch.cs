@@ -136,7 +136,7 @@ namespace SOLRIFEN.FileSeach
 			{
 				XmlElement file = (XmlElement)list.AppendChild(doc.CreateElement("File"));
 				file.SetAttribute("Path", Path.Combine(f[7], f[0]));
-				file.SetAttribute("FileNameSize", f[1]);
+				file.SetAttribute("FileNameSize", f[0] + f[1]);
 			}
 			doc.Save(Path.Combine(Application.StartupPath, "ImportFiles.xml"));
 		}

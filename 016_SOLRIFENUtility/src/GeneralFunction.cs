@@ -15,9 +15,16 @@ namespace SOLRIFEN.GeneralUtility
 	/// </summary>
 	public static class GeneralFunction
 	{
+		/// <summary>The settings file's path; the callers spell its name in more than one case.</summary>
 		static string FullName(string file)
 		{
-			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+			if (File.Exists(path) || !Directory.Exists(Path.GetDirectoryName(path)))
+				return path;
+			foreach (string candidate in Directory.GetFiles(Path.GetDirectoryName(path)))
+				if (string.Equals(Path.GetFileName(candidate), Path.GetFileName(path), StringComparison.OrdinalIgnoreCase))
+					return candidate;
+			return path;
 		}
 
 		static XmlDocument Load(string file)

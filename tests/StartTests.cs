@@ -62,6 +62,12 @@ namespace SOLRIFEN.Tests
             bool madePlugIns = !Directory.Exists(plugIns);
             Directory.CreateDirectory(plugIns);
             string[] folders = null, documents = null;
+            // Should a window the test does not expect stay open, the start is ended after a minute.
+            var watchdog = new System.Threading.Timer(delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    f.BeginInvoke((MethodInvoker)f.Close);
+            }, null, 60000, Timeout.Infinite);
             try
             {
                 using (var dialogs = new Dialogs())
@@ -97,6 +103,7 @@ namespace SOLRIFEN.Tests
             }
             finally
             {
+                watchdog.Dispose();
                 File.Delete(beside);
                 if (madePlugIns)
                     Directory.Delete(plugIns);

@@ -97,21 +97,30 @@ namespace Crownwood.DotNetMagic.Controls
 			return copy;
 		}
 
-		public void BeginEdit() { View.BeginEdit(); }
-		public void Collapse() { View.Collapse(); }
-		public void Expand() { View.Expand(); }
-		public void ExpandAll() { View.ExpandAll(); }
+		/// <summary>Runs a change of the shown tree on the tree's own thread.</summary>
+		void Ui(MethodInvoker change)
+		{
+			if (Tree != null)
+				Tree.Ui(change);
+			else
+				change();
+		}
+
+		public void BeginEdit() { Ui(View.BeginEdit); }
+		public void Collapse() { Ui(View.Collapse); }
+		public void Expand() { Ui(View.Expand); }
+		public void ExpandAll() { Ui(View.ExpandAll); }
 
 		public void Select()
 		{
 			if (Tree != null)
-				Tree.SelectedNode = this;
+				Ui(delegate { Tree.SelectedNode = this; });
 		}
 
 		public void Deselect()
 		{
-			if (Tree != null && Tree.SelectedNode == this)
-				Tree.SelectedNode = null;
+			if (Tree != null)
+				Ui(delegate { if (Tree.SelectedNode == this) Tree.SelectedNode = null; });
 		}
 
 		public void Remove()
@@ -128,11 +137,23 @@ namespace Crownwood.DotNetMagic.Controls
 	{
 		readonly Node owner;
 		readonly TreeNodeCollection views;
+		readonly TreeControl tree;
 
-		internal NodeCollection(Node owner, TreeNodeCollection views)
+		internal NodeCollection(Node owner, TreeNodeCollection views, TreeControl tree = null)
 		{
 			this.owner = owner;
 			this.views = views;
+			this.tree = tree;
+		}
+
+		/// <summary>Runs a change of the shown tree on the tree's own thread (callers fill it from a worker too).</summary>
+		void Ui(MethodInvoker change)
+		{
+			TreeControl shown = tree ?? owner.View.TreeView as TreeControl;
+			if (shown != null)
+				shown.Ui(change);
+			else
+				change();
 		}
 
 		public Node this[int index] { get { return (Node)List[index]; } }
@@ -152,20 +173,23 @@ namespace Crownwood.DotNetMagic.Controls
 		{
 			Node node = (Node)value;
 			node.Parent = owner;
-			views.Insert(index, node.View);
-			node.ApplyImages();
+			Ui(delegate
+			{
+				views.Insert(index, node.View);
+				node.ApplyImages();
+			});
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
 		{
 			Node node = (Node)value;
 			node.Parent = null;
-			node.View.Remove();
+			Ui(node.View.Remove);
 		}
 
 		protected override void OnClearComplete()
 		{
-			views.Clear();
+			Ui(views.Clear);
 		}
 	}
 
@@ -189,7 +213,7 @@ namespace Crownwood.DotNetMagic.Controls
 
 		public TreeControl()
 		{
-			nodes = new NodeCollection(null, base.Nodes);
+			nodes = new NodeCollection(null, base.Nodes, this);
 			ShowNodeToolTips = true;
 			HideSelection = false;
 		}
@@ -209,10 +233,22 @@ namespace Crownwood.DotNetMagic.Controls
 			get { return base.ImageList; }
 			set
 			{
-				base.ImageList = value;
-				foreach (Node n in nodes)
-					n.ApplyImages();
+				Ui(delegate
+				{
+					base.ImageList = value;
+					foreach (Node n in nodes)
+						n.ApplyImages();
+				});
 			}
+		}
+
+		/// <summary>Runs a change on the thread that shows the tree.</summary>
+		internal void Ui(MethodInvoker change)
+		{
+			if (IsHandleCreated && InvokeRequired)
+				Invoke(change);
+			else
+				change();
 		}
 
 		/// <summary>The key under which an image is kept in the tree's image list.</summary>

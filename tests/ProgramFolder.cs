@@ -23,5 +23,12 @@ namespace SOLRIFEN.Tests
             if (!setup.ApplicationBase.EndsWith("/"))
                 setup.ApplicationBase += "/";
         }
+
+        /// <summary>The program folder of the tests, ending in a separator (Mono may run the module initializer late).</summary>
+        internal static string Base()
+        {
+            EndBaseDirectoryWithSeparator();
+            return AppDomain.CurrentDomain.BaseDirectory;
+        }
     }
 }

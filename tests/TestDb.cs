@@ -9,7 +9,7 @@ namespace SOLRIFEN.Tests
     /// <summary>Fresh program and document databases from the shipped schema, opened as the main window opens them.</summary>
     static class TestDb
     {
-        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string Dir = ProgramFolder.Base();
         const string Key = "1111111111111111";
 
         static void Create(string file, string schema)

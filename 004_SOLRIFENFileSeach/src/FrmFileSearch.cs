@@ -110,15 +110,24 @@ namespace SOLRIFEN.FileSeach
 			}
 		}
 
-		protected virtual void btnOK_Click(object sender, EventArgs e)
+		/// <summary>The message when no file was found.</summary>
+		protected string NothingFound = "没有找到要整理的文档";
+
+		private void btnOK_Click(object sender, EventArgs e)
 		{
 			if (fileList.Count == 0)
 				Search();
 			if (fileList.Count == 0)
 			{
-				MessageBox.Show("没有找到要整理的文档", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(NothingFound, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
+			Accept();
+		}
+
+		/// <summary>Hands the files found back.</summary>
+		protected virtual void Accept()
+		{
 			AutoFiles = chkAuto.Checked;
 			if (AutoFiles)
 				WriteImportList();

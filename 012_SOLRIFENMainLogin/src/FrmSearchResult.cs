@@ -21,6 +21,7 @@ namespace SOLRIFEN.MainLogin
 		{
 			Text = "分类归档 - 查找文档";
 			chkAuto.Visible = false;
+			NothingFound = "没有找到要归档的文档";
 		}
 
 		/// <summary>The files found and their folders, in the tables FrmFileList shows.</summary>
@@ -47,15 +48,9 @@ namespace SOLRIFEN.MainLogin
 				files.Rows.Add(f[0], f[1], f[2], f[4], f[5], f[6], Path.Combine(f[7], f[0]), ids[f[7]]);
 		}
 
-		protected override void btnOK_Click(object sender, EventArgs e)
+		/// <summary>Lets the user pick the files to archive, then tells the main window.</summary>
+		protected override void Accept()
 		{
-			if (fileinfo.Count == 0)
-				Search();
-			if (fileinfo.Count == 0)
-			{
-				MessageBox.Show("没有找到要归档的文档", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
 			DataTable files, folders;
 			BuildTables(out files, out folders);
 			using (FrmFileList list = new FrmFileList { FileListTable = files, FolderListTable = folders, parentForm = this })

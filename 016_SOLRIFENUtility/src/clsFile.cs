@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using SOLRIFEN.DBCommon;
+using SOLRIFEN.Entity;
 using SOLRIFEN.Utility;
 
 namespace SOLRIFEN.GeneralUtility
@@ -12,15 +14,11 @@ namespace SOLRIFEN.GeneralUtility
 		/// <summary>Adds a folder under the parent with the first free default name.</summary>
 		public static string folder_Add(ConnInfo cnn, int parentId)
 		{
+			List<SOLRIFEN_FolderTree> siblings = SolrifenOpts.SelectChildFolder(cnn, parentId);
 			string name = "新建文档夹";
-			for (int i = 2; Exists(cnn, parentId, name); i++)
+			for (int i = 2; siblings.Exists(f => f.FolderName == name); i++)
 				name = "新建文档夹(" + i + ")";
 			return folder_Add(cnn, parentId, name);
-		}
-
-		static bool Exists(ConnInfo cnn, int parentId, string name)
-		{
-			return SolrifenOpts.SelectChildFolder(cnn, parentId).Exists(f => f.FolderName == name);
 		}
 
 		/// <summary>"id*name" of the new folder, or the failure text.</summary>

@@ -21,6 +21,19 @@ namespace SOLRIFEN.MainLogin
 			Controls.Add(picContent);
 		}
 
+		/// <summary>The text of a Word document, opened read-only through Office.</summary>
+		internal static string WordText(string fileName)
+		{
+			object missing = Type.Missing, name = fileName, readOnly = true;
+			Microsoft.Office.Interop.Word.ApplicationClass word = new Microsoft.Office.Interop.Word.ApplicationClass();
+			Microsoft.Office.Interop.Word.Document doc = word.Documents.Open(ref name, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing,
+				ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+			string text = doc.Content.Text;
+			doc.Close(ref missing, ref missing, ref missing);
+			word.Quit(ref missing, ref missing, ref missing);
+			return text;
+		}
+
 		public bool ReadOnly { get { return txtContent.ReadOnly; } set { txtContent.ReadOnly = value; } }
 
 		public void LoadFile(string fileName)
@@ -35,7 +48,6 @@ namespace SOLRIFEN.MainLogin
 					picContent.Image = Image.FromStream(s);
 				return;
 			}
-			object missing = Type.Missing, name = fileName, readOnly = true;
 			switch (ext)
 			{
 				case ".rtf":
@@ -43,12 +55,7 @@ namespace SOLRIFEN.MainLogin
 					return;
 				case ".doc":
 				case ".docx":
-					Microsoft.Office.Interop.Word.ApplicationClass word = new Microsoft.Office.Interop.Word.ApplicationClass();
-					Microsoft.Office.Interop.Word.Document doc = word.Documents.Open(ref name, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing,
-						ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-					txtContent.Text = doc.Content.Text;
-					doc.Close(ref missing, ref missing, ref missing);
-					word.Quit(ref missing, ref missing, ref missing);
+					txtContent.Text = WordText(fileName);
 					return;
 				case ".ppt":
 				case ".pptx":

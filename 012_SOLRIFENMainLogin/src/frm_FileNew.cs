@@ -98,15 +98,7 @@ namespace SOLRIFEN.MainLogin
 			if (ext == ".rtf")
 				richTextBox1.LoadFile(path, RichTextBoxStreamType.RichText);
 			else if (ext == ".doc" || ext == ".docx")
-			{
-				object missing = Type.Missing, name = path, readOnly = true;
-				Microsoft.Office.Interop.Word.ApplicationClass word = new Microsoft.Office.Interop.Word.ApplicationClass();
-				Microsoft.Office.Interop.Word.Document doc = word.Documents.Open(ref name, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing,
-					ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-				richTextBox1.Text = doc.Content.Text;
-				doc.Close(ref missing, ref missing, ref missing);
-				word.Quit(ref missing, ref missing, ref missing);
-			}
+				richTextBox1.Text = OfficeEmbed.WordText(path);
 			else
 				richTextBox1.Text = File.ReadAllText(path, frm_MainSimplify.EncodingType.GetType(path));
 			restoring = false;

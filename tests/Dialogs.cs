@@ -50,6 +50,12 @@ namespace SOLRIFEN.Tests
             return Convert.ToString(field.GetValue(f));
         }
 
+        /// <summary>A field of a window, which its callers reach and the test reads.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+        }
+
         public void Dispose()
         {
             timer.Dispose();

@@ -21,10 +21,6 @@ namespace SOLRIFEN.Tests
         readonly CurrentInfo user = new CurrentInfo { CurrentUser = new SOLRIFEN_User { UserName = "admin" } };
         static readonly string DataDir = Path.Combine(TestDb.Dir, "Data");
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
 
         static string Fresh(string name)
         {
@@ -181,7 +177,7 @@ namespace SOLRIFEN.Tests
                     search.AutoTranFileEvent += () => raised++;
                     search.Show();
                     search.clbFolders.Items.Add(source, true);
-                    dialogs.On<SOLRIFEN.FileSeach.FrmFileList>(f => Field<Button>(f, "btnNext").PerformClick());
+                    dialogs.On<SOLRIFEN.FileSeach.FrmFileList>(f => Dialogs.Field<Button>(f, "btnNext").PerformClick());
                     search.btnOK.PerformClick();
                 }
                 Assert.Equal(1, raised);

@@ -19,10 +19,6 @@ namespace SOLRIFEN.Tests
         readonly ConnInfo cnn = TestDb.Open();
         readonly CurrentInfo user = new CurrentInfo { CurrentUser = new SOLRIFEN_User { UserName = "admin" } };
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
 
         [Fact]
         public void PlanAddedAndEditedThroughThePlanBookIsListedWithItsNewTitle()
@@ -32,17 +28,17 @@ namespace SOLRIFEN.Tests
             using (var plan = new frm_Plan { cnnInfo = cnn, CurrentUserInfo = user })
             {
                 plan.Show();
-                var tree = Field<Crownwood.DotNetMagic.Controls.TreeControl>(plan, "treeControl1");
+                var tree = Dialogs.Field<Crownwood.DotNetMagic.Controls.TreeControl>(plan, "treeControl1");
                 tree.Nodes[0].Nodes[0].Select();
                 dialogs.On<frm_PlanListEdit>(f => { f.txtTitle.Text = "周报"; f.cmbMajor.SelectedIndex = 2; f.btnSave.PerformClick(); });
-                Field<ToolStripMenuItem>(plan, "mnuNoteAdd").PerformClick();
-                var grid = Field<DataGridView>(plan, "dataGridView1");
+                Dialogs.Field<ToolStripMenuItem>(plan, "mnuNoteAdd").PerformClick();
+                var grid = Dialogs.Field<DataGridView>(plan, "dataGridView1");
                 Assert.Equal("周报", grid.Rows[0].Cells["PlanTitle"].Value);
                 Assert.Equal("低", grid.Rows[0].Cells["MajorLevelName"].Value);
 
                 grid.CurrentCell = grid.Rows[0].Cells["PlanTitle"];
                 dialogs.On<frm_PlanListEdit>(f => { Assert.Equal("周报", f.txtTitle.Text); f.txtTitle.Text = "月报"; f.btnSave.PerformClick(); });
-                Field<ToolStripMenuItem>(plan, "mnuNoteEdit").PerformClick();
+                Dialogs.Field<ToolStripMenuItem>(plan, "mnuNoteEdit").PerformClick();
                 Assert.Equal("月报", grid.Rows[0].Cells["PlanTitle"].Value);
                 Assert.Equal("低", grid.Rows[0].Cells["MajorLevelName"].Value);
                 Assert.Single(SolrifenOpts.SelectPlanListTable(cnn, book).Rows);

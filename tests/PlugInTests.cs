@@ -99,9 +99,9 @@ namespace SOLRIFEN.Tests
             using (var form = new frm_ZSTXManage { cnnInfo = cnn, CurrentUserInfo = user })
             {
                 form.Show();
-                var tree = (TreeView)Field<Control>(form, "treeControl1");
+                var tree = (TreeView)Dialogs.Field<Control>(form, "treeControl1");
                 ((Crownwood.DotNetMagic.Controls.TreeControl)tree).Nodes[0].Select();
-                Field<ToolStripMenuItem>(form, "mnuFlAdd").PerformClick();
+                Dialogs.Field<ToolStripMenuItem>(form, "mnuFlAdd").PerformClick();
                 Assert.Equal("新分类1", SolrifenOpts.SelectZSTX(cnn).Cast<SOLRIFEN_FolderTree>().Single().FolderName);
                 // The new category's name is being edited: type a name and finish.
                 tree.Controls.OfType<TextBox>().Single(t => t.Visible).Text = "合同";
@@ -111,15 +111,11 @@ namespace SOLRIFEN.Tests
 
                 form.isselectzstxedit = true;
                 form.fileID = 5;
-                Field<ToolStripMenuItem>(form, "mnuflFile").PerformClick();
+                Dialogs.Field<ToolStripMenuItem>(form, "mnuflFile").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal(new object[] { (long)id, 5L }, TestDb.Query(cnn.FileCnn, "select ZSTXID, FileID from tblZSTXFile").Rows[0].ItemArray);
             }
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
     }
 }

@@ -32,10 +32,6 @@ namespace SOLRIFEN.Tests
             }
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
 
         [Fact]
         public void StartStopsWhenASettingIsMissing()
@@ -74,9 +70,9 @@ namespace SOLRIFEN.Tests
                 {
                     dialogs.On<FrmMainNew>(main =>
                     {
-                        var tree = Field<Crownwood.DotNetMagic.Controls.TreeControl>(main, "tcFolder");
-                        var worker = Field<BackgroundWorker>(main, "bw");
-                        var all = Field<ListView>(main, "lvallfile");
+                        var tree = Dialogs.Field<Crownwood.DotNetMagic.Controls.TreeControl>(main, "tcFolder");
+                        var worker = Dialogs.Field<BackgroundWorker>(main, "bw");
+                        var all = Dialogs.Field<ListView>(main, "lvallfile");
                         var poll = new System.Windows.Forms.Timer { Interval = 100 };
                         int ticks = 0;
                         // Waits for the tree, clicks the first folder, waits for its documents.

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SOLRIFEN.Tests
@@ -54,6 +56,21 @@ namespace SOLRIFEN.Tests
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>A left button press and release on a tree row, as the windowing system hands them to the control.</summary>
+        public static void Press(Control tree, Point at)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            IntPtr where = new IntPtr((at.Y << 16) | at.X);
+            wndProc.Invoke(tree, new object[] { System.Windows.Forms.Message.Create(tree.Handle, 0x201, new IntPtr(1), where) });
+            wndProc.Invoke(tree, new object[] { System.Windows.Forms.Message.Create(tree.Handle, 0x202, IntPtr.Zero, where) });
+        }
+
+        /// <summary>A point on the text of a tree row.</summary>
+        public static Point Row(TreeNode view)
+        {
+            return new Point(view.Bounds.Left + 2, view.Bounds.Top + view.Bounds.Height / 2);
         }
 
         public void Dispose()

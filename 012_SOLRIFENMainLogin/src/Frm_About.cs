@@ -29,6 +29,8 @@ namespace SOLRIFEN.MainLogin
 			btnCancel.Visible = false;
 			AddRow(new Label { Text = "当前版本" }, new Label { Text = Application.ProductVersion });
 			AddRow(new Label(), new Label { Text = "没有配置更新服务器", AutoSize = true });
+			// Program.Main runs this window with Application.Run, where a DialogResult does not close it.
+			btnOK.Click += delegate { Close(); };
 		}
 	}
 }

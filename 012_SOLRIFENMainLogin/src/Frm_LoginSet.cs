@@ -130,18 +130,18 @@ namespace SOLRIFEN.MainLogin
         private bool TestConn()
         {
             // The program database is opened before the file database, so a failure in the first
-            // stops the test before the second is tried. Only OleDbException and SqlException are
+            // stops the test before the second is tried. Only the Access provider's DbException and SqlException are
             // caught here; other errors reach the click handler.
             if (DbContext.ToLower() == "Access".ToLower())
             {
-                OleDbConnection olecnn = new OleDbConnection();
+                System.Data.Common.DbConnection olecnn = SOLRIFEN.DBCommon.ConnInfo.AccessFactory().CreateConnection();
                 try
                 {
                     olecnn.ConnectionString = GetAccessConnString("Master");
                     olecnn.Open();
                     olecnn.Close();
                 }
-                catch (OleDbException e)
+                catch (System.Data.Common.DbException e)
                 {
                     MessageBox.Show("程序数据库连接失败：" + e.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     txtAMDatabase.SelectAll();
@@ -157,7 +157,7 @@ namespace SOLRIFEN.MainLogin
                     olecnn.Open();
                     olecnn.Close();
                 }
-                catch (OleDbException e)
+                catch (System.Data.Common.DbException e)
                 {
                     MessageBox.Show("文件数据库连接失败：" + e.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     olecnn = null;

@@ -342,12 +342,23 @@ namespace Crownwood.DotNetMagic.Controls
 			dragOver = n;
 		}
 
+		/// <summary>A drop onto a node raises NodeDragDrop only; a drop beside the nodes raises DragDrop.</summary>
 		protected override void OnDragDrop(DragEventArgs e)
 		{
-			base.OnDragDrop(e);
 			Node n = NodeUnder(e);
-			if (n != null && NodeDragDrop != null)
+			if (n == null)
+				base.OnDragDrop(e);
+			else if (NodeDragDrop != null)
 				NodeDragDrop(this, n, e);
+		}
+
+		/// <summary>As the original control, a press on a node selects it, before MouseDown and Click.</summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			TreeNode v = base.GetNodeAt(e.Location);
+			if (v != null && v != base.SelectedNode)
+				base.SelectedNode = v;
+			base.OnMouseDown(e);
 		}
 	}
 }

@@ -291,13 +291,12 @@ namespace SOLRIFEN.MainLogin
                     Color cr = lv.SelectedItems[0].BackColor;
                     int index = lv.SelectedItems[0].Index;
                     List<ListViewItem> listItemS = new List<ListViewItem>();
-                    // If the scan finds no colour change down to row 1, the group starts at row 0.
-                    // Row 0 itself is never compared, because the loop stops at i > 0.
+                    // If the scan finds no colour change down to row 0, the group starts at row 0.
                     int staindex = 0;
                     // Walks upward from the clicked row to the first row of a different colour.
                     // The group then starts one row below it. For example, clicking row 5 when row
                     // 2 has another colour gives a start of 3.
-                    for (int i = index; i > 0; i--)
+                    for (int i = index; i >= 0; i--)
                     {
                         if (cr != lv.Items[i].BackColor)
                         {

@@ -888,9 +888,7 @@ namespace SOLRIFEN.MainLogin
                         NotlikeResult[4] = fileinfo.LastWriteTime.ToString();
                         NotlikeResult[5] = fileinfo.LastAccessTime.ToString();
                         NotlikeResult[6] = fileinfo.CreationTime.ToString();
-                        // Strips "\name" to get the directory. The first match is removed wherever
-                        // it occurs, so a folder sharing that name could be cut too.
-                        NotlikeResult[7] = fileinfo.FullName.Replace("\\" + fileinfo.Name, "");
+                        NotlikeResult[7] = fileinfo.DirectoryName;
                         NotlikeResult[8] = "";
                         NotlikeResult[9] = "3";
                         bw.ReportProgress(3, NotlikeResult);

@@ -272,10 +272,6 @@ namespace SOLRIFEN.MainLogin
                                     TranAlikeCount++;
                                     string[] items_9 = new string[11];
                                     items_9[0] = oneFilename; items_9[9] = "0"; bw.ReportProgress(0, items_9);
-                                    // This runs only when the original was newly added. It marks
-                                    // the current path done, so the next block's Add of the same
-                                    // path throws and skips re-emitting it.
-                                    htComplete.Add(filename, filename);
                                 }
                                 catch
                                 {
@@ -351,9 +347,7 @@ namespace SOLRIFEN.MainLogin
                     items_3[4] = fileinfo.LastWriteTime.ToString();
                     items_3[5] = fileinfo.LastAccessTime.ToString();
                     items_3[6] = fileinfo.CreationTime.ToString();
-                    // This strips the file name to get the folder. It would also cut any earlier
-                    // path segment that happens to match "\name".
-                    items_3[7] = fileinfo.FullName.Replace("\\" + fileinfo.Name, "");
+                    items_3[7] = fileinfo.DirectoryName;
                     // Kind "1" marks a row of the identical-document listing.
                     items_3[8] = ""; items_3[9] = "1";
                     if (isTemp)
@@ -507,7 +501,7 @@ namespace SOLRIFEN.MainLogin
                     items1[4] = fileinfo.LastWriteTime.ToString();
                     items1[5] = fileinfo.LastAccessTime.ToString();
                     items1[6] = fileinfo.CreationTime.ToString();
-                    items1[7] = fileinfo.FullName.Replace("\\" + fileinfo.Name, "");
+                    items1[7] = fileinfo.DirectoryName;
                     items1[8] = ""; items1[9] = "3";
                     bw.ReportProgress(3, items1);
                 }
@@ -816,7 +810,8 @@ namespace SOLRIFEN.MainLogin
 
                 wordxPPT.Quit();
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(wordxPPT);
+                // The listing below does not depend on this clean-up succeeding.
+                try { System.Runtime.InteropServices.Marshal.ReleaseComObject(wordxPPT); } catch { }
                 wordxPPT = null;
                 string keyString2 = "";
                 bool isTemp = false;
@@ -850,7 +845,7 @@ namespace SOLRIFEN.MainLogin
                     items_3[4] = fileinfo.LastWriteTime.ToString();
                     items_3[5] = fileinfo.LastAccessTime.ToString();
                     items_3[6] = fileinfo.CreationTime.ToString();
-                    items_3[7] = fileinfo.FullName.Replace("\\" + fileinfo.Name, "");
+                    items_3[7] = fileinfo.DirectoryName;
                     // Kind "2" marks a row of the similar-document listing, still reported with
                     // progress code 1.
                     items_3[8] = ""; items_3[9] = "2";
@@ -896,7 +891,7 @@ namespace SOLRIFEN.MainLogin
                     items1[4] = fileinfo.LastWriteTime.ToString();
                     items1[5] = fileinfo.LastAccessTime.ToString();
                     items1[6] = fileinfo.CreationTime.ToString();
-                    items1[7] = fileinfo.FullName.Replace("\\" + fileinfo.Name, "");
+                    items1[7] = fileinfo.DirectoryName;
                     items1[8] = ""; items1[9] = "2"; items1[10] = "false";
                     bw.ReportProgress(1, items1);
                     // Removing index m and stepping m back keeps the loop reading index 0 until

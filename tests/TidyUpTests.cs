@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Crownwood.DotNetMagic.Controls;
+using SOLRIFEN.DBCommon;
+using SOLRIFEN.MainLogin;
+using Xunit;
+
+namespace SOLRIFEN.Tests
+{
+    /// <summary>The tidy-up analysis (文档瘦身) of the main window over documents the import listed.</summary>
+    [Collection("db")]
+    public class TidyUpTests
+    {
+        readonly ConnInfo cnn = TestDb.Open();
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static void Set(object o, string name, object value)
+        {
+            typeof(FrmMainNew).GetField(name, Private).SetValue(o, value);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            typeof(FrmMainNew).GetMethod(name, Private).Invoke(o, args);
+        }
+
+        static string[] Listed(FrmMainNew main, string list)
+        {
+            return Dialogs.Field<ListView>(main, list).Items.Cast<ListViewItem>().Select(i => Path.Combine(i.SubItems[7].Text, i.Text)).OrderBy(p => p).ToArray();
+        }
+
+        /// <summary>Runs the analysis the menu item of this kind starts (0 全部, 2 相似) on these files.</summary>
+        FrmMainNew Analyse(int kind, IEnumerable<string> files)
+        {
+            var main = new FrmMainNew { cnnInfo = cnn };
+            // The import builds the result area; the menu item hands the checked rows on.
+            Set(main, "oneseftsp", new SplitContainer());
+            Set(main, "tbgImportFile", new TabbedGroups());
+            Set(main, "Trans_List", files.Select(f => new[] { f, Path.GetExtension(f).TrimStart('.') }).ToList());
+            Set(main, "HTrans_List", new List<string[]>());
+            Set(main, "Trantype", kind);
+            Set(main, "Worktype", FrmMainNew.WorkType.Is_TranFile);
+            Call(main, "TranTabInit");
+            Call(main, "fileTran");
+            return main;
+        }
+
+        static string Write(string dir, string name, string text)
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, name), text);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void AnalysisListsBothCopiesOfEachIdenticalGroupUnderTheirFolders()
+        {
+            string a = Path.Combine(TestDb.Dir, "tidy", "a"), b = Path.Combine(TestDb.Dir, "tidy", "b");
+            if (Directory.Exists(Path.GetDirectoryName(a)))
+                Directory.Delete(Path.GetDirectoryName(a), true);
+            var files = new List<string>();
+            foreach (string dir in new[] { b, a })
+            {
+                files.Add(Write(dir, "same.txt", "identical text"));
+                files.Add(Write(dir, "same.rtf", "{\\rtf1 identical}"));
+            }
+            files.Add(Write(a, "sim.txt", new string('s', 401)));
+            files.Add(Write(b, "sim.txt", new string('s', 404)));
+            files.Add(Write(a, "report.doc", new string('r', 801)));
+            files.Add(Write(b, "report.doc", new string('r', 803)));
+            files.Add(Write(a, "alpha.txt", "alpha"));
+            files.Add(Write(a, "memo.doc", "memo"));
+            files.Add(Write(b, "beta.txt", "beta"));
+            files.Add(Write(a, "big.txt", new string('g', 210)));
+            files.Add(Write(b, "big.txt", new string('g', 2010)));
+            using (FrmMainNew main = Analyse(0, files))
+            {
+                Assert.Equal(new[] { Path.Combine(a, "same.rtf"), Path.Combine(a, "same.txt"), Path.Combine(b, "same.rtf"), Path.Combine(b, "same.txt") }, Listed(main, "lvalikefile"));
+                Assert.Equal(4, Listed(main, "lvlikefile").Length);
+                Assert.Equal(5, Listed(main, "lvnotlikefile").Length);
+                Assert.All(Listed(main, "lvnotlikefile").Concat(Listed(main, "lvlikefile")), p => Assert.True(File.Exists(p), p));
+            }
+        }
+
+        [Fact]
+        public void SimilarAnalysisListsDocumentsThatShareTheirLeadingText()
+        {
+            string dir = Path.Combine(TestDb.Dir, "tidy-like");
+            string lead = new string('x', 300);
+            var files = new[] { Write(dir, "one.txt", lead + "tail one"), Write(dir, "two.txt", lead + "tail two"), Write(dir, "other.txt", "unrelated") };
+            using (FrmMainNew main = Analyse(2, files))
+                Assert.Equal(new[] { files[0], files[1] }, Listed(main, "lvlikefile").Distinct());
+        }
+
+        [Fact]
+        public void ClickOnAnIdenticalGroupHandsTheWholeGroupToTheDialog()
+        {
+            var list = new ListView { View = View.Details, Dock = DockStyle.Fill };
+            // A group of one at the top, then a group of two in the other shade.
+            foreach (var shade in new[] { Color.White, Color.Silver, Color.Silver })
+                list.Items.Add(new ListViewItem(new[] { "f", "", "", "", "", "", "", "d" }) { BackColor = shade });
+            int handed = -1;
+            using (var main = new FrmMainNew())
+            using (var dialogs = new Dialogs())
+            using (var shown = new Form())
+            {
+                shown.Controls.Add(list);
+                shown.Show();
+                list.Items[2].Selected = true;
+                dialogs.On<frm_FileIn>(f => { handed = f.ListItems.Count; f.Close(); });
+                Call(main, "ShowLikeFile", list, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            }
+            Assert.Equal(2, handed);
+        }
+    }
+}

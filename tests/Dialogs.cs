@@ -58,6 +58,27 @@ namespace SOLRIFEN.Tests
             return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
         }
 
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Sets a field of a window, as the code that fills it does.</summary>
+        public static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, Members).SetValue(o, value);
+        }
+
+        /// <summary>Runs a method of a window, as its menu item or event does; what it throws is thrown here.</summary>
+        public static object Call(object o, string name, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(name, Members).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
         /// <summary>A left button press and release on a tree row, as the windowing system hands them to the control.</summary>
         public static void Press(Control tree, Point at)
         {

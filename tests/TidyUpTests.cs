@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using SOLRIFEN.DBCommon;
@@ -17,18 +16,6 @@ namespace SOLRIFEN.Tests
     public class TidyUpTests
     {
         readonly ConnInfo cnn = TestDb.Open();
-        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static void Set(object o, string name, object value)
-        {
-            typeof(FrmMainNew).GetField(name, Private).SetValue(o, value);
-        }
-
-        static void Call(object o, string name, params object[] args)
-        {
-            typeof(FrmMainNew).GetMethod(name, Private).Invoke(o, args);
-        }
-
         static string[] Listed(FrmMainNew main, string list)
         {
             return Dialogs.Field<ListView>(main, list).Items.Cast<ListViewItem>().Select(i => Path.Combine(i.SubItems[7].Text, i.Text)).OrderBy(p => p).ToArray();
@@ -39,14 +26,14 @@ namespace SOLRIFEN.Tests
         {
             var main = new FrmMainNew { cnnInfo = cnn };
             // The import builds the result area; the menu item hands the checked rows on.
-            Set(main, "oneseftsp", new SplitContainer());
-            Set(main, "tbgImportFile", new TabbedGroups());
-            Set(main, "Trans_List", files.Select(f => new[] { f, Path.GetExtension(f).TrimStart('.') }).ToList());
-            Set(main, "HTrans_List", new List<string[]>());
-            Set(main, "Trantype", kind);
-            Set(main, "Worktype", FrmMainNew.WorkType.Is_TranFile);
-            Call(main, "TranTabInit");
-            Call(main, "fileTran");
+            Dialogs.Set(main, "oneseftsp", new SplitContainer());
+            Dialogs.Set(main, "tbgImportFile", new TabbedGroups());
+            Dialogs.Set(main, "Trans_List", files.Select(f => new[] { f, Path.GetExtension(f).TrimStart('.') }).ToList());
+            Dialogs.Set(main, "HTrans_List", new List<string[]>());
+            Dialogs.Set(main, "Trantype", kind);
+            Dialogs.Set(main, "Worktype", FrmMainNew.WorkType.Is_TranFile);
+            Dialogs.Call(main, "TranTabInit");
+            Dialogs.Call(main, "fileTran");
             return main;
         }
 
@@ -113,7 +100,7 @@ namespace SOLRIFEN.Tests
                 shown.Show();
                 list.Items[2].Selected = true;
                 dialogs.On<frm_FileIn>(f => { handed = f.ListItems.Count; f.Close(); });
-                Call(main, "ShowLikeFile", list, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Dialogs.Call(main, "ShowLikeFile", list, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             }
             Assert.Equal(2, handed);
         }

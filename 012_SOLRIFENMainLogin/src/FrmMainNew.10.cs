@@ -303,6 +303,68 @@ namespace SOLRIFEN.MainLogin
             tcFolder.LabelEdit = true;
             tcFolder.SelectedNode.BeginEdit();
         }
+
+        /// <summary>
+        /// Ends a folder's label edit as the older window does (frm_Main.tcFolder_AfterLabelEdit): a
+        /// blank name is refused, the folder moves on disk, then in the database, and the disk move is
+        /// undone when the database refuses. Here the folder paths come from GetFolderPath without a
+        /// trailing separator, so the new path is the parent's path combined with the new name.
+        /// </summary>
+        private void tcFolder_AfterLabelEdit(TreeControl tc, Crownwood.DotNetMagic.Controls.LabelEditEventArgs e)
+        {
+            if (e.Label != null && e.Label.Trim() == "")
+            {
+                MessageBox.Show("请输入文件夹名称", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                e.Cancel = true;
+                tcFolder.SelectedNode.BeginEdit();
+                return;
+            }
+            string strOldPath = "";
+            string strNewPath = "";
+            int iStep = 0;
+            try
+            {
+                // A null label means the edit left the name as it was.
+                string label = (e.Label ?? tc.SelectedNode.Text).Trim();
+                int m_folderID = Convert.ToInt16(tc.SelectedNode.Tag);
+                string m_oldFolderName = tc.SelectedNode.Text;
+                strOldPath = SOLRIFENFunction.GetFolderPath(cnnInfo, m_folderID, "");
+                strNewPath = Path.Combine(SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt16(tc.SelectedNode.Parent.Tag), ""), label);
+                if (strNewPath == strOldPath)
+                {
+                    tcFolder.LabelEdit = false;
+                    return;
+                }
+                iStep = 1;
+                if (Directory.Exists(strOldPath))
+                {
+                    if (!Directory.Exists(strNewPath))
+                        Directory.Move(strOldPath, strNewPath);
+                }
+                else if (!Directory.Exists(strNewPath))
+                {
+                    Directory.CreateDirectory(strNewPath);
+                }
+                iStep = 2;
+                if (!SolrifenOpts.solrifen_RenameFolder(cnnInfo, m_folderID, label, "", 0))
+                {
+                    MessageBox.Show("重命名文件夹失败,请检查是否有相同的文件夹", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    Directory.Move(strNewPath, strOldPath);
+                    e.Cancel = true;
+                    tcFolder.SelectedNode.BeginEdit();
+                    return;
+                }
+                tcFolder.LabelEdit = false;
+                SOLRIFEN.Log.WriteLog.Write(CurrentUserInfo.CurrentUser.UserName.ToString(), "重命名文件夹", "文件管理", "重命名文件夹成功:原文件夹" + m_oldFolderName + ",新文件夹" + label, SOLRIFEN.Log.MessageLevel.General);
+            }
+            catch (Exception ex)
+            {
+                if (iStep == 2 && Directory.Exists(strNewPath) && !Directory.Exists(strOldPath))
+                    Directory.Move(strNewPath, strOldPath);
+                e.Cancel = true;
+                MessageBox.Show(ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
         //删除文档夹
         private void rmfDel_Click(object sender, System.EventArgs e)
         {

@@ -339,7 +339,11 @@ namespace SOLRIFEN.MainLogin
                     // not run the hide handler again.
                     m_lvwRename.SelectedIndexChanged -= new EventHandler(lvw_SelectedIndexChanged);
                     //数据库操作
-                    SOLRIFEN.Utility.SolrifenOpts.solrifen_fileRename(this.cnnInfo, Convert.ToInt16(m_lvwRename.SelectedItems[0].Tag), newfilename);
+                    // On the temporary tab the row's id is the temporary mark's, not the document's.
+                    if (m_lvwRename == lvtempfile)
+                        SOLRIFEN.Utility.SolrifenOpts.solrifen_tempFileRename(this.cnnInfo, Convert.ToInt32(m_lvwRename.SelectedItems[0].Tag), name, newname);
+                    else
+                        SOLRIFEN.Utility.SolrifenOpts.solrifen_fileRename(this.cnnInfo, Convert.ToInt16(m_lvwRename.SelectedItems[0].Tag), newfilename);
                     m_tbchange = false;
                     // Clearing the box keeps a later Leave event from renaming a second time.
                     tb.Text = "";
@@ -516,7 +520,7 @@ namespace SOLRIFEN.MainLogin
                 {
                     // On the temp tab column 7 already holds the full file path. On the other tabs
                     // it is a folder, joined with the item name.
-                    filePathName = tabGroups.ActiveTabPage.Title.ToString() == "临时文档" ? lv.Items[ind].SubItems[7].Text : System.IO.Path.Combine(lv.Items[ind].SubItems[7].Text, lv.Items[ind].Text);
+                    filePathName = System.IO.Path.Combine(lv.Items[ind].SubItems[7].Text, lv.Items[ind].Text);
 
                     // Paths stored relative to ".\Data\" are mapped onto the configured data
                     // folder before use.
@@ -615,7 +619,7 @@ namespace SOLRIFEN.MainLogin
 
                 // Only the first selected item is opened. With nothing selected the index throws
                 // and the catch ends the click silently.
-                string filefullname = tabGroups.ActiveTabPage.Title.ToString() == "临时文档" ? lv.SelectedItems[0].SubItems[7].Text : System.IO.Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].Text);
+                string filefullname = System.IO.Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].Text);
                 openFile(filefullname);
             }
             catch { }
@@ -837,10 +841,9 @@ namespace SOLRIFEN.MainLogin
                 bool value = SOLRIFEN.Utility.SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag), true);
                 if (value)
                 {
-                    // The path is plain concatenation, so column 7 must end in a separator.
-                    // UnlockFile matches rows with the same concatenation, so the two must be
-                    // built alike.
-                    string tmpfilename = lv.SelectedItems[0].SubItems[7].Text + lv.SelectedItems[0].SubItems[0].Text;
+                    // Column 7 is the folder, without a trailing separator. UnlockFile matches rows
+                    // with the same join, so the two must be built alike.
+                    string tmpfilename = Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].SubItems[0].Text);
                     // ReadOnly replaces every other attribute on the file; unlocking sets it back
                     // to Normal.
                     File.SetAttributes(tmpfilename, System.IO.FileAttributes.ReadOnly);
@@ -942,7 +945,7 @@ namespace SOLRIFEN.MainLogin
                 bool value = SOLRIFEN.Utility.SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag), false);
                 if (value)
                 {
-                    string tmpfilename = lv.SelectedItems[0].SubItems[7].Text + lv.SelectedItems[0].SubItems[0].Text;
+                    string tmpfilename = Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].SubItems[0].Text);
                     // Called before the ".\Data\" mapping because the all-files list holds paths
                     // in their stored form.
                     this.UnlockFile(tmpfilename);
@@ -976,9 +979,8 @@ namespace SOLRIFEN.MainLogin
             //找到所有文档项
             for (int index = 0; index < lvallfile.Items.Count; index++)
             {
-                // Same concatenation as the lock code. The first matching row gets its label
-                // reset.
-                string tmppathfilename = lvallfile.Items[index].SubItems[7].Text + lvallfile.Items[index].SubItems[0].Text;
+                // Same join as the lock code. The first matching row gets its label reset.
+                string tmppathfilename = Path.Combine(lvallfile.Items[index].SubItems[7].Text, lvallfile.Items[index].SubItems[0].Text);
                 if (tmppathfilename == filename)
                 {
                     lvallfile.Items[index].SubItems[3].Text = "未锁定";

@@ -788,10 +788,9 @@ namespace SOLRIFEN.MainLogin
                 string allfiles = string.Empty;
                 foreach (ListViewItem lvs in lvw.SelectedItems)
                 {
-                    // On the temporary tab, column 7 is taken as the whole attachment path and no
-                    // separator is added. Other tabs combine folder and name and end each path
-                    // with ';', so for two files the string reads "a;b;".
-                    allfiles += tabGroups.ActiveTabPage.Title.ToString() == "临时文档" ? lvs.SubItems[7].Text : Path.Combine(lvs.SubItems[7].Text, lvs.SubItems[0].Text) + ";";
+                    // Folder and name are combined and each path ends with ';', so for two files
+                    // the string reads "a;b;".
+                    allfiles += Path.Combine(lvs.SubItems[7].Text, lvs.SubItems[0].Text) + ";";
                 }
 
                 // The mail dialog opens only when at least one path was collected.
@@ -900,10 +899,8 @@ namespace SOLRIFEN.MainLogin
                 {
                     for (int i = 0; i < lv.SelectedItems.Count; i++)
                     {
-                        // On the temporary tab, column 7 is used as the source path as it stands.
-                        // Other tabs combine the folder column with the item text.
-                        string infilePath = tabGroups.ActiveTabPage.Title.ToString() == "临时文档" ? lv.SelectedItems[i].SubItems[7].Text :
-                            Path.Combine(lv.SelectedItems[i].SubItems[7].Text, lv.SelectedItems[i].Text);//原始文件路径
+                        // The folder column is combined with the item text.
+                        string infilePath = Path.Combine(lv.SelectedItems[i].SubItems[7].Text, lv.SelectedItems[i].Text);//原始文件路径
                         string outfilePath = System.IO.Path.Combine(outpath, lv.SelectedItems[i].Text);//导出文件路径
                         if (!File.Exists(infilePath))
                         {

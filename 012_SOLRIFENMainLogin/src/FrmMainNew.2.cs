@@ -503,14 +503,20 @@ namespace SOLRIFEN.MainLogin
                             // reading.
                             StreamReader sr = new StreamReader(fileName, EncodingType.GetType(fileName));
                             sr.BaseStream.Seek(0, SeekOrigin.Begin);
-                            text = sr.ReadLine();
+                            text = sr.ReadLine() + "\n";
                             while (!sr.EndOfStream)
                             {
-                                // After the first line, each line read is appended followed by
-                                // "\n".
+                                // Each line read is appended followed by "\n".
                                 text = text + sr.ReadLine() + "\n";
                             }
                             sr.Close();
+                            break;
+                        case ".rtf":
+                            using (RichTextBox rtf = new RichTextBox())
+                            {
+                                rtf.LoadFile(fileName, RichTextBoxStreamType.RichText);
+                                text = rtf.Text;
+                            }
                             break;
                         case ".doc":
                         case ".docx":

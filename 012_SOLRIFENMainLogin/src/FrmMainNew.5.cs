@@ -674,8 +674,8 @@ namespace SOLRIFEN.MainLogin
                 if (sExt == ".doc" || sExt == ".docx" || sExt == ".dot" || sExt == ".xls" || sExt == ".xlsx" ||
                     sExt == ".ppt" || sExt == ".pptx")
                 {
+                    // The text / as-is choice is left as the user set it.
                     groupBox2.Enabled = true;
-                    radio_Text.Checked = true;
                     if (radio_Text.Checked && (sExt == ".doc" || sExt == ".docx" || sExt == ".dot"))
                     {
                         richTextBox1.Visible = true;

@@ -956,9 +956,8 @@ namespace SOLRIFEN.MainLogin
                 }
                 try
                 {
-                    // Temporary-document rows already hold the full path in SubItems[7]. In other
-                    // lists the name is joined to the directory.
-                    txtCZ.Text = tabGroups.ActiveTabPage.Title.ToString() == "临时文档" ? lv.SelectedItems[0].SubItems[7].Text : Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].Text);
+                    // The name is joined to the directory in SubItems[7].
+                    txtCZ.Text = Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].Text);
                 }
                 catch
                 {

@@ -740,6 +740,7 @@ namespace SOLRIFEN.MainLogin
             this.tcFolder.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tcFolder_MouseDown);
             this.tcFolder.NodeDrag += new Crownwood.DotNetMagic.Controls.StartDragEventHandler(this.tcFolder_NodeDrag);
             this.tcFolder.NodeDragDrop += new Crownwood.DotNetMagic.Controls.NodeDragDropEventHandler(this.tcFolder_NodeDragDrop);
+            this.tcFolder.AfterLabelEdit += new Crownwood.DotNetMagic.Controls.LabelEditEventHandler(this.tcFolder_AfterLabelEdit);
             this.tcFolder.ClientDragEnter += new System.Windows.Forms.DragEventHandler(this.tcFolder_ClientDragEnter);
             // 
             // rmnuFolder

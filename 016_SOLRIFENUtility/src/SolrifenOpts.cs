@@ -221,6 +221,19 @@ namespace SOLRIFEN.Utility
 				f.FullName, f.Name, TypeOf(f.Name), f.Exists ? f.Length : 0, f.LastWriteTime, f.CreationTime, f.LastAccessTime, Convert.ToDateTime(expire));
 		}
 
+		/// <summary>
+		/// After the file of a temporary mark moved on disk from oldPath to newPath: the mark follows,
+		/// and so does the archived document that the file is.
+		/// </summary>
+		public static void solrifen_tempFileRename(ConnInfo cnn, int id, string oldPath, string newPath)
+		{
+			string name = Path.GetFileName(newPath);
+			Db.Exec(Docs(cnn), "update [tblTempFile] set FilePath=?, FileName=?, FileType=? where ID=?", newPath, name, TypeOf(name), id);
+			foreach (DataRow r in Db.Query(Docs(cnn), "select ID, FolderID from [tblfile] where FileName=?", Path.GetFileName(oldPath)).Rows)
+				if (Path.GetFullPath(Path.Combine(GeneralUtility.SOLRIFENFunction.GetFolderPath(cnn, Db.Int(r["FolderID"]), ""), Path.GetFileName(oldPath))) == Path.GetFullPath(oldPath))
+					solrifen_fileRename(cnn, Db.Int(r["ID"]), name);
+		}
+
 		/// <summary>The temporary documents; filePath is the file's full path.</summary>
 		public static List<SOLRIFEN_FileList> getTempFile(ConnInfo cnn, int filter)
 		{

@@ -106,7 +106,13 @@ namespace Crownwood.DotNetMagic.Controls
 				change();
 		}
 
-		public void BeginEdit() { Ui(View.BeginEdit); }
+		public void BeginEdit()
+		{
+			if (Tree != null && Tree.EndingEdit)
+				Tree.BeginInvoke((MethodInvoker)View.BeginEdit);
+			else
+				Ui(View.BeginEdit);
+		}
 		public void Collapse() { Ui(View.Collapse); }
 		public void Expand() { Ui(View.Expand); }
 		public void ExpandAll() { Ui(View.ExpandAll); }
@@ -296,6 +302,9 @@ namespace Crownwood.DotNetMagic.Controls
 		public event NodeDragDropEventHandler GroupDragEnter;
 		public event DragEventHandler ClientDragEnter;
 
+		/// <summary>True while AfterLabelEdit runs: a label edit begun then opens once this one has ended.</summary>
+		internal bool EndingEdit { get; private set; }
+
 		/// <summary>Raises AfterLabelEdit with the new label; a handler's Cancel keeps the old text.</summary>
 		protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
 		{
@@ -303,7 +312,9 @@ namespace Crownwood.DotNetMagic.Controls
 			if (AfterLabelEdit != null && v != null)
 			{
 				LabelEditEventArgs args = new LabelEditEventArgs(v.Owner, e.Label);
-				AfterLabelEdit(this, args);
+				EndingEdit = true;
+				try { AfterLabelEdit(this, args); }
+				finally { EndingEdit = false; }
 				e.CancelEdit = args.Cancel;
 			}
 			base.OnAfterLabelEdit(e);
@@ -352,13 +363,21 @@ namespace Crownwood.DotNetMagic.Controls
 				NodeDragDrop(this, n, e);
 		}
 
-		/// <summary>As the original control, a press on a node selects it, before MouseDown and Click.</summary>
+		/// <summary>
+		/// As the original control, a press on a node selects it, before MouseDown and Click; the
+		/// press that selects a node does not also start editing its label.
+		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			TreeNode v = base.GetNodeAt(e.Location);
+			bool labelEdit = LabelEdit;
 			if (v != null && v != base.SelectedNode)
+			{
 				base.SelectedNode = v;
+				LabelEdit = false;
+			}
 			base.OnMouseDown(e);
+			LabelEdit = labelEdit;
 		}
 	}
 }

@@ -1,0 +1,165 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Crownwood.DotNetMagic.Controls;
+using SOLRIFEN.DBCommon;
+using SOLRIFEN.Entity;
+using SOLRIFEN.GeneralUtility;
+using SOLRIFEN.MainLogin;
+using SOLRIFEN.Utility;
+using Xunit;
+
+namespace SOLRIFEN.Tests
+{
+    /// <summary>The main window's document lists and folder tree over an archive.</summary>
+    [Collection("db")]
+    public class DocumentListTests : IDisposable
+    {
+        readonly ConnInfo cnn = TestDb.Open();
+        readonly FrmMainNew main;
+        readonly TreeControl tree;
+        readonly int folder;
+        readonly string dir;
+
+        public DocumentListTests()
+        {
+            folder = SolrifenOpts.solrifen_AddFolder(cnn, 0, "清单", "");
+            dir = SOLRIFENFunction.GetFolderPath(cnn, folder, "");
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            main = new FrmMainNew { cnnInfo = cnn, CurrentUserInfo = new CurrentInfo { CurrentUser = new SOLRIFEN_User { UserName = "admin" } } };
+            main.Show();
+            // The start-up timer would read the settings beside the test host: the test builds the lists itself.
+            Dialogs.Field<Timer>(main, "timer2").Enabled = false;
+            if (List("lvallfile") == null)
+                Dialogs.Call(main, "TabInit");
+            tree = Dialogs.Field<TreeControl>(main, "tcFolder");
+            var root = new Node("全部") { Tag = 0 };
+            tree.Nodes.Add(root);
+            root.Nodes.Add(new Node("清单") { Tag = folder });
+            root.Select();
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+        }
+
+        ListView List(string name)
+        {
+            return Dialogs.Field<ListView>(main, name);
+        }
+
+        string Save(string name, string text)
+        {
+            string source = Path.Combine(TestDb.Dir, "list-src", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(source));
+            File.WriteAllText(source, text);
+            SOLRIFENFunction.SaveFile(cnn, new SOLRIFEN_User { UserName = "admin" }, folder, name, source);
+            return Path.Combine(dir, name);
+        }
+
+        /// <summary>The tab shown, and the row of that list selected, as a click on them leaves it.</summary>
+        ListViewItem Pick(string tab, string list, string name)
+        {
+            Dialogs.Field<TabbedGroups>(main, "tabGroups").ActiveLeaf.TabPages[tab].Selected = true;
+            ListViewItem row = List(list).Items.Cast<ListViewItem>().Single(i => i.Text == name);
+            row.Selected = true;
+            return row;
+        }
+
+        /// <summary>The documents of the archive in the 全部 list, as the background load fills it.</summary>
+        void ShowAll()
+        {
+            List("lvallfile").Items.Clear();
+            Dialogs.Set(main, "Worktype", FrmMainNew.WorkType.Is_ShowFile);
+            main.ShowAllFile(0, 99);
+        }
+
+        [Fact]
+        public void LockMakesTheFileReadOnlyAndUnlockFromTheLockListMakesItWritable()
+        {
+            string file = Save("合同.txt", "x");
+            ShowAll();
+            using (var dialogs = new Dialogs())
+            {
+                Pick("全部", "lvallfile", "合同.txt");
+                Dialogs.Call(main, "rmfileLock_Click", null, EventArgs.Empty);
+                Assert.True(new FileInfo(file).IsReadOnly);
+                Assert.Equal(new[] { "合同.txt" }, List("lvlockfile").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Dialogs.Call(main, "rmfileLock_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "文档锁定成功", "文档已经被锁定" }, dialogs.Texts);
+
+                Pick("锁定文档", "lvlockfile", "合同.txt");
+                main.file_UnLock(List("lvlockfile"), cnn);
+                Assert.False(new FileInfo(file).IsReadOnly);
+                Assert.Empty(List("lvlockfile").Items);
+                Assert.Equal("未锁定", List("lvallfile").Items[0].SubItems[3].Text);
+            }
+        }
+
+        [Fact]
+        public void TemporaryListRowsNameTheirFileAndRenameThereChangesOnlyThatDocument()
+        {
+            Save("甲.txt", "a");
+            string second = Save("乙.txt", "b");
+            // The second document's temporary mark gets id 1, the first document's id.
+            SolrifenOpts.tempFileTran(cnn, second, 1, DateTime.Now.AddDays(3).ToString());
+            Dialogs.Call(main, "showalltempfile");
+            Pick("临时文档", "lvtempfile", "乙.txt");
+            Dialogs.Call(main, "CzWZSelect", List("lvtempfile"));
+            Assert.Equal(second, Dialogs.Field<TextBox>(main, "txtCZ").Text);
+
+            Dialogs.Call(main, "rmfileRename_Click", null, EventArgs.Empty);
+            TextBox edit = Dialogs.Field<TextBox>(main, "m_tb");
+            edit.Text = "丙.txt";
+            Dialogs.Call(main, "tb_Leave", edit, EventArgs.Empty);
+            Assert.True(File.Exists(Path.Combine(dir, "丙.txt")));
+            Assert.Equal(new[] { "丙.txt", "甲.txt" }, SolrifenOpts.getFolderFile(cnn, folder, 88).Select(f => f.fileName).OrderBy(n => n));
+            Assert.Equal(Path.Combine(dir, "丙.txt"), SolrifenOpts.getTempFile(cnn, 0).Single().filePath);
+        }
+
+        [Fact]
+        public void FolderRenameMovesTheFolderOnDiskAndInTheArchiveAndRefusesABlankName()
+        {
+            Save("a.txt", "a");
+            Node node = tree.Nodes[0].Nodes[0];
+            node.Select();
+            tree.LabelEdit = true;
+            using (var dialogs = new Dialogs())
+            {
+                var blank = new Crownwood.DotNetMagic.Controls.LabelEditEventArgs(node, " ");
+                Dialogs.Call(main, "tcFolder_AfterLabelEdit", tree, blank);
+                Assert.True(blank.Cancel);
+                Assert.Equal(new[] { "请输入文件夹名称" }, dialogs.Texts);
+
+                Dialogs.Call(main, "tcFolder_AfterLabelEdit", tree, new Crownwood.DotNetMagic.Controls.LabelEditEventArgs(node, "改名"));
+            }
+            string renamed = SOLRIFENFunction.GetFolderPath(cnn, folder, "");
+            Assert.EndsWith("改名", renamed);
+            Assert.True(File.Exists(Path.Combine(renamed, "a.txt")));
+            Assert.False(Directory.Exists(dir));
+            Assert.False(tree.LabelEdit);
+        }
+
+        [Fact]
+        public void PreviewShowsTextLinesAndRichTextAndKeepsTheAsIsChoiceForOfficeFiles()
+        {
+            string txt = Save("两行.txt", "line one\r\nline two\r\n");
+            string rtf = Save("富文本.rtf", @"{\rtf1\ansi {\b rich} text\par}");
+            Save("文档.doc", "word text");
+            Assert.Equal("line one\nline two\n", Dialogs.Call(main, "fileText", txt));
+            Assert.Equal("rich text", ((string)Dialogs.Call(main, "fileText", rtf)).Trim());
+
+            ShowAll();
+            // Auto preview turns on with a row chosen.
+            Pick("全部", "lvallfile", "文档.doc");
+            Dialogs.Field<CheckBox>(main, "chkautopreview").Checked = true;
+            RadioButton asIs = Dialogs.Field<RadioButton>(main, "radio_Word");
+            asIs.Checked = true;
+            Assert.True(asIs.Checked);
+            Assert.True(Dialogs.Field<OfficeEmbed>(main, "officeEmbed1").Visible);
+        }
+    }
+}

@@ -93,6 +93,25 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void MenuFileItemsOpenTheirPlugIn()
+        {
+            string xml = Path.Combine(TestDb.Dir, "Menus-test.xml");
+            File.WriteAllText(xml, "<Menus><Menu id=\"1\" title=\"工具\" tooltip=\"\" enable=\"true\" checked=\"false\"><Items>"
+                + "<Menu id=\"11\" title=\"文档比较\" tooltip=\"\" enable=\"true\" checked=\"false\">"
+                + "<DllInfo type=\"2\" namespace=\"SOLRIFEN\" code=\"FileDiffPlugIN\" entryfunction=\"ShowMainForm\">SOLRIFEN.FileDiff.dll</DllInfo>"
+                + "</Menu></Items></Menu></Menus>");
+            var menus = new SOLRIFEN.MainLogin.Menus { Path = xml };
+            SOLRIFEN.MainLogin.DllInfo opened = null;
+            menus.SetPlugInEvent += dll => opened = dll;
+            var strip = new ContextMenuStrip();
+            menus.LoadAllMenu(strip, null);
+            var tools = (ToolStripMenuItem)strip.Items["Item1"];
+            Assert.Equal("工具", tools.Text);
+            tools.DropDownItems["Item11"].PerformClick();
+            Assert.Equal(new object[] { SOLRIFEN.MainLogin.Common.PlugInType.ExternalDll, "FileDiffPlugIN", "SOLRIFEN.FileDiff.dll" }, new object[] { opened.Ptype, opened.Code, opened.DllStr });
+        }
+
+        [Fact]
         public void CategoryManagerAddsRenamesAndFilesADocument()
         {
             using (var dialogs = new Dialogs())

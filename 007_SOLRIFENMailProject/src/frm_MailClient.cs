@@ -24,6 +24,7 @@ namespace SOLRIFEN.MailProject
 		public TextBox txtBody = new TextBox { Dock = DockStyle.Fill, Multiline = true, ScrollBars = ScrollBars.Vertical };
 		public ListBox lstAttachments = new ListBox { Dock = DockStyle.Fill };
 		public Button btnSend = new Button { Text = "发送", Dock = DockStyle.Bottom };
+		public Button btnAttach = new Button { Text = "添加附件", Dock = DockStyle.Bottom };
 
 		public frm_MailClient(ConnInfo cnnInfo)
 		{
@@ -42,8 +43,18 @@ namespace SOLRIFEN.MailProject
 				layout.Controls.Add(fields[i], 1, i);
 			}
 			btnSend.Click += new EventHandler(btnSend_Click);
+			btnAttach.Click += new EventHandler(btnAttach_Click);
 			Controls.Add(layout);
+			Controls.Add(btnAttach);
 			Controls.Add(btnSend);
+		}
+
+		/// <summary>Adds the files the user picks to the attachments.</summary>
+		private void btnAttach_Click(object sender, EventArgs e)
+		{
+			using (OpenFileDialog dialog = new OpenFileDialog { Multiselect = true })
+				if (dialog.ShowDialog() == DialogResult.OK)
+					lstAttachments.Items.AddRange(dialog.FileNames);
 		}
 
 		/// <summary>Opens with the ";"-separated files as attachments when attach is set.</summary>

@@ -324,8 +324,7 @@ namespace SOLRIFEN.MainLogin
             int iStep = 0;
             try
             {
-                // A null label means the edit left the name as it was.
-                string label = (e.Label ?? tc.SelectedNode.Text).Trim();
+                string label = e.Label.Trim();
                 int m_folderID = Convert.ToInt16(tc.SelectedNode.Tag);
                 string m_oldFolderName = tc.SelectedNode.Text;
                 strOldPath = SOLRIFENFunction.GetFolderPath(cnnInfo, m_folderID, "");

@@ -253,8 +253,9 @@ namespace SOLRIFEN.MainLogin
 
                 // The menu key is stored, not the resolved .ssk path. On the next start the key
                 // goes through this switch again to find the file. The key is written only when
-                // SOLRIFEN_Info.XML already exists; the file is never created here.
-                string strXmlFile = Path.Combine(System.Windows.Forms.Application.StartupPath, "SOLRIFEN_Info.XML");
+                // the settings file (named as the start reads it) already exists; the file is never
+                // created here.
+                string strXmlFile = Path.Combine(System.Windows.Forms.Application.StartupPath, "SOLRIFEN_Info.xml");
                 if (File.Exists(strXmlFile))
                 {
                     // Trim means a key with stray spaces is saved as its trimmed form, but the

@@ -193,9 +193,9 @@ namespace SOLRIFEN.MainLogin
         /// <param name="toolStrip"></param>
         public void LoadAllMenu(ToolStrip menuStrip, ToolStrip toolStrip)
         {
-            // The menu below is fixed in code and does not read the XML file; the existence check
-            // only decides whether it is added at all. A null or missing path adds nothing and
-            // raises no error.
+            // The skin menu below is fixed in code; after it, each top-level Menu of the XML file
+            // is added through AddMenuItem. A null or missing path adds nothing and raises no
+            // error.
             if (FileExit(_Path))
             {
 
@@ -731,6 +731,18 @@ namespace SOLRIFEN.MainLogin
                 mnuFace.DropDownItems.Add(menuChild);
 
                 #endregion
+
+                XmlDocument xd = new XmlDocument();
+                xd.Load(_Path);
+                foreach (XmlNode xn in xd.DocumentElement.ChildNodes)
+                {
+                    if (xn.Name == "Menu")
+                    {
+                        ToolStripMenuItem tsmi = new ToolStripMenuItem();
+                        menuStrip.Items.Add(tsmi);
+                        AddMenuItem(ref tsmi, xn);
+                    }
+                }
             }
         }
 

@@ -16,7 +16,19 @@ namespace SOLRIFEN.MainLogin
 		public delegate void EnableControls(List<UndoElement> UndoStack, List<UndoElement> RedoStack);
 		public event EnableControls EnableControlsEvent;
 
-		public RichTextBox richTextBox1 = new RichTextBox { Dock = DockStyle.Fill, AcceptsTab = true, HideSelection = false };
+		/// <summary>The editor's text box: Find selects what it finds, as the framework's does on Windows (Mono's only returns where).</summary>
+		public class EditorTextBox : RichTextBox
+		{
+			public new int Find(string str)
+			{
+				int at = base.Find(str);
+				if (at >= 0)
+					Select(at, str.Length);
+				return at;
+			}
+		}
+
+		public EditorTextBox richTextBox1 = new EditorTextBox { Dock = DockStyle.Fill, AcceptsTab = true, HideSelection = false };
 		public string filefullname;
 		public string filename;
 		readonly List<UndoElement> undoStack = new List<UndoElement>();

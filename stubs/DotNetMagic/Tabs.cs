@@ -53,8 +53,10 @@ namespace Crownwood.DotNetMagic.Controls
 				control = value;
 				if (value != null)
 				{
+					// The page shows the control it is given, a form that is no top-level window too.
 					value.Dock = DockStyle.Fill;
 					Controls.Add(value);
+					value.Visible = true;
 				}
 			}
 		}
@@ -106,9 +108,16 @@ namespace Crownwood.DotNetMagic.Controls
 				tabs.SelectedTab = page.Host;
 		}
 
+		/// <summary>
+		/// The page before a shown page is shown first: Mono's tab strip, left to change the shown
+		/// page itself while the page goes, paints with the old count.
+		/// </summary>
 		protected override void OnRemoveComplete(int index, object value)
 		{
-			tabs.TabPages.Remove(((TabPage)value).Host);
+			System.Windows.Forms.TabPage host = ((TabPage)value).Host;
+			if (tabs.SelectedTab == host && tabs.TabPages.Count > 1)
+				tabs.SelectedIndex = index > 0 ? index - 1 : 1;
+			tabs.TabPages.Remove(host);
 		}
 
 		protected override void OnClearComplete()

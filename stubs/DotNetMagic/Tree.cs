@@ -30,7 +30,7 @@ namespace Crownwood.DotNetMagic.Controls
 	{
 		public LabelEditEventArgs(Node node, string label) { Node = node; Label = label; }
 		public Node Node { get; private set; }
-		/// <summary>The new text, or null when the edit left it unchanged.</summary>
+		/// <summary>The edited text; the node's own text when the edit left it unchanged.</summary>
 		public string Label { get; private set; }
 		public bool Cancel { get; set; }
 	}
@@ -311,7 +311,7 @@ namespace Crownwood.DotNetMagic.Controls
 			NodeView v = e.Node as NodeView;
 			if (AfterLabelEdit != null && v != null)
 			{
-				LabelEditEventArgs args = new LabelEditEventArgs(v.Owner, e.Label);
+				LabelEditEventArgs args = new LabelEditEventArgs(v.Owner, e.Label ?? v.Text);
 				EndingEdit = true;
 				try { AfterLabelEdit(this, args); }
 				finally { EndingEdit = false; }

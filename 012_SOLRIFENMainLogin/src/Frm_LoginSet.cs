@@ -130,8 +130,8 @@ namespace SOLRIFEN.MainLogin
         private bool TestConn()
         {
             // The program database is opened before the file database, so a failure in the first
-            // stops the test before the second is tried. Only the Access provider's DbException and SqlException are
-            // caught here; other errors reach the click handler.
+            // stops the test before the second is tried. Only the Access provider's DbException and
+            // SqlException are caught here; other errors reach the click handler.
             if (DbContext.ToLower() == "Access".ToLower())
             {
                 System.Data.Common.DbConnection olecnn = SOLRIFEN.DBCommon.ConnInfo.AccessFactory().CreateConnection();

@@ -518,8 +518,7 @@ namespace SOLRIFEN.MainLogin
                 bool IsClock = false;
                 foreach (int ind in selectitemindex)
                 {
-                    // On the temp tab column 7 already holds the full file path. On the other tabs
-                    // it is a folder, joined with the item name.
+                    // Column 7 is the folder on every tab, joined with the item name.
                     filePathName = System.IO.Path.Combine(lv.Items[ind].SubItems[7].Text, lv.Items[ind].Text);
 
                     // Paths stored relative to ".\Data\" are mapped onto the configured data

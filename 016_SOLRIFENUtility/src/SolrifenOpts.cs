@@ -227,10 +227,10 @@ namespace SOLRIFEN.Utility
 		/// </summary>
 		public static void solrifen_tempFileRename(ConnInfo cnn, int id, string oldPath, string newPath)
 		{
-			string name = Path.GetFileName(newPath);
+			string name = Path.GetFileName(newPath), oldName = Path.GetFileName(oldPath);
 			Db.Exec(Docs(cnn), "update [tblTempFile] set FilePath=?, FileName=?, FileType=? where ID=?", newPath, name, TypeOf(name), id);
-			foreach (DataRow r in Db.Query(Docs(cnn), "select ID, FolderID from [tblfile] where FileName=?", Path.GetFileName(oldPath)).Rows)
-				if (Path.GetFullPath(Path.Combine(GeneralUtility.SOLRIFENFunction.GetFolderPath(cnn, Db.Int(r["FolderID"]), ""), Path.GetFileName(oldPath))) == Path.GetFullPath(oldPath))
+			foreach (DataRow r in Db.Query(Docs(cnn), "select ID, FolderID from [tblfile] where FileName=?", oldName).Rows)
+				if (Path.GetFullPath(Path.Combine(GeneralUtility.SOLRIFENFunction.GetFolderPath(cnn, Db.Int(r["FolderID"]), ""), oldName)) == Path.GetFullPath(oldPath))
 					solrifen_fileRename(cnn, Db.Int(r["ID"]), name);
 		}
 

@@ -83,7 +83,7 @@ namespace SOLRIFEN.Tests
                                 folders = tree.Nodes[0].Nodes.Cast<Crownwood.DotNetMagic.Controls.Node>().Select(n => n.Text).ToArray();
                                 all.Items.Clear();
                                 tree.Nodes[0].Nodes[0].Select();
-                                main.GetType().GetMethod("tcFolder_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { tree, EventArgs.Empty });
+                                Dialogs.Call(main, "tcFolder_Click", tree, EventArgs.Empty);
                             }
                             else if (folders != null && !worker.IsBusy && all.Items.Count > 0 || ++ticks > 300)
                             {

@@ -144,6 +144,29 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void FilesDroppedOnAListLandInTheSelectedFolderWithTheirNamesAndIds()
+        {
+            string source = Path.Combine(TestDb.Dir, "drop-src", "拖入");
+            Directory.CreateDirectory(Path.Combine(source, "子"));
+            File.WriteAllText(Path.Combine(source, "子", "说明"), "a");
+            string loose = Path.Combine(TestDb.Dir, "drop-src", "备注");
+            File.WriteAllText(loose, "b");
+            tree.Nodes[0].Nodes[0].Select();
+            Dialogs.Field<TabbedGroups>(main, "tabGroups").ActiveLeaf.TabPages["全部"].Selected = true;
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { source, loose }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            using (new Dialogs())
+                Dialogs.Call(main, "File_DragDrop", List("lvallfile"), drop, 2);
+
+            SOLRIFEN_FolderTree dropped = SolrifenOpts.SelectChildFolder(cnn, folder).Single();
+            Assert.Equal("拖入", dropped.FolderName);
+            Assert.Equal("子", SolrifenOpts.SelectChildFolder(cnn, dropped.Id).Single().FolderName);
+            Assert.True(File.Exists(Path.Combine(dir, "拖入", "子", "说明")));
+            SOLRIFEN_FileList file = SolrifenOpts.getFolderFile(cnn, folder, "备注");
+            Assert.True(File.Exists(Path.Combine(dir, "备注")));
+            Assert.Equal(file.id, List("lvallfile").Items.Cast<ListViewItem>().Single().Tag);
+        }
+
+        [Fact]
         public void PreviewShowsTextLinesAndRichTextAndKeepsTheAsIsChoiceForOfficeFiles()
         {
             string txt = Save("两行.txt", "line one\r\nline two\r\n");

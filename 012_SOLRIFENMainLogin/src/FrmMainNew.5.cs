@@ -350,7 +350,8 @@ namespace SOLRIFEN.MainLogin
                 // Reads the drop data a second time, outside the FileDrop check, so an unconfirmed
                 // or non-file drop also reaches here; a null result makes the foreach throw, and
                 // the catch below turns that into a warning box, so IsDragDropFile[index] stays
-                // true in that case.
+                // true in that case. The target folder is the one selected when the drop began.
+                Node target = tcFolder.SelectedNode;
                 string[] path2 = e.Data.GetData(System.Windows.Forms.DataFormats.FileDrop, false) as string[];
                 foreach (string path in path2)
                 {
@@ -374,30 +375,34 @@ namespace SOLRIFEN.MainLogin
                         // are registered for transfer with an expiry seven days from now instead.
                         if (tabGroups.ActiveTabPage.Title != "临时文档")
                         {
-                            SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), liaf.Text, path);
-                            // The lock is applied after SaveFile, because the file record must
-                            // exist before getFolderFile can find it by folder id and name.
+                            SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(target.Tag.ToString()), liaf.Text, path);
+                            // The row's id and the lock are taken after SaveFile, because the
+                            // file record must exist before getFolderFile can find it by folder
+                            // id and name.
+                            SOLRIFEN_FileList dfile = SolrifenOpts.getFolderFile(cnnInfo, int.Parse(target.Tag.ToString()), t.Name);
+                            liaf.Tag = dfile.id;
                             if (stlocktype == "锁定")
                             {
-                                SOLRIFEN_FileList dfile = SolrifenOpts.getFolderFile(cnnInfo, int.Parse(tcFolder.SelectedNode.Tag.ToString()), t.Name);
                                 bool blnlock = SolrifenOpts.solrifen_fileLock(cnnInfo, dfile.id, true);
                             }
                         }
                         else
                         {
-                            SolrifenOpts.tempFileTran(cnnInfo, t.FullName, 1, DateTime.Now.AddDays(7).ToString());
+                            liaf.Tag = SolrifenOpts.tempFileTran(cnnInfo, t.FullName, 1, DateTime.Now.AddDays(7).ToString());
                         }
                     }
                     if (System.IO.Directory.Exists(path))
                     {
-                        // A dropped folder is registered recursively under the selected folder,
-                        // then the whole tree is cleared and reloaded so the new subfolders show
-                        // up.
-                        WindowsDropDir(int.Parse(tcFolder.SelectedNode.Tag.ToString()), path);
-                        tcFolder.Nodes.Clear();
-                        folderTreeShow(tcFolder, cnnInfo);
-
+                        // A dropped folder is registered recursively under the target folder;
+                        // after the loop the whole tree is cleared and reloaded so the new
+                        // subfolders show up.
+                        WindowsDropDir(int.Parse(target.Tag.ToString()), path);
                     }
+                }
+                if (isfoldertrue)
+                {
+                    tcFolder.Nodes.Clear();
+                    folderTreeShow(tcFolder, cnnInfo);
                 }
                 IsDragDropFile[index] = false;
             }

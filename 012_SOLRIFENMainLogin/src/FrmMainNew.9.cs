@@ -647,6 +647,7 @@ namespace SOLRIFEN.MainLogin
                             if (File.Exists(filename))
                             {
                                 System.IO.FileInfo file = new System.IO.FileInfo(filename);
+                                SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), file.Name, filename);
                                 // A dropped file is added to the visible list only when the target
                                 // is the folder now shown; it is saved to the database either way.
                                 if (n.Tag == tcFolder.SelectedNode.Tag)
@@ -656,10 +657,8 @@ namespace SOLRIFEN.MainLogin
                                     // Size is shown in whole kilobytes, rounded down: a 1,500-byte
                                     // file shows "1KB" and a file under 1,024 bytes shows "0KB".
                                     str[1] = Convert.ToString((file.Length / 1024)) + "KB";
-                                    // The extension is shown without its leading dot; a file with
-                                    // no extension makes Substring throw, and the outer catch
-                                    // drops the rest of the drop silently.
-                                    string strt = System.IO.Path.GetExtension(filename).Substring(1, System.IO.Path.GetExtension(filename).Length - 1);
+                                    // The extension is shown without its leading dot.
+                                    string strt = System.IO.Path.GetExtension(filename).TrimStart('.');
                                     str[2] = strt;
                                     str[3] = "未锁定";
                                     str[4] = file.LastWriteTime.ToString();
@@ -670,9 +669,9 @@ namespace SOLRIFEN.MainLogin
                                     str[7] = (System.IO.Path.GetDirectoryName(filename));
                                     System.Windows.Forms.ListViewItem item1 = new System.Windows.Forms.ListViewItem(str);
                                     listViewIcon(item1, filename, strt);
+                                    item1.Tag = SolrifenOpts.getFolderFile(cnnInfo, int.Parse(n.Tag.ToString()), file.Name).id;
                                     lvallfile.Items.Add(item1);
                                 }
-                                SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), file.Name, filename);
                             }
                             if (System.IO.Directory.Exists(filename))//文件夹是否存在
                             {
@@ -892,7 +891,7 @@ namespace SOLRIFEN.MainLogin
             {
                 int Nid = 0;
                 //默认名称为目标文件夹名称
-                string folder = DirPath.Substring(DirPath.LastIndexOf("\\") +1, DirPath.Length - DirPath.LastIndexOf("\\")-1);  
+                string folder = System.IO.Path.GetFileName(DirPath);
                 int num = SolrifenOpts.solrifen_AddFolder(cnnInfo, parentID, folder, "");
                 if (num > 0)
                 {

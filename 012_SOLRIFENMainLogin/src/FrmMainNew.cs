@@ -226,7 +226,7 @@ namespace SOLRIFEN.MainLogin
         /// <summary>
         /// tab1,tab1子文件夹，tab2,tab3,tab4,导入文档
         /// </summary>
-        bool[] IsDragDropFile = new bool[6];
+        bool[] IsDragDropFile = new bool[7];
 
         /// <summary>
         /// 是否是从目录树拖拽文件夹

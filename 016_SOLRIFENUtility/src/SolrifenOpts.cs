@@ -207,17 +207,14 @@ namespace SOLRIFEN.Utility
 			tempFileTran(cnn, pathOrId, mode, "");
 		}
 
-		/// <summary>Mode 1 marks the file at this path temporary until the expiry date; mode 3 removes the mark of this id.</summary>
-		public static void tempFileTran(ConnInfo cnn, string pathOrId, int mode, string expire)
+		/// <summary>Mode 1 marks the file at this path temporary until the expiry date and gives the mark's id; mode 3 removes the mark of this id.</summary>
+		public static int tempFileTran(ConnInfo cnn, string pathOrId, int mode, string expire)
 		{
 			if (mode == 3)
-			{
-				Db.Exec(Docs(cnn), "delete from [tblTempFile] where ID=?", Convert.ToInt32(pathOrId));
-				return;
-			}
+				return Db.Exec(Docs(cnn), "delete from [tblTempFile] where ID=?", Convert.ToInt32(pathOrId));
 			FileInfo f = new FileInfo(pathOrId);
 			Db.Exec(Docs(cnn), "delete from [tblTempFile] where FilePath=?", f.FullName);
-			Db.Exec(Docs(cnn), "insert into [tblTempFile] (FilePath, FileName, FileType, FileSize, ModifyDate, FileCreateDate, AccessDate, ExpireDate) values (?,?,?,?,?,?,?,?)",
+			return Db.Insert(Docs(cnn), "insert into [tblTempFile] (FilePath, FileName, FileType, FileSize, ModifyDate, FileCreateDate, AccessDate, ExpireDate) values (?,?,?,?,?,?,?,?)",
 				f.FullName, f.Name, TypeOf(f.Name), f.Exists ? f.Length : 0, f.LastWriteTime, f.CreationTime, f.LastAccessTime, Convert.ToDateTime(expire));
 		}
 

@@ -78,7 +78,7 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
-        public void LockMakesTheFileReadOnlyAndUnlockFromTheLockListMakesItWritable()
+        public void LockMakesTheFileReadOnlyAndUnlockFromEitherListMakesItWritable()
         {
             string file = Save("合同.txt", "x");
             ShowAll();
@@ -96,6 +96,13 @@ namespace SOLRIFEN.Tests
                 Assert.False(new FileInfo(file).IsReadOnly);
                 Assert.Empty(List("lvlockfile").Items);
                 Assert.Equal("未锁定", List("lvallfile").Items[0].SubItems[3].Text);
+
+                // From 全部 the row stays, as 未锁定, and the document leaves 锁定文档.
+                Pick("全部", "lvallfile", "合同.txt");
+                Dialogs.Call(main, "rmfileLock_Click", null, EventArgs.Empty);
+                main.file_UnLock(List("lvallfile"), cnn);
+                Assert.Equal("未锁定", List("lvallfile").Items.Cast<ListViewItem>().Single().SubItems[3].Text);
+                Assert.Empty(List("lvlockfile").Items);
             }
         }
 

@@ -79,9 +79,25 @@ namespace SOLRIFEN.Tests
         {
             string dir = Path.Combine(TestDb.Dir, "tidy-like");
             string lead = new string('x', 300);
-            var files = new[] { Write(dir, "one.txt", lead + "tail one"), Write(dir, "two.txt", lead + "tail two"), Write(dir, "other.txt", "unrelated") };
+            // A presentation among them, which the Office stand-in opens, leaves the listing whole.
+            var files = new[] { Write(dir, "one.txt", lead + "tail one"), Write(dir, "two.txt", lead + "tail two"), Write(dir, "other.txt", "unrelated"), Write(dir, "slides.ppt", "slides") };
             using (FrmMainNew main = Analyse(2, files))
                 Assert.Equal(new[] { files[0], files[1] }, Listed(main, "lvlikefile").Distinct());
+        }
+
+        [Fact]
+        public void OneClickClearKeepsOneDocumentOfEachIdenticalGroup()
+        {
+            string a = Path.Combine(TestDb.Dir, "tidy-clear", "a"), b = Path.Combine(TestDb.Dir, "tidy-clear", "b");
+            var files = new[] { Write(a, "x.txt", "first"), Write(b, "x.txt", "first"), Write(a, "y.txt", "second"), Write(b, "y.txt", "second") };
+            using (FrmMainNew main = Analyse(0, files))
+            {
+                // The answer Yes to 在保存前是否确定要删除所有相同的文档 on the 全部 tab.
+                Dialogs.Set(main, "lvallfile", new SOLRIFEN.FileSeach.DoubleBufferListView());
+                Dialogs.Field<TabbedGroups>(main, "tabGroups").ActiveLeaf.TabPages.Add(new Crownwood.DotNetMagic.Controls.TabPage("全部", new Panel(), 0));
+                Dialogs.Call(main, "deleteLikeFiles");
+                Assert.Equal(new[] { "x.txt", "y.txt" }, Listed(main, "lvalikefile").Select(Path.GetFileName).OrderBy(n => n));
+            }
         }
 
         [Fact]

@@ -951,11 +951,19 @@ namespace SOLRIFEN.MainLogin
                     tmpfilename = tmpfilename.Replace(".\\Data\\", GlobalParams.DataPath);
                     // The attribute reset, row removal, message and log entry happen only if the
                     // mapped file exists. Otherwise the database is unlocked with no feedback.
+                    // From 全部 the row stays, relabelled by UnlockFile, and the document leaves
+                    // 锁定文档.
                     if (System.IO.File.Exists(tmpfilename))
                     {
                         File.SetAttributes(tmpfilename, System.IO.FileAttributes.Normal);
                         string unlockname = lv.SelectedItems[0].Text;
-                        lv.SelectedItems[0].Remove();
+                        if (lv == lvallfile)
+                        {
+                            foreach (ListViewItem locked in lvlockfile.Items)
+                                if (Convert.ToString(locked.Tag) == Convert.ToString(lv.SelectedItems[0].Tag)) { locked.Remove(); break; }
+                        }
+                        else
+                            lv.SelectedItems[0].Remove();
                         MessageBox.Show("文档解锁成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         SOLRIFEN.Log.WriteLog.Write(this.CurrentUserInfo.CurrentUser.UserName.ToString(), "解锁文档", "文档管理", "解锁文档成功:解锁" + unlockname, SOLRIFEN.Log.MessageLevel.Information);
                     }

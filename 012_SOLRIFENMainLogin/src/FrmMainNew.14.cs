@@ -254,7 +254,7 @@ namespace SOLRIFEN.MainLogin
                         this.lvnotlikefile.CheckBoxes = true;
                         this.lvnotlikefile.GridLines = true;
                         this.lvnotlikefile.ContextMenuStrip = this.rmnuTranFile;
-                        this.lvnotlikefile.Click += new EventHandler(previewlikefile);
+                        this.lvnotlikefile.Click += new EventHandler(previewnotlikefile);
                         lvnotlikefile.DoubleClick += new EventHandler(this.rmfilePreview_Click);
                         this.lvnotlikefile.ColumnClick += new ColumnClickEventHandler(lvw_ColumnClick);
                         this.lvnotlikefile.ListViewItemSorter = this.lvwColumnSorter;

@@ -90,11 +90,11 @@ namespace SOLRIFEN.MainLogin
                     }
                     else
                     {
-                        // A colour change starts a new group. The kept item is painted white and
-                        // white becomes the comparison colour, so the items that follow are
-                        // removed only if they are also white.
-                        lvalikefile.Items[i].BackColor = Color.White;
+                        // A colour change starts a new group. Its colour is taken before the kept
+                        // item is painted white, so the items that follow in that colour are
+                        // removed.
                         FirstColor = lvalikefile.Items[i].BackColor;
+                        lvalikefile.Items[i].BackColor = Color.White;
 
                     }
                     #region 显示进度条
@@ -351,8 +351,11 @@ namespace SOLRIFEN.MainLogin
                 groupBox1.Visible = true;
                 groupBox2.Visible = true;
                 // Turning preview on always resets the layout to side by side and the mode to
-                // text.
+                // text, which previews the selected row; with text already chosen no event comes,
+                // so the preview is asked for here.
                 radio_Horiz.Checked = true;
+                if (radio_Text.Checked)
+                    radio_Text_CheckedChanged(radio_Text, EventArgs.Empty);
                 radio_Text.Checked = true;
             }
             // The preview panel is collapsed whenever auto preview is off.

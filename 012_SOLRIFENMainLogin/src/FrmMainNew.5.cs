@@ -541,6 +541,11 @@ namespace SOLRIFEN.MainLogin
             previewfile("lvlikefile");
         }
 
+        private void previewnotlikefile(object sender, System.EventArgs e)
+        {
+            previewfile("lvnotlikefile");
+        }
+
         private void previewalikefile(object sender, System.EventArgs e)
         {
             previewfile("lvalikefile");
@@ -597,6 +602,9 @@ namespace SOLRIFEN.MainLogin
                     break;
                 case "lvalikefile":
                     lv = lvalikefile;
+                    break;
+                case "lvnotlikefile":
+                    lv = lvnotlikefile;
                     break;
                 case "lvtempfile":
                     lv = lvtempfile;

@@ -649,8 +649,9 @@ namespace SOLRIFEN.MainLogin
                                             }
                                             pptPresentation.Close();
                                             // Releasing the COM reference for each presentation
-                                            // lets PowerPoint drop it before the next file opens.
-                                            System.Runtime.InteropServices.Marshal.ReleaseComObject(pptPresentation);
+                                            // lets PowerPoint drop it before the next file opens;
+                                            // the listing does not depend on it succeeding.
+                                            try { System.Runtime.InteropServices.Marshal.ReleaseComObject(pptPresentation); } catch { }
                                             pptPresentation = null;
 
                                             filetext = filetextppt;

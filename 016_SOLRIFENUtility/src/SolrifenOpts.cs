@@ -231,10 +231,10 @@ namespace SOLRIFEN.Utility
 					solrifen_fileRename(cnn, Db.Int(r["ID"]), name);
 		}
 
-		/// <summary>The temporary documents; filePath is the file's full path.</summary>
+		/// <summary>The temporary documents; filePath is the file's full path, modifyDate the mark's expiry (the lists' 有效日期).</summary>
 		public static List<SOLRIFEN_FileList> getTempFile(ConnInfo cnn, int filter)
 		{
-			return Entries(Db.Query(Docs(cnn), "select * from [tblTempFile] order by ID"));
+			return Entries(Db.Query(Docs(cnn), "select ID, FilePath, FileName, FileType, FileSize, ExpireDate as ModifyDate, FileCreateDate, AccessDate from [tblTempFile] order by ID"));
 		}
 
 		/// <summary>Empties the tidy-up work table.</summary>

@@ -174,6 +174,30 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void FolderRenameOntoASiblingsNameIsRefusedAndBothDirectoriesStay()
+        {
+            Save("a.txt", "a");
+            int sibling = SolrifenOpts.solrifen_AddFolder(cnn, 0, "邻居", "");
+            string other = SOLRIFENFunction.GetFolderPath(cnn, sibling, "");
+            if (Directory.Exists(other))
+                Directory.Delete(other, true);
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "b.txt"), "b");
+            Node node = tree.Nodes[0].Nodes[0];
+            node.Select();
+            tree.LabelEdit = true;
+            var edit = new Crownwood.DotNetMagic.Controls.LabelEditEventArgs(node, "邻居");
+            using (var dialogs = new Dialogs())
+                Dialogs.Call(main, "tcFolder_AfterLabelEdit", tree, edit);
+            Assert.True(edit.Cancel);
+            Assert.True(File.Exists(Path.Combine(dir, "a.txt")));
+            Assert.True(File.Exists(Path.Combine(other, "b.txt")));
+            Assert.False(File.Exists(Path.Combine(other, "a.txt")));
+            Assert.Equal("清单", SolrifenOpts.getFolderInfo(cnn, folder).Tables[0].Rows[0]["FolderName"]);
+            Assert.False(tree.LabelEdit);
+        }
+
+        [Fact]
         public void PreviewShowsTextLinesAndRichTextAndKeepsTheAsIsChoiceForOfficeFiles()
         {
             string txt = Save("两行.txt", "line one\r\nline two\r\n");

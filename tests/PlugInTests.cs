@@ -63,7 +63,29 @@ namespace SOLRIFEN.Tests
                 diff.Show();
                 Assert.Equal(new[] { 1 }, diff.DiffLines1);
                 Assert.Equal(new[] { 1, 4 }, diff.DiffLines2);
+                // The marks are a text colour on the lines, which Mono's RichTextBox draws.
+                RichTextBox left = Dialogs.Field<RichTextBox>(diff, "rtbFile1");
+                left.Select(4, 3);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), left.SelectionColor.ToArgb());
+                left.Select(0, 3);
+                Assert.NotEqual(System.Drawing.Color.Red.ToArgb(), left.SelectionColor.ToArgb());
             }
+        }
+
+        [Fact]
+        public void ALaterCategoryWindowAddsAlthoughTheDefaultNameIsTaken()
+        {
+            // 新分类1 left unrenamed from an earlier window.
+            SolrifenOpts.solrifen_AddZSTX(cnn, 0, "新分类1", "");
+            using (var window = new frm_ZSTXManage { cnnInfo = cnn, CurrentUserInfo = user })
+            using (var dialogs = new Dialogs())
+            {
+                window.Show();
+                Dialogs.Field<Crownwood.DotNetMagic.Controls.TreeControl>(window, "treeControl1").Nodes[0].Select();
+                Dialogs.Call(window, "mnuFlAdd_Click", null, EventArgs.Empty);
+                Assert.Empty(dialogs.Texts);
+            }
+            Assert.Contains("新分类2", SolrifenOpts.SelectZSTX(cnn).Cast<SOLRIFEN_FolderTree>().Select(c => c.FolderName));
         }
 
         [Fact]

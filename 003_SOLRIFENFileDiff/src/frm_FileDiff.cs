@@ -16,7 +16,7 @@ namespace SOLRIFEN.FileDiff
 		readonly TextBox txtFile2 = new TextBox { Dock = DockStyle.Fill };
 		readonly RichTextBox rtbFile1 = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, WordWrap = false };
 		readonly RichTextBox rtbFile2 = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, WordWrap = false };
-		static readonly Color Marked = Color.FromArgb(255, 220, 220);
+		static readonly Color Marked = Color.Red;
 
 		public frm_FileDiff()
 		{
@@ -89,14 +89,19 @@ namespace SOLRIFEN.FileDiff
 			}
 		}
 
+		/// <summary>The lines, the marked ones in the marking colour: a text colour set on a selected range, which Mono's RichTextBox draws too.</summary>
 		static void Show(RichTextBox box, string[] lines, List<int> marked)
 		{
-			box.Clear();
-			for (int i = 0; i < lines.Length; i++)
-			{
-				box.SelectionBackColor = marked.Contains(i) ? Marked : box.BackColor;
-				box.AppendText(lines[i] + (i < lines.Length - 1 ? "\n" : ""));
-			}
+			box.Text = string.Join("\n", lines);
+			box.SelectAll();
+			box.SelectionColor = box.ForeColor;
+			for (int i = 0, start = 0; i < lines.Length; start += lines[i++].Length + 1)
+				if (marked.Contains(i))
+				{
+					box.Select(start, lines[i].Length);
+					box.SelectionColor = Marked;
+				}
+			box.Select(0, 0);
 		}
 
 		/// <summary>The document's text: Word and PowerPoint files through Office, others as stored.</summary>

@@ -308,7 +308,9 @@ namespace SOLRIFEN.Plan
                         //写入日志
                         WriteLog.Write(CurrentUserInfo.CurrentUser.UserName.ToString(), "删除计划", "文件管理", "删除计划成功:" + this.dataGridView1.CurrentRow.Cells["PlanTitle"].Value.ToString(), MessageLevel.Info);
                         //删除该行
-                        this.dataGridView1.Rows.RemoveAt(this.dataGridView1.CurrentRow.Index);
+                        // The book's plans are shown again, as after an add: Mono's DataGridView
+                        // mis-draws a row removed from a bound grid.
+                        ShowPlanList(Convert.ToInt32(this.treeControl1.SelectedNode.Tag));
                         break;
                     default:
                         break;

@@ -163,6 +163,12 @@ namespace SOLRIFEN.ZSTXManage
             if (this.treeControl1.SelectedNode == null) return;
             string zstxname = "新分类" + count.ToString();            
             int zstxID = SolrifenOpts.solrifen_AddZSTX(cnnInfo,0,zstxname,"");
+            // A taken default name, left from an earlier window, moves on to the next number.
+            while (zstxID == -2)
+            {
+                zstxname = "新分类" + (++count).ToString();
+                zstxID = SolrifenOpts.solrifen_AddZSTX(cnnInfo,0,zstxname,"");
+            }
             switch (zstxID)
             {
                 case -1:

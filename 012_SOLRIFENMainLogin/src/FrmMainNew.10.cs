@@ -321,7 +321,7 @@ namespace SOLRIFEN.MainLogin
             }
             string strOldPath = "";
             string strNewPath = "";
-            int iStep = 0;
+            bool moved = false;
             try
             {
                 string label = e.Label.Trim();
@@ -330,38 +330,41 @@ namespace SOLRIFEN.MainLogin
                 strOldPath = SOLRIFENFunction.GetFolderPath(cnnInfo, m_folderID, "");
                 strNewPath = Path.Combine(SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt16(tc.SelectedNode.Parent.Tag), ""), label);
                 if (strNewPath == strOldPath)
+                    return;
+                // A directory already at the new path, a sibling's or any other, is refused
+                // before anything moves.
+                if (Directory.Exists(strNewPath))
                 {
-                    tcFolder.LabelEdit = false;
+                    MessageBox.Show("重命名文件夹失败,请检查是否有相同的文件夹", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    e.Cancel = true;
                     return;
                 }
-                iStep = 1;
-                if (Directory.Exists(strOldPath))
-                {
-                    if (!Directory.Exists(strNewPath))
-                        Directory.Move(strOldPath, strNewPath);
-                }
-                else if (!Directory.Exists(strNewPath))
-                {
+                moved = Directory.Exists(strOldPath);
+                if (moved)
+                    Directory.Move(strOldPath, strNewPath);
+                else
                     Directory.CreateDirectory(strNewPath);
-                }
-                iStep = 2;
                 if (!SolrifenOpts.solrifen_RenameFolder(cnnInfo, m_folderID, label, "", 0))
                 {
                     MessageBox.Show("重命名文件夹失败,请检查是否有相同的文件夹", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    Directory.Move(strNewPath, strOldPath);
+                    if (moved)
+                        Directory.Move(strNewPath, strOldPath);
                     e.Cancel = true;
-                    tcFolder.SelectedNode.BeginEdit();
                     return;
                 }
-                tcFolder.LabelEdit = false;
                 SOLRIFEN.Log.WriteLog.Write(CurrentUserInfo.CurrentUser.UserName.ToString(), "重命名文件夹", "文件管理", "重命名文件夹成功:原文件夹" + m_oldFolderName + ",新文件夹" + label, SOLRIFEN.Log.MessageLevel.General);
             }
             catch (Exception ex)
             {
-                if (iStep == 2 && Directory.Exists(strNewPath) && !Directory.Exists(strOldPath))
+                // Only a move this handler made is undone.
+                if (moved && Directory.Exists(strNewPath) && !Directory.Exists(strOldPath))
                     Directory.Move(strNewPath, strOldPath);
                 e.Cancel = true;
                 MessageBox.Show(ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            finally
+            {
+                tcFolder.LabelEdit = false;
             }
         }
         //删除文档夹

@@ -832,6 +832,8 @@ namespace SOLRIFEN.MainLogin
                             MessageBox.Show("文档数据库不存在", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             Frm_LoginSet fm = new Frm_LoginSet ();
                             fm.ShowDialog();
+                            // The dialog may have named another document database.
+                            data = Path.Combine(GlobalParams.DataPath, GeneralFunction.GetConnectionStringByName("SOLRIFEN_Info.XML", "connectionStrings", "ACCESSDataDbname", "1111111111111111"));
                         }
                         string password1 = GeneralFunction.GetConnectionStringByName("SOLRIFEN_Info.XML", "connectionStrings", "ACCESSDataDbPassword", "1111111111111111");
                         connstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + cnn + ";Jet OLEDB:Database Password=" + password;

@@ -369,13 +369,13 @@ namespace SOLRIFEN.MainLogin
 
                 tsmiChildSon = new ToolStripMenuItem();
                 tsmiChildSon.Text = "黑色";
-                tsmiChildSon.Name = "mnuFaceSteelBlack";
+                tsmiChildSon.Name = "mnuFacesteelblack";
                 tsmiChildSon.Click += new System.EventHandler(this.mnuMenuFace_Click);
                 menuChild.DropDownItems.Add(tsmiChildSon);
 
                 tsmiChildSon = new ToolStripMenuItem();
                 tsmiChildSon.Text = "蓝色";
-                tsmiChildSon.Name = "mnuFaceSteelBlue";
+                tsmiChildSon.Name = "mnuFacesteelblue";
                 tsmiChildSon.Click += new System.EventHandler(this.mnuMenuFace_Click);
                 menuChild.DropDownItems.Add(tsmiChildSon);
 
@@ -537,7 +537,7 @@ namespace SOLRIFEN.MainLogin
 
                 tsmiChildSon = new ToolStripMenuItem();
                 tsmiChildSon.Text = "样式二";
-                tsmiChildSon.Name = "mnuFacesmidsummer_color1";
+                tsmiChildSon.Name = "mnuFacemidsummer_color1";
                 tsmiChildSon.Click += new System.EventHandler(this.mnuMenuFace_Click);
                 menuChild.DropDownItems.Add(tsmiChildSon);
 

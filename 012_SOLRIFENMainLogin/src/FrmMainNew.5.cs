@@ -375,14 +375,12 @@ namespace SOLRIFEN.MainLogin
                         // are registered for transfer with an expiry seven days from now instead.
                         if (tabGroups.ActiveTabPage.Title != "临时文档")
                         {
-                            SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(target.Tag.ToString()), liaf.Text, path);
-                            // The row's id and the lock are taken after SaveFile, because the
-                            // file record must exist before getFolderFile can find it by folder
-                            // id and name.
-                            SOLRIFEN_FileList dfile = SolrifenOpts.getFolderFile(cnnInfo, int.Parse(target.Tag.ToString()), t.Name);
-                            liaf.Tag = dfile.id;
+                            liaf.Tag = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(target.Tag.ToString()), liaf.Text, path);
+                            // The lock is applied after SaveFile, because the file record must
+                            // exist before getFolderFile can find it by folder id and name.
                             if (stlocktype == "锁定")
                             {
+                                SOLRIFEN_FileList dfile = SolrifenOpts.getFolderFile(cnnInfo, int.Parse(target.Tag.ToString()), t.Name);
                                 bool blnlock = SolrifenOpts.solrifen_fileLock(cnnInfo, dfile.id, true);
                             }
                         }

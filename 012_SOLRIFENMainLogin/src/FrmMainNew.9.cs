@@ -647,7 +647,7 @@ namespace SOLRIFEN.MainLogin
                             if (File.Exists(filename))
                             {
                                 System.IO.FileInfo file = new System.IO.FileInfo(filename);
-                                SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), file.Name, filename);
+                                int fileId = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), file.Name, filename);
                                 // A dropped file is added to the visible list only when the target
                                 // is the folder now shown; it is saved to the database either way.
                                 if (n.Tag == tcFolder.SelectedNode.Tag)
@@ -669,7 +669,7 @@ namespace SOLRIFEN.MainLogin
                                     str[7] = (System.IO.Path.GetDirectoryName(filename));
                                     System.Windows.Forms.ListViewItem item1 = new System.Windows.Forms.ListViewItem(str);
                                     listViewIcon(item1, filename, strt);
-                                    item1.Tag = SolrifenOpts.getFolderFile(cnnInfo, int.Parse(n.Tag.ToString()), file.Name).id;
+                                    item1.Tag = fileId;
                                     lvallfile.Items.Add(item1);
                                 }
                             }

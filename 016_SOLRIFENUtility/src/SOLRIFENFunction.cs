@@ -32,14 +32,14 @@ namespace SOLRIFEN.GeneralUtility
 			return GetFolderPath(cnn, Convert.ToInt32(t.Rows[0]["ParentID"]), path == "" ? name : Path.Combine(name, path));
 		}
 
-		/// <summary>Copies the file into the folder's directory (unless it is there) and records it.</summary>
-		public static void SaveFile(ConnInfo cnn, SOLRIFEN_User user, int folderId, string fileName, string sourceFullPath)
+		/// <summary>Copies the file into the folder's directory (unless it is there), records it and gives the document's id.</summary>
+		public static int SaveFile(ConnInfo cnn, SOLRIFEN_User user, int folderId, string fileName, string sourceFullPath)
 		{
-			SaveFile(cnn, user, folderId, fileName, sourceFullPath, GetFolderPath(cnn, folderId, ""));
+			return SaveFile(cnn, user, folderId, fileName, sourceFullPath, GetFolderPath(cnn, folderId, ""));
 		}
 
-		/// <summary>Copies the file into targetDir (unless it is there) and inserts or updates its row in the folder.</summary>
-		public static void SaveFile(ConnInfo cnn, SOLRIFEN_User user, int folderId, string fileName, string sourceFullPath, string targetDir)
+		/// <summary>Copies the file into targetDir (unless it is there), inserts or updates its row in the folder and gives the row's id.</summary>
+		public static int SaveFile(ConnInfo cnn, SOLRIFEN_User user, int folderId, string fileName, string sourceFullPath, string targetDir)
 		{
 			Directory.CreateDirectory(targetDir);
 			string target = Path.Combine(targetDir, fileName);
@@ -48,11 +48,11 @@ namespace SOLRIFEN.GeneralUtility
 			FileInfo f = new FileInfo(target);
 			SOLRIFEN_FileList row = SolrifenOpts.getFolderFile(cnn, folderId, fileName);
 			if (row == null)
-				Db.Exec(cnn.DocumentCnn, "insert into [tblfile] (FolderID, FileName, FileType, FileSize, FilePath, FileLastDate, ModifyDate, FileCreateDate, SaveDate, MD5, CreateUser) values (?,?,?,?,?,?,?,?,?,?,?)",
+				return Db.Insert(cnn.DocumentCnn, "insert into [tblfile] (FolderID, FileName, FileType, FileSize, FilePath, FileLastDate, ModifyDate, FileCreateDate, SaveDate, MD5, CreateUser) values (?,?,?,?,?,?,?,?,?,?,?)",
 					folderId, fileName, SolrifenOpts.TypeOf(fileName), f.Length, f.FullName, f.LastAccessTime, f.LastWriteTime, f.CreationTime, DateTime.Now, MD5File(target), user.UserName);
-			else
-				Db.Exec(cnn.DocumentCnn, "update [tblfile] set FileSize=?, FilePath=?, FileLastDate=?, ModifyDate=?, SaveDate=?, MD5=? where ID=?",
-					f.Length, f.FullName, f.LastAccessTime, f.LastWriteTime, DateTime.Now, MD5File(target), row.id);
+			Db.Exec(cnn.DocumentCnn, "update [tblfile] set FileSize=?, FilePath=?, FileLastDate=?, ModifyDate=?, SaveDate=?, MD5=? where ID=?",
+				f.Length, f.FullName, f.LastAccessTime, f.LastWriteTime, DateTime.Now, MD5File(target), row.id);
+			return row.id;
 		}
 
 		/// <summary>The file's MD5 in hex.</summary>

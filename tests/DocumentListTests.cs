@@ -153,6 +153,9 @@ namespace SOLRIFEN.Tests
         [Fact]
         public void FilesDroppedOnAListLandInTheSelectedFolderWithTheirNamesAndIds()
         {
+            // A locked source from an earlier run would stay read-only.
+            if (Directory.Exists(Path.Combine(TestDb.Dir, "drop-src")))
+                Directory.Delete(Path.Combine(TestDb.Dir, "drop-src"), true);
             string source = Path.Combine(TestDb.Dir, "drop-src", "拖入");
             Directory.CreateDirectory(Path.Combine(source, "子"));
             File.WriteAllText(Path.Combine(source, "子", "说明"), "a");
@@ -171,6 +174,15 @@ namespace SOLRIFEN.Tests
             SOLRIFEN_FileList file = SolrifenOpts.getFolderFile(cnn, folder, "备注");
             Assert.True(File.Exists(Path.Combine(dir, "备注")));
             Assert.Equal(file.id, List("lvallfile").Items.Cast<ListViewItem>().Single().Tag);
+
+            // Locked from its row, the archived copy turns read-only and the dropped file stays as it was.
+            using (new Dialogs())
+            {
+                Pick("全部", "lvallfile", "备注");
+                Dialogs.Call(main, "rmfileLock_Click", null, EventArgs.Empty);
+            }
+            Assert.True(new FileInfo(Path.Combine(dir, "备注")).IsReadOnly);
+            Assert.False(new FileInfo(loose).IsReadOnly);
         }
 
         [Fact]

@@ -46,6 +46,27 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void ClickBelowTheLastPlanLeavesThatPlanToEdit()
+        {
+            int book = SolrifenOpts.solrifen_AddPlan(cnn, "工作", "");
+            SolrifenOpts.solrifen_AddPlanList(cnn, new SOLRIFEN_PlanList { parentID = book, plantitle = "周报" });
+            using (var dialogs = new Dialogs())
+            using (var plan = new frm_Plan { cnnInfo = cnn, CurrentUserInfo = user })
+            {
+                plan.Show();
+                var tree = Dialogs.Field<Crownwood.DotNetMagic.Controls.TreeControl>(plan, "treeControl1");
+                Dialogs.Press(tree, Dialogs.Row(((TreeView)tree).Nodes[0].Nodes[0]));
+                var grid = Dialogs.Field<DataGridView>(plan, "dataGridView1");
+                System.Drawing.Rectangle last = grid.GetRowDisplayRectangle(0, false);
+                Dialogs.Press(grid, new System.Drawing.Point(last.Left + 60, last.Bottom + last.Height / 2));
+                string edited = null;
+                dialogs.On<frm_PlanListEdit>(f => { edited = f.txtTitle.Text; f.Close(); });
+                Dialogs.Field<ToolStripMenuItem>(plan, "mnuNoteEdit").PerformClick();
+                Assert.Equal("周报", edited);
+            }
+        }
+
+        [Fact]
         public void PlanWithoutTitleIsRefused()
         {
             using (var dialogs = new Dialogs())

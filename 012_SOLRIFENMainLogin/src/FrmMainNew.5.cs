@@ -376,6 +376,8 @@ namespace SOLRIFEN.MainLogin
                         if (tabGroups.ActiveTabPage.Title != "临时文档")
                         {
                             liaf.Tag = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(target.Tag.ToString()), liaf.Text, path);
+                            // The document now lies in the folder's directory, as rows loaded from the archive show.
+                            liaf.SubItems[7].Text = SOLRIFENFunction.GetFolderPath(cnnInfo, int.Parse(target.Tag.ToString()), "");
                             // The lock is applied after SaveFile, because the file record must
                             // exist before getFolderFile can find it by folder id and name.
                             if (stlocktype == "锁定")
@@ -386,7 +388,12 @@ namespace SOLRIFEN.MainLogin
                         }
                         else
                         {
-                            liaf.Tag = SolrifenOpts.tempFileTran(cnnInfo, t.FullName, 1, DateTime.Now.AddDays(7).ToString());
+                            // 临时文档's columns are 创建日期, 有效日期, 访问日期.
+                            string expire = DateTime.Now.AddDays(7).ToString();
+                            liaf.SubItems[4].Text = t.CreationTime.ToString();
+                            liaf.SubItems[5].Text = expire;
+                            liaf.SubItems[6].Text = t.LastAccessTime.ToString();
+                            liaf.Tag = SolrifenOpts.tempFileTran(cnnInfo, t.FullName, 1, expire);
                         }
                     }
                     if (System.IO.Directory.Exists(path))
@@ -811,6 +818,7 @@ namespace SOLRIFEN.MainLogin
                   strdbContext = GeneralFunction.GetConfigXmlValue("SOLRIFEN_Info.XML", "appSettings", "DbContext");
                 string skinfile = Common.GetConfigXmlValue(xmlfilepath, "appSettings", "SkinFile");
                 GlobalParams.SkinFiles = skinfile;
+                setFormStyle(skinfile);
                 switch (strdbContext.ToLower())
                 {
                     case "access":

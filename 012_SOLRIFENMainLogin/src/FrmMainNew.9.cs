@@ -666,7 +666,7 @@ namespace SOLRIFEN.MainLogin
                                     str[6] = file.CreationTime.ToString();
                                     // Column 7 holds the containing directory; the other handlers
                                     // join it with column 0 to rebuild the full path.
-                                    str[7] = (System.IO.Path.GetDirectoryName(filename));
+                                    str[7] = SOLRIFENFunction.GetFolderPath(cnnInfo, int.Parse(n.Tag.ToString()), "");
                                     System.Windows.Forms.ListViewItem item1 = new System.Windows.Forms.ListViewItem(str);
                                     listViewIcon(item1, filename, strt);
                                     item1.Tag = fileId;

@@ -375,9 +375,9 @@ namespace SOLRIFEN.MainLogin
                         // are registered for transfer with an expiry seven days from now instead.
                         if (tabGroups.ActiveTabPage.Title != "临时文档")
                         {
-                            liaf.Tag = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(target.Tag.ToString()), liaf.Text, path);
                             // The document now lies in the folder's directory, as rows loaded from the archive show.
                             liaf.SubItems[7].Text = SOLRIFENFunction.GetFolderPath(cnnInfo, int.Parse(target.Tag.ToString()), "");
+                            liaf.Tag = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(target.Tag.ToString()), liaf.Text, path, liaf.SubItems[7].Text);
                             // The lock is applied after SaveFile, because the file record must
                             // exist before getFolderFile can find it by folder id and name.
                             if (stlocktype == "锁定")

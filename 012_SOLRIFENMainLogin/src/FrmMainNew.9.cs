@@ -647,7 +647,8 @@ namespace SOLRIFEN.MainLogin
                             if (File.Exists(filename))
                             {
                                 System.IO.FileInfo file = new System.IO.FileInfo(filename);
-                                int fileId = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), file.Name, filename);
+                                string folderPath = SOLRIFENFunction.GetFolderPath(cnnInfo, int.Parse(n.Tag.ToString()), "");
+                                int fileId = SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), file.Name, filename, folderPath);
                                 // A dropped file is added to the visible list only when the target
                                 // is the folder now shown; it is saved to the database either way.
                                 if (n.Tag == tcFolder.SelectedNode.Tag)
@@ -666,7 +667,7 @@ namespace SOLRIFEN.MainLogin
                                     str[6] = file.CreationTime.ToString();
                                     // Column 7 holds the containing directory; the other handlers
                                     // join it with column 0 to rebuild the full path.
-                                    str[7] = SOLRIFENFunction.GetFolderPath(cnnInfo, int.Parse(n.Tag.ToString()), "");
+                                    str[7] = folderPath;
                                     System.Windows.Forms.ListViewItem item1 = new System.Windows.Forms.ListViewItem(str);
                                     listViewIcon(item1, filename, strt);
                                     item1.Tag = fileId;

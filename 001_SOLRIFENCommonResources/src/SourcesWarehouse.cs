@@ -254,9 +254,15 @@ namespace SOLRIFEN.Common.Resources
         /// </summary>
         private static void SetMenuStripLanguageValue(ToolStripMenuItem ctrl)
         {
-            // Nested drop-down entries must also be ToolStripMenuItem, or the cast throws.
-            foreach (ToolStripMenuItem objItemDrop in ctrl.DropDownItems)
+            // Nested drop-down entries that are not ToolStripMenuItem get their tag applied and are not walked further.
+            foreach (ToolStripItem objItem in ctrl.DropDownItems)
             {
+                ToolStripMenuItem objItemDrop = objItem as ToolStripMenuItem;
+                if (objItemDrop == null)
+                {
+                    CheckSonError(objItem);
+                    continue;
+                }
                 CheckSonError(objItemDrop);
                 if (objItemDrop.DropDownItems != null && objItemDrop.DropDownItems.Count > 0)
                 {

@@ -164,36 +164,36 @@ namespace SOLRIFEN.Log
 			switch(objLevel)
 			{
 				case MessageLevel.Debug:
-					// Ex.StackTrace is null for an exception that was never thrown, so Replace
-					// would throw here; newlines are flattened so one entry stays on one line.
+					// Ex.StackTrace is null for an exception that was never thrown, so it is
+					// taken as empty; newlines are flattened so one entry stays on one line.
 					log.Debug("[" + strUserName + "]-["+ 
 						strSystem + "]-[" + 
 						strFunc + "]-[" + Ex.Source + ":" + 
-						Ex.Message + ":" + Ex.StackTrace.Replace("\r\n"," ") + "]");
+						Ex.Message + ":" + ("" + Ex.StackTrace).Replace("\r\n"," ") + "]");
 					break;
 				case MessageLevel.Info :
 					log.Info("[" + strUserName + "]-["+ 
 						strSystem + "]-[" + 
 						strFunc + "]-[" + Ex.Source + ":" + 
-						Ex.Message + ":" + Ex.StackTrace.Replace("\r\n"," ") + "]");
+						Ex.Message + ":" + ("" + Ex.StackTrace).Replace("\r\n"," ") + "]");
 					break;
 				case MessageLevel.Warn :
 					log.Warn("[" + strUserName + "]-["+ 
 						strSystem + "]-[" + 
 						strFunc + "]-[" + Ex.Source + ":" + 
-						Ex.Message + ":" + Ex.StackTrace.Replace("\r\n"," ") + "]");
+						Ex.Message + ":" + ("" + Ex.StackTrace).Replace("\r\n"," ") + "]");
 					break;
 				case MessageLevel.Error:
 					log.Error("[" + strUserName + "]-["+ 
 						strSystem + "]-[" + 
 						strFunc + "]-[" + Ex.Source + ":" + 
-						Ex.Message + ":" + Ex.StackTrace.Replace("\r\n"," ") + "]");
+						Ex.Message + ":" + ("" + Ex.StackTrace).Replace("\r\n"," ") + "]");
 					break;
 				case MessageLevel.Fatal:
 					log.Fatal("[" + strUserName + "]-["+ 
 						strSystem + "]-[" + 
 						strFunc + "]-[" + Ex.Source + ":" + 
-						Ex.Message + ":" + Ex.StackTrace.Replace("\r\n"," ") + "]");
+						Ex.Message + ":" + ("" + Ex.StackTrace).Replace("\r\n"," ") + "]");
 					break;
 			}
 		}

@@ -159,17 +159,19 @@ namespace SOLRIFEN.MailEngine
             // With no To recipients, nothing is sent or logged and WaiteToSend is returned.
             if (toMailList != null && toMailList.Count > 0)
             {
-                MailMessage message = new MailMessage();//发送的邮件内容
+                using (MailMessage message = new MailMessage())//发送的邮件内容
+                {
                 // This runs outside the try, so a bad address or a missing attachment or image
                 // file throws out of SendEmail, and no log row is written.
                 InitMessageInfo(message);
 
-                SmtpClient client = new SmtpClient(smtpServerEntity.ServerHost, SmtpServerEntity.Port);
+                using (SmtpClient client = new SmtpClient(smtpServerEntity.ServerHost, SmtpServerEntity.Port))
+                {
                 client.Credentials = new NetworkCredential(SmtpServerEntity.UserName, SmtpServerEntity.Pwd);
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 client.EnableSsl = smtpServerEntity.IsSSL;
                 // SmtpClient.Timeout is in milliseconds and applies to the synchronous Send below.
-                client.Timeout = 10;
+                client.Timeout = 10 * 1000;
                 try
                 {
                     client.Send(message);
@@ -219,6 +221,8 @@ namespace SOLRIFEN.MailEngine
                     MailOpts.InsertSentMailInfo(cnnInfo, message.From.Address, toMails, message.Subject,
                          message.Body, strAttachment, '1', '1', '0',
                         strAttachment != "" ? '1' : '0', strSendSucces, errMsg);
+                }
+                }
                 }
             }
             return state;
@@ -318,7 +322,7 @@ namespace SOLRIFEN.MailEngine
                         attachment.ContentId = imgId;
                         //添加到MailMessage中
                         message.Attachments.Add(attachment);
-                        message.Body = message.Body.Replace(path, string.Format("cid:{0}", imgId));
+                        message.Body = message.Body.Replace(imgPath, string.Format("cid:{0}", imgId));
                     }
                 }
             }

@@ -342,11 +342,11 @@ namespace SOLRIFEN.Plan
                     Node node = new Node(nbname);
                     node.Tag = id;
                     node.Tooltip = nbname;
-                    // With the root selected, the node becomes its child. With a book selected, it
-                    // becomes that book's sibling under the root.
-                    if (Convert.ToInt32(this.treeControl1.SelectedNode.Tag) == 0)
+                    // With the root or nothing selected, the node becomes the root's child. With a book
+                    // selected, it becomes that book's sibling under the root.
+                    if (this.treeControl1.SelectedNode == null || Convert.ToInt32(this.treeControl1.SelectedNode.Tag) == 0)
                     {
-                        treeControl1.SelectedNode.Nodes.Add(node);
+                        treeControl1.Nodes[0].Nodes.Add(node);
                     }
                     else
                     {
@@ -369,6 +369,8 @@ namespace SOLRIFEN.Plan
 
         private void mnuNBRename_Click(object sender, EventArgs e)
         {
+            if (this.treeControl1.SelectedNode == null)
+                return;
             // The root (Tag 0) cannot be renamed.
             if (Convert.ToInt32(this.treeControl1.SelectedNode.Tag) == 0)
                 return;
@@ -388,6 +390,11 @@ namespace SOLRIFEN.Plan
                     this.treeControl1.SelectedNode.BeginEdit();
                     return;
                 }
+            }
+            else
+            {
+                this.treeControl1.LabelEdit = false;
+                return;
             }
 
             //更新计划本名称

@@ -407,6 +407,11 @@ namespace SOLRIFEN.ZSTXManage
                     return;
                 }
             }
+            else
+            {
+                treeControl1.LabelEdit = false;
+                return;
+            }
             string oldpath="";
             string newpath="";
             int folderid = 0;

@@ -21,8 +21,8 @@ namespace SOLRIFEN.MainLogin
             {
                 try
                 {
-                    // Only the first two parts are used: "Ctrl+S" gives Control|S, and in
-                    // "Ctrl+Shift+S" the S is not used. Spaces around '+' are passed on to the
+                    // Every part is used: "Ctrl+S" gives Control|S, and "Ctrl+Shift+S" gives
+                    // Control|Shift|S. Spaces around '+' are passed on to the
                     // converter unchanged.
                     string[] keys=KeyStr.Split('+');
                     if(keys.Length == 1)
@@ -36,6 +36,10 @@ namespace SOLRIFEN.MainLogin
                         // Modifier keys are separate flag bits above the key code, so OR-ing a
                         // modifier with a key gives one combined value.
                         keyValue =key1|key2;
+                        for (int i = 2; i < keys.Length; i++)
+                        {
+                            keyValue |= (Keys)TypeDescriptor.GetConverter(typeof(Keys)).ConvertFromString(keys[i].ToString());
+                        }
                     }
                 }
                 catch

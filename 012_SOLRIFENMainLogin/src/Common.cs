@@ -23,8 +23,8 @@ namespace SOLRIFEN.MainLogin
             {
                 try
                 {
-                    // Only the first two "+" parts are used. For example, "Control+Shift+F5" gives
-                    // Control | Shift and F5 is dropped.
+                    // All "+" parts are combined. For example, "Control+Shift+F5" gives
+                    // Control | Shift | F5.
                     string[] keys = KeyStr.Split(new char[] { '+' });
                     if (keys.Length == 1)
                     {
@@ -35,6 +35,8 @@ namespace SOLRIFEN.MainLogin
                         Keys key1 = (Keys)TypeDescriptor.GetConverter(typeof(Keys)).ConvertFromString(keys[0].ToString());
                         Keys key2 = (Keys)TypeDescriptor.GetConverter(typeof(Keys)).ConvertFromString(keys[1].ToString());
                         tmpkey = key1 | key2;
+                        for (int i = 2; i < keys.Length; i++)
+                            tmpkey |= (Keys)TypeDescriptor.GetConverter(typeof(Keys)).ConvertFromString(keys[i].ToString());
                     }
                 }
                 catch

@@ -269,6 +269,7 @@ namespace SOLRIFEN.MainLogin
                 }
 
                 int AutoSaveNum = 0;//自动保存的文件数
+                int SaveFailNum = 0;//保存失败的文件数
 
                 // The list is reloaded here so the removals saved by the duplicate step are picked
                 // up; the instance loaded earlier still holds every entry.
@@ -353,6 +354,8 @@ namespace SOLRIFEN.MainLogin
                             }
                             catch
                             {
+                                SaveFailNum++;
+                                TotalSaveNum--;
                             }
 
                             //自动计算时间
@@ -389,15 +392,17 @@ namespace SOLRIFEN.MainLogin
                 lblProcess3.Text = "";
                 label2.Text = "";
                 label4.Text = "文件保存操作完成，共处理" + TotalSaveNum.ToString() + "个文件";
+                if (SaveFailNum > 0)
+                    MessageBox.Show("有 " + SaveFailNum.ToString() + " 个文件保存失败", "錯誤提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                if (File.Exists(xmlFileName)) File.Delete(xmlFileName);
+                if (!IsCancel && SaveFailNum == 0 && File.Exists(xmlFileName)) File.Delete(xmlFileName);
 
                 //移动文件系统文档
                 if (IsMv == true)
                 {
-                    // File.Copy without overwrite throws if the database file already exists at
+                    // File.Copy overwrites the database file that the folder copy already placed at
                     // the new location.
-                    File.Copy(OldPath + "\\SOLRIFEN_File.mdb", GlobalParams.DataPath + "\\SOLRIFEN_File.mdb");
+                    File.Copy(OldPath + "\\SOLRIFEN_File.mdb", GlobalParams.DataPath + "\\SOLRIFEN_File.mdb", true);
                 }
             }
             catch (System.Exception ex)
@@ -407,7 +412,7 @@ namespace SOLRIFEN.MainLogin
                 //移动文件系统文档
                 if (IsMv == true)
                 {
-                    File.Copy(OldPath + "\\SOLRIFEN_File.mdb", GlobalParams.DataPath + "\\SOLRIFEN_File.mdb");
+                    File.Copy(OldPath + "\\SOLRIFEN_File.mdb", GlobalParams.DataPath + "\\SOLRIFEN_File.mdb", true);
                 }
                 MessageBox.Show(ex.Message, "錯誤提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -425,7 +430,7 @@ namespace SOLRIFEN.MainLogin
         {
             DirectoryInfo dirInfo = new DirectoryInfo(folder_path);
             DirectoryInfo[] subDirsInfo = dirInfo.GetDirectories();
-            FileInfo[] filesInfo = dirInfo.GetFiles();
+            FileInfo[] filesInfo = folder_path == folder_old_root ? dirInfo.GetFiles() : new FileInfo[0];
 
             //文件夹处理。
             foreach (DirectoryInfo dInfo in subDirsInfo)

@@ -506,9 +506,11 @@ namespace SOLRIFEN.MainLogin
                     filearr = new string[]{ParentPath.ToString(),savePath,System.IO.Path.GetFileName(tempImportFile.Attributes["Path"].Value.ToString()),tempImportFile.Attributes["Path"].Value.ToString()};
 
                     saveNum++;
+                    bool saved = false;
                     try
                     {
                         SOLRIFENFunction.SaveFile(cnnInfo, this.CurrentUserInfo.CurrentUser, Convert.ToInt32(filearr[0]), filearr[2], filearr[3], filearr[1]);
+                        saved = true;
                         // The entry is removed from the queue only after SaveFile returns. A file
                         // whose save throws stays queued for a later run.
                         fileNode = tempImportXmlFiles.FindNode("Files/FileList/File[@Path=" + ToXPathLiteral(tempImportFile.Attributes["Path"].Value.ToString()) + "]");
@@ -538,8 +540,8 @@ namespace SOLRIFEN.MainLogin
                     this.lblProcess3.Text = this.progressBar2.Value.ToString() + "/" + this.progressBar2.Maximum.ToString();
                     this.lblProcess3.Left = this.progressBar2.Left + this.progressBar2.Width - this.lblProcess3.Width;
                     System.Windows.Forms.Application.DoEvents();
-                    // This counts every file reached here, whether or not its save succeeded.
-                    TotalSaveNum++;
+                    // This counts only files whose save succeeded.
+                    if (saved) TotalSaveNum++;
                 }
 
                 tempImportXmlFiles.Save(this.xmlFileName);
@@ -549,7 +551,7 @@ namespace SOLRIFEN.MainLogin
                 this.msgStop_4.ForeColor = Color.Black;
 
                
-                if (System.IO.File.Exists(this.xmlFileName))System.IO.File.Delete(this.xmlFileName);
+                if (!this.IsCancel && saveNum == TotalSaveNum && System.IO.File.Exists(this.xmlFileName))System.IO.File.Delete(this.xmlFileName);
             }
             catch (Exception ex)
             {
@@ -591,6 +593,7 @@ namespace SOLRIFEN.MainLogin
                 }
             }
 
+            if (folder_path == folder_old_root)
             foreach (FileInfo fisTemp in fis)
             {
                 string sfilename = folder_new_root + "\\" + fisTemp.Name;

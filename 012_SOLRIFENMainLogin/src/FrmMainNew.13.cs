@@ -820,9 +820,13 @@ namespace SOLRIFEN.MainLogin
                         break;
                 }
 
-                // CancelAsync only asks the running worker to stop. The run below starts only once
-                // IsBusy is false.
-                if (bw.IsBusy) bw.CancelAsync();
+                // CancelAsync only asks the running worker to stop, and this click starts nothing
+                // while it runs.
+                if (bw.IsBusy)
+                {
+                    bw.CancelAsync();
+                    return;
+                }
                 if (lvData == null)
                 {
                     if (MessageBox.Show("请先做文档整理，现在就做吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -836,6 +840,7 @@ namespace SOLRIFEN.MainLogin
                     return;
                 }
                 Trans_List = new List<string[]>();
+                TranFileNum = 0;
                 for (int i = 0; i < lvData.Items.Count; i++)
                 {
                     if (lvData.Items[i].Checked )
@@ -862,7 +867,6 @@ namespace SOLRIFEN.MainLogin
                 TranTabInit();
 
                 HTrans_List = new List<string[]>();
-                TranFileNum = 0;
                 TranCount = 0;
                 TranAlikeCount = 0;
                 TranlikeCount = 0;
@@ -890,15 +894,16 @@ namespace SOLRIFEN.MainLogin
                 {
                     return;
                 }
-                if (bw.IsBusy) bw.CancelAsync();
+                if (bw.IsBusy)
+                {
+                    bw.CancelAsync();
+                    return;
+                }
                 if (lvImportfile.Items.Count < 1)
                 {
                     MessageBox.Show("未导入文档,不能整理", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                Trantype = 1;
-                Worktype = WorkType.Is_TranFile;
-                TranTabInit();
                 ListView lvData=null;
                 switch (tabGroups.ActiveTabPage.Title)
                 {
@@ -912,6 +917,10 @@ namespace SOLRIFEN.MainLogin
                         lvData = lvImportfile;
                         break;
                 }
+                if (lvData == null) return;
+                Trantype = 1;
+                Worktype = WorkType.Is_TranFile;
+                TranTabInit();
                 Trans_List = new List<string[]>();
 
                 HTrans_List = new List<string[]>();
@@ -959,15 +968,16 @@ namespace SOLRIFEN.MainLogin
                 {
                     return;
                 }
-                if (bw.IsBusy) bw.CancelAsync();
+                if (bw.IsBusy)
+                {
+                    bw.CancelAsync();
+                    return;
+                }
                 if (lvImportfile.Items.Count < 1)
                 {
                     MessageBox.Show("未导入文档,不能整理", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                Trantype = 2;
-                Worktype = WorkType.Is_TranFile;
-                TranTabInit();
 
                 ListView lvData=null;
                 switch (tabGroups.ActiveTabPage.Title)
@@ -982,6 +992,10 @@ namespace SOLRIFEN.MainLogin
                         lvData = lvImportfile;
                         break;
                 }
+                if (lvData == null) return;
+                Trantype = 2;
+                Worktype = WorkType.Is_TranFile;
+                TranTabInit();
                 Trans_List = new List<string[]>();
 
                 HTrans_List = new List<string[]>();
@@ -1026,15 +1040,16 @@ namespace SOLRIFEN.MainLogin
                 {
                     return;
                 }
-                if (bw.IsBusy) bw.CancelAsync();
+                if (bw.IsBusy)
+                {
+                    bw.CancelAsync();
+                    return;
+                }
                 if (lvImportfile.Items.Count < 1)
                 {
                     MessageBox.Show("未导入文档,不能整理", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                Trantype = 3;
-                Worktype = WorkType.Is_TranFile;
-                TranTabInit();
                 ListView lvData = null;
                 switch (tabGroups.ActiveTabPage.Title)
                 {
@@ -1048,6 +1063,10 @@ namespace SOLRIFEN.MainLogin
                         lvData = lvImportfile;
                         break;
                 }
+                if (lvData == null) return;
+                Trantype = 3;
+                Worktype = WorkType.Is_TranFile;
+                TranTabInit();
                 Trans_List = new List<string[]>();
 
                 HTrans_List = new List<string[]>();

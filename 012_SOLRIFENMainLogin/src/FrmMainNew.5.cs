@@ -130,6 +130,11 @@ namespace SOLRIFEN.MainLogin
                     if (r == System.Windows.Forms.DialogResult.Yes)
                     {
                         savefile();
+                        if (frmfilenew.filefullname.Trim() == "")
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                     }
                 }
                 frmfilenew = null;

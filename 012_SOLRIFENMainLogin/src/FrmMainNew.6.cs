@@ -50,9 +50,8 @@ namespace SOLRIFEN.MainLogin
                             string s_path = "";
                             // Stored paths beginning with the relative prefix ".\Data\" are
                             // rebased onto GlobalParams.DataPath; the 7 is the length of that
-                            // prefix. A path shorter than 7 characters makes Substring throw, and
-                            // the inner catch then drops the row.
-                            if (ls_arrReturn[7].Substring(0, 7) == ".\\Data\\")
+                            // prefix. A shorter path is kept as stored.
+                            if (ls_arrReturn[7].StartsWith(".\\Data\\", StringComparison.Ordinal))
                             {
                                 s_path = GlobalParams.DataPath + ls_arrReturn[7].Substring(7, ls_arrReturn[7].Length - 7);
                             }
@@ -594,11 +593,10 @@ namespace SOLRIFEN.MainLogin
                         s_path = SOLRIFENFunction.GetFolderPath(cnnInfo, fileList.folderID, "");
                         oldfolderID = fileList.folderID;
                     }
-                    // If s_path has fewer than 7 characters, Substring throws and the catch
-                    // silently ends the whole search. This runs on every row, so after the first
+                    // An s_path without the prefix is used as stored. This runs on every row, so after the first
                     // rebase later rows of the same folder skip the prefix because it no longer
                     // matches.
-                    if (s_path.Substring(0, 7) == ".\\Data\\") s_path = GlobalParams.DataPath + s_path.Substring(7, s_path.Length - 7);
+                    if (s_path.StartsWith(".\\Data\\", StringComparison.Ordinal)) s_path = GlobalParams.DataPath + s_path.Substring(7, s_path.Length - 7);
                     fileinfo = new FileInfo(Path.Combine(s_path, fileList.fileName.ToString()));
                     items[0] = fileList.fileName.ToString();
                     items[1] = fileList.fileSize.ToString();
@@ -768,6 +766,14 @@ namespace SOLRIFEN.MainLogin
         }
 
         /// <summary>
+        /// Runs a change to the controls on the UI thread, since fileTran runs on the worker.
+        /// </summary>
+        private void OnUiThread(MethodInvoker change)
+        {
+            if (InvokeRequired) Invoke(change); else change();
+        }
+
+        /// <summary>
         /// Sorts Trans_List into groups. Each pass fills HTrans_List with the files it handled, and
         /// those files are then removed from Trans_List, so a file counts toward only the first
         /// group that claims it. The pass order is identical, then different, then similar.
@@ -776,7 +782,7 @@ namespace SOLRIFEN.MainLogin
         {
             try
             {
-                tsslState.Text = "处理相同文档中";
+                OnUiThread(delegate { tsslState.Text = "处理相同文档中"; });
                 Stopwatch tmr = new Stopwatch();
                 tmr.Start();
 
@@ -800,7 +806,7 @@ namespace SOLRIFEN.MainLogin
 
                 if (Trantype == 0 || Trantype == 1)
                 {
-                    lvalikefile.Items.Clear();
+                    OnUiThread(delegate { lvalikefile.Items.Clear(); });
                     FolderTotalFileTranAlike();
 
                     foreach (string[] hts in HTrans_List)
@@ -823,7 +829,7 @@ namespace SOLRIFEN.MainLogin
 
                 if (Trantype == 0 || Trantype == 3)
                 {
-                    lvnotlikefile.Items.Clear();
+                    OnUiThread(delegate { lvnotlikefile.Items.Clear(); });
                     FolderTotalFileTranNotlike();
 
                     foreach (string[] hts in HTrans_List)
@@ -843,7 +849,7 @@ namespace SOLRIFEN.MainLogin
 
                 if (Trantype == 0 || Trantype == 2)
                 {
-                    lvlikefile.Items.Clear();
+                    OnUiThread(delegate { lvlikefile.Items.Clear(); });
                     // In the full run a non-exact similar pass is used unless
                     // GlobalParams.Fileliketxt is set.
                     if (Trantype == 0 && GlobalParams.Fileliketxt == false)

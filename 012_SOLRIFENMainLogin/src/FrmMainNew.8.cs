@@ -890,10 +890,9 @@ namespace SOLRIFEN.MainLogin
                     return;
                 }
 
-                // The row Tag holds the file id. Convert.ToInt16 limits it to 32767, and a larger
-                // id throws into the empty catch, so nothing is shown.
+                // The row Tag holds the file id.
                 string fileid = lv.SelectedItems[0].Tag.ToString();
-                F_FileLink.fileID = Convert.ToInt16(fileid);
+                F_FileLink.fileID = Convert.ToInt32(fileid);
                 F_FileLink.cnnInfo = this.cnnInfo;
                 F_FileLink.CurrentUserInfo = CurrentUserInfo;
                 F_FileLink.showLinkfile();
@@ -1019,7 +1018,7 @@ namespace SOLRIFEN.MainLogin
                 }
                 else
                 {
-                    from.fileID = Convert.ToInt16(lv.SelectedItems[0].Tag);
+                    from.fileID = Convert.ToInt32(lv.SelectedItems[0].Tag);
                 }
                 from.filefrom = filefrom;
                 from.cnnInfo = this.cnnInfo;

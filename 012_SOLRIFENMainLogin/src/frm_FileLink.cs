@@ -13,7 +13,7 @@ namespace SOLRIFEN.MainLogin
 	{
 		public ConnInfo cnnInfo;
 		public CurrentInfo CurrentUserInfo;
-		public short fileID;
+		public int fileID;
 		public ListView lvLink = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
 
 		public frm_FileLink()

@@ -777,24 +777,23 @@ namespace SOLRIFEN.MainLogin
             string strToopTip;
             string strEnable;
             string strChecked;
-            // A missing attribute makes Attributes[...] return null and the .Value access throw,
-            // and the empty catch swallows it, so everything after the first missing attribute is
-            // skipped. The order is tooltip, enable, checked, title, id: a node without "tooltip"
+            // A missing "tooltip", "enable" or "checked" attribute is skipped. A missing "title" or
+            // "id" makes the .Value access throw, and the empty catch swallows it, so the item
             // keeps the Text and Name it already had. A non-boolean "enable" or "checked" value
             // throws FormatException and is swallowed the same way.
             try
             {
-                strToopTip = xn.Attributes["tooltip"].Value;
+                strToopTip = xn.Attributes["tooltip"] == null ? null : xn.Attributes["tooltip"].Value;
                 if (!string.IsNullOrEmpty(strToopTip))
                 {
                     temptsmi.ToolTipText = strToopTip;
                 }
-                strEnable = xn.Attributes["enable"].Value;
+                strEnable = xn.Attributes["enable"] == null ? null : xn.Attributes["enable"].Value;
                 if (!string.IsNullOrEmpty(strEnable))
                 {
                     temptsmi.Enabled = Boolean.Parse(strEnable);
                 }
-                strChecked = xn.Attributes["checked"].Value;
+                strChecked = xn.Attributes["checked"] == null ? null : xn.Attributes["checked"].Value;
                 if (!string.IsNullOrEmpty(strChecked))
                 {
                     temptsmi.Checked = Boolean.Parse(strChecked);

@@ -26,9 +26,9 @@ namespace SOLRIFEN.MainLogin
             else
             {           
                 //重读配置文件
-                string xmlfile = Directory.GetCurrentDirectory() + "\\SOLRIFEN_Info.xml";
-                // The settings file is resolved from the working directory, not the executable's
-                // folder.
+                string xmlfile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SOLRIFEN_Info.xml");
+                // The settings file is resolved from the executable's folder, not the working
+                // directory.
                 XmlFiles xf = new XmlFiles(xmlfile);
                 XmlNode xn = null;
                 //Xml关于系统自动关闭的配置

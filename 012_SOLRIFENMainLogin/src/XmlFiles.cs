@@ -122,11 +122,11 @@ namespace SOLRIFEN.MainLogin
         {
             try
             {
-                // XmlDocument.RemoveChild only accepts direct children of the document. Any other
-                // node throws, and that exception is swallowed here.
+                // The node is removed from its own parent, so nested nodes can be removed too.
+                // Any exception is swallowed here.
                 if (HasChildNodes)
                 {
-                    RemoveChild(oldXmlNode);
+                    oldXmlNode.ParentNode.RemoveChild(oldXmlNode);
                 }
             }
             catch

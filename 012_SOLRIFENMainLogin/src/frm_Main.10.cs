@@ -430,7 +430,7 @@ namespace SOLRIFEN.MainLogin
         }
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Exceptions from any job end here and never reach RunWorkerCompleted as e.Error.
+            // Exceptions from any job are thrown on, so they reach RunWorkerCompleted as e.Error.
             try
             {
                 // One BackgroundWorker serves every job. Worktype must be set before
@@ -478,7 +478,7 @@ namespace SOLRIFEN.MainLogin
                 }
 
             }
-            catch { }
+            catch { throw; }
         }
         private string GetDiffTime(DateTime beginTime, DateTime endTime)
         {
@@ -527,19 +527,21 @@ namespace SOLRIFEN.MainLogin
                 label3.ForeColor = Color.Black;
                 label4.ForeColor = Color.Black;
                 label5.ForeColor = Color.Black;
-                // Cancellation and errors are reported, but the completion steps below still run.
+                // Cancellation and errors are reported. After a cancellation the completion steps
+                // below still run; after an error they are skipped.
                 if (e.Cancelled)
                 {
                     Msg = "转载中止!";
                     MessageBox.Show(Msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
 
-                // bw_DoWork catches every exception itself, so e.Error stays null for the jobs
-                // started through it.
+                // bw_DoWork throws every exception on, so a failed job arrives here as e.Error.
                 if (e.Error != null)
                 {
                     Msg = "Error: " + e.Error.Message;
                     MessageBox.Show(Msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    Cursor.Current = Cursors.Default;
+                    return;
                 }
 
                 switch (Worktype)

@@ -161,7 +161,7 @@ namespace SOLRIFEN.MainLogin
             ListViewItem lvi = (ListViewItem)e.Data.GetData(typeof(ListViewItem));
             Point p = ((TreeControl)sender).PointToClient(new Point(e.X, e.Y));
             //获取待移动节点的信息 
-            Node aNode = tcFolder.GetNodeAt(e.Y);
+            Node aNode = tcFolder.GetNodeAt(p);
             //在待移动结点处进行新结点的添加 
             Node cNode = new Node(lvi.Text);
 
@@ -406,7 +406,11 @@ namespace SOLRIFEN.MainLogin
                     lvw = lvallfile;
                     break;
                 case "相似":
+                    lvw = lvlikefile;
+                    break;
                 case "相同":
+                    lvw = lvalikefile;
+                    break;
                 case "临时文件":
                     lvw = lvtempfile;
                     break;
@@ -592,13 +596,14 @@ namespace SOLRIFEN.MainLogin
                         // ".docx" becomes "docx". A file with no extension makes this Substring
                         // throw, and the catch below then stops the remaining items.
                         string[] fileInfo = {fileinfo.Name, fileinfo.FullName, (fileinfo.Length / 1024).ToString() + " KB", fileinfo.FullName,
-                                            fileinfo.Extension.Substring(1,fileinfo.Extension.Length-1),fileinfo.CreationTime.ToString(),fileinfo.LastWriteTime.ToString(),fileinfo.LastAccessTime.ToString(), null};
+                                            fileinfo.Extension.Substring(1,fileinfo.Extension.Length-1),fileinfo.CreationTime.ToString(),fileinfo.LastWriteTime.ToString(),(lvw == lvtempfile ? fileinfo.FullName : fileinfo.DirectoryName), null};
 
 
                         ListViewItem li = new ListViewItem(fileInfo);
                         listViewIcon(li, fileInfo[1] + "\\" + fileInfo[0], fileInfo[4]);
 
-                        lvw.Items.Add(li);
+                        if (lvw != null)
+                            lvw.Items.Add(li);
                     }
                     if (Directory.Exists(file))
                     {
@@ -661,12 +666,12 @@ namespace SOLRIFEN.MainLogin
                                     // Column 7 is the directory, matching the SubItems[7] reads
                                     // elsewhere.
                                     string[] fileinfoString = {fileinfo.Name, Convert.ToString(fileinfo.Length / 1024) + "KB",
-                                                               Path.GetExtension(file).Substring(1, Path.GetExtension(file).Length-1),"未锁定",
+                                                               Path.GetExtension(file).TrimStart('.'),"未锁定",
                                                                fileinfo.LastWriteTime.ToString(), fileinfo.LastAccessTime.ToString(),
                                                                fileinfo.CreationTime.ToString(), Path.GetDirectoryName(file)}; 
                                     ListViewItem item = new ListViewItem(fileinfoString);
 
-                                    listViewIcon(item, file, Path.GetExtension(file).Substring(1, Path.GetExtension(file).Length - 1));
+                                    listViewIcon(item, file, Path.GetExtension(file).TrimStart('.'));
                                     this.lvallfile.Items.Add(item);
                                 }
                                 SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(n.Tag.ToString()), fileinfo.Name, file);

@@ -60,6 +60,8 @@ namespace SOLRIFEN.MainLogin
                         lv = lvImportfile;
                         break;
                 }
+                if (lv == null)
+                    return;
                 // Both lists and all counters are replaced for every run, so results from a
                 // previous sort do not carry over.
                 Trans_List = new List<string[]>();
@@ -257,6 +259,8 @@ namespace SOLRIFEN.MainLogin
                 if (tbgImportFile.ActiveTabPage.Title.Contains("相似")) { lv = lvlikefile; }
                 if (tbgImportFile.ActiveTabPage.Title.Contains("相同")) { lv = lvalikefile; }
                 if (tbgImportFile.ActiveTabPage.Title.Contains("不同")) { lv = lvnotlikefile; }
+                if (lv == null || lv.SelectedItems.Count == 0)
+                    return;
                 // Acts on the first selected row only. Column 7 holds the directory and column 0
                 // the file name.
                 string file_Path =
@@ -282,7 +286,7 @@ namespace SOLRIFEN.MainLogin
                 if (tbgImportFile.ActiveTabPage.Title.Contains("相似")) { lv = lvlikefile; }
                 if (tbgImportFile.ActiveTabPage.Title.Contains("相同")) { lv = lvalikefile; }
                 if (tbgImportFile.ActiveTabPage.Title.Contains("不同")) { lv = lvnotlikefile; }
-                if (lv.SelectedItems == null)
+                if (lv == null || lv.SelectedItems == null)
                     return;
                 int flag_Del = 0;
                 if (lv.SelectedItems == null)
@@ -814,9 +818,12 @@ namespace SOLRIFEN.MainLogin
                 try
                 {
                     ListView lview = null;
-                    // Matched by exact title, so a title carrying a bracketed suffix reaches
-                    // default and returns without a message.
-                    switch (tabGroups.ActiveTabPage.Title)
+                    // A bracketed count suffix is dropped before matching. Other unknown titles
+                    // reach default and return without a message.
+                    string tabTitle = tabGroups.ActiveTabPage.Title;
+                    if (tabTitle.Contains("["))
+                        tabTitle = tabTitle.Substring(0, tabTitle.IndexOf('[')).Trim();
+                    switch (tabTitle)
                     {
                         case "全部":
                             break;
@@ -888,6 +895,11 @@ namespace SOLRIFEN.MainLogin
                     folderID = int.Parse(tcFolder.SelectedNode.Tag.ToString());
                     folderPath = SOLRIFENFunction.GetFolderPath(cnnInfo, folderID, "");
 
+                    if (bw.IsBusy)
+                    {
+                        MessageBox.Show("正在处理文件,请稍后再保存", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     Savefileinfo.Clear();
                     GC.Collect();
                     Application.DoEvents();
@@ -917,8 +929,8 @@ namespace SOLRIFEN.MainLogin
                     Worktype = WorkType.Is_SaveFile1;
                     toolStripProgressBar1.Visible = true;
                     toolStripProgressBar1.Maximum = Savefileinfo.Count;
-                    // There is no IsBusy check here. If the worker is still running this throws
-                    // InvalidOperationException, which the catch shows as a message.
+                    // The worker was checked as idle before the list was rebuilt. Any other
+                    // exception here is shown as a message by the catch.
                     bw.RunWorkerAsync();
                 }
                 catch (Exception emm)

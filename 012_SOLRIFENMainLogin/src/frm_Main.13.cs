@@ -206,6 +206,11 @@ namespace SOLRIFEN.MainLogin
                     }
                 }
                 GC.Collect();
+                if (bw.IsBusy)
+                {
+                    MessageBox.Show("后台任务正在运行，请稍后再保存", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 tsslAlikeNum.Text = "";
                 tsslLikeNum.Text = "";
                 tsslNotLikeNum.Text = "";

@@ -434,7 +434,7 @@ namespace SOLRIFEN.MainLogin
 
 		private void OnExternalDrop(TabbedGroups tg, TabGroupLeaf tgl, TabControl tc, TabbedGroups.DragProvider dp)
 		{
-			TabPage tabPage = NewTabPage(Common.TabType.allfile, (string)null, (Control)null);
+			TabPage tabPage = NewTabPage(Common.TabType.allfile, (string)null, new RichTextBox());
 			(tabPage.Control as RichTextBox).Text = "Dragged from node '" + (string)dp.Tag + "'";
 			tabPage.Selected = true;
 			TabPageCollection tabPages = tgl.TabPages;

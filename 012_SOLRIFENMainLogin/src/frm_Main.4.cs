@@ -735,7 +735,8 @@ namespace SOLRIFEN.MainLogin
                         drivePaths += drive.Name + ";";
                         break;
                     case DriveType.Removable:
-                        drivePaths += drive.Name + ";";
+                        if (drive.IsReady)
+                            drivePaths += drive.Name + ";";
                         break;
                     default:
                         break;

@@ -202,6 +202,7 @@ namespace SOLRIFEN.MainLogin
                 // above failed. Each existing file becomes one row, and each existing folder is
                 // imported as a whole tree.
                 string[] strarrayFilePath = e.Data.GetData(DataFormats.FileDrop, false) as string[];
+                bool folderDropped = false;
                 foreach (string path in strarrayFilePath)
                 {
                     if (System.IO.File.Exists(path))
@@ -250,10 +251,14 @@ namespace SOLRIFEN.MainLogin
                     if (Directory.Exists(path))
                     {
                         WindowsDropDir(int.Parse(tcFolder.SelectedNode.Tag.ToString()), path);
-                        tcFolder.Nodes.Clear();
-                        folderTreeShow(tcFolder, cnnInfo);
+                        folderDropped = true;
                         
                     }
+                }
+                if (folderDropped)
+                {
+                    tcFolder.Nodes.Clear();
+                    folderTreeShow(tcFolder, cnnInfo);
                 }
                 IsDragDropFile[index] = false;
             }
@@ -381,7 +386,7 @@ namespace SOLRIFEN.MainLogin
             try
             {
                 Crownwood.DotNetMagic.Controls.Node node = (Crownwood.DotNetMagic.Controls.Node)e.Data.GetData(typeof(Crownwood.DotNetMagic.Controls.Node));
-                System.Drawing.Point p = ((System.Windows.Forms.TreeView)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
+                System.Drawing.Point p = ((System.Windows.Forms.Control)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
 
                 Crownwood.DotNetMagic.Controls.Node tmNode = tcFolder.GetNodeAt(p);
 
@@ -578,6 +583,8 @@ namespace SOLRIFEN.MainLogin
                 //加载DLL
                 foreach (string file in Directory.GetFiles(strPlugInPath, "*.dll"))
                 {
+                    try
+                    {
                     assembly = Assembly.LoadFile(file);
                     Type[] types = assembly.GetTypes();
                     foreach (Type type in types)
@@ -598,6 +605,11 @@ namespace SOLRIFEN.MainLogin
                                 }
                             }
                         }
+                    }
+                    }
+                    catch
+                    {
+                        // An assembly that cannot be loaded is skipped and the rest are still read.
                     }
                 }
                 //菜单项Image

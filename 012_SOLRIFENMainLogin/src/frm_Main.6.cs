@@ -353,9 +353,10 @@ namespace SOLRIFEN.MainLogin
 
                         MessageBox.Show("文件数据库不存在", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         Frm_LoginSet flogin = new Frm_LoginSet();
-                        // The settings dialog is modal. The connection string below is still built
-                        // from the path worked out before it opened.
+                        // The settings dialog is modal. The path is worked out again after it
+                        // closes, so the connection string below uses the chosen location.
                         flogin.ShowDialog();
+                        filedbconn = Path.Combine(GlobalParams.DataPath, GeneralFunction.GetConnectionStringByName("SOLRIFEN_Info.XML", "connectionStrings", "ACCESSDataDbname", "<CONFIG_KEY>"));
                         
                     }
                     string  pass1 = GeneralFunction.GetConnectionStringByName("SOLRIFEN_Info.XML", "connectionStrings", "ACCESSDataDbPassword", "<CONFIG_KEY>");

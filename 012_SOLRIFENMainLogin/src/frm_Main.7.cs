@@ -250,10 +250,13 @@ namespace SOLRIFEN.MainLogin
                     }
                     catch
                     {
-                        // A file that cannot be opened or hashed ends the whole pass here. Later
-                        // files are not checked and no group rows are reported. Entries already
-                        // added to HTrans_List are still removed from Trans_List by fileTran.
-                        return;
+                        // A file that cannot be opened or hashed is skipped, and the pass goes on
+                        // with the next file.
+                        if (file != null)
+                        {
+                            file.Close();
+                        }
+                        continue;
                     }
 
                     try
@@ -367,7 +370,7 @@ namespace SOLRIFEN.MainLogin
                         }
                         try
                         {
-                            hashOne2.Add(afileIn.FullName, afileIn.FullName);
+                            hashOne2[afileIn.FullName] = afileIn.FullName;
                             FileTwoName fileB = new FileTwoName();
                             fileB.onename = hashOne[reomovetext].ToString();
                             fileB.twoname = afileIn.FullName;
@@ -586,6 +589,7 @@ namespace SOLRIFEN.MainLogin
             TranlikeCount = 0;
             Hashtable hashTranlike = new Hashtable();
             Hashtable hashTranlike1 = new Hashtable();
+            Hashtable hashTranlike2 = new Hashtable();
 
             List<FileTwoName> sHTrans_List = new List<FileTwoName>();
 
@@ -615,6 +619,8 @@ namespace SOLRIFEN.MainLogin
             object ConfirmConversions = "123";//文档密码参数
 
             int x = 0;
+            try
+            {
             for (int fi = 0; fi < Trans_List.Count; fi++)
             {
                 bool liked = false;
@@ -739,6 +745,7 @@ namespace SOLRIFEN.MainLogin
                             string aFileBefore = hashTranlike[likeone].ToString();
                             try
                             {
+                                hashTranlike2.Add(aFileBefore, aFileBefore);
                                 FileTwoName fileA = new FileTwoName();
                                 fileA.onename = aFileBefore;
                                 fileA.twoname = aFileBefore;
@@ -845,11 +852,15 @@ namespace SOLRIFEN.MainLogin
                     }
                 }
             }
-            wordApp.Quit(ref Nonevalue,ref Nonevalue,ref Nonevalue);
-            wordApp = null;
-            pptApp.Quit();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pptApp);
-            pptApp = null;
+            }
+            finally
+            {
+                wordApp.Quit(ref Nonevalue,ref Nonevalue,ref Nonevalue);
+                wordApp = null;
+                pptApp.Quit();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pptApp);
+                pptApp = null;
+            }
             string seedFileName = "";
             bool trans_Color = false;
             sHTrans_List.Sort(delegate(FileTwoName l, FileTwoName h)

@@ -351,6 +351,8 @@ namespace SOLRIFEN.MainLogin
         {
             // A null Label means the edit ended without a change. A blank one reopens the editor
             // and nothing is renamed.
+            if (e.Label == null)
+                return;
             if (e.Label != null)
             {
                 if (e.Label.Trim() == "")
@@ -422,9 +424,9 @@ namespace SOLRIFEN.MainLogin
                 switch (iStep)
                 {
                     case 2:
-                        if (Directory.Exists(strOldPath) && Directory.Exists(strNewPath))
+                        if (!Directory.Exists(strOldPath) && Directory.Exists(strNewPath))
                         {
-                            Directory.Move(strOldPath, strNewPath);
+                            Directory.Move(strNewPath, strOldPath);
                         }
                         break;
                 }

@@ -54,6 +54,15 @@ namespace SOLRIFEN.MainLogin
                 case "查找文档":
                     controlListView = lvFindFile;
                     break;
+                case "相同":
+                    controlListView = lvalikefile;
+                    break;
+                case "相似":
+                    controlListView = lvlikefile;
+                    break;
+                case "不同":
+                    controlListView = lvnotlikefile;
+                    break;
                 default :
                     return;
             }
@@ -298,7 +307,7 @@ namespace SOLRIFEN.MainLogin
             j = 0;
             for (int i = 0; i < lv.SelectedItems.Count; i++)
             {
-                if (lv.Items[i].Checked == true)
+                if (lv.SelectedItems[i].Checked == true)
                 {
                     j++;
                     break;
@@ -320,7 +329,7 @@ namespace SOLRIFEN.MainLogin
                 j = 0;
                 for (int i = 0; i < lv.SelectedItems.Count; i++)
                 {
-                    if (lv.Items[i].Checked == true)
+                    if (lv.SelectedItems[i].Checked == true)
                     {
                         SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(lv.SelectedItems[i].Tag), 3);
                         delFile = lv.SelectedItems[i].SubItems[1].Text;
@@ -399,6 +408,8 @@ namespace SOLRIFEN.MainLogin
                 case "查找文档":
                     controlListView = lvFindFile;
                     break;
+                default :
+                    return;
             }
             file_Preview(controlListView);
         }
@@ -498,7 +509,7 @@ namespace SOLRIFEN.MainLogin
                     // Size column is whole kilobytes by integer division, so 1500 bytes shows as
                     // "1". The fourth column is left empty, so no row from this scan reads as
                     // "锁定". Tag 0 marks the row as not yet in the database.
-                    string[] rows = { fi.Name.ToString(), (fi.Length / 1024).ToString(), fi.Extension, "", fi.LastWriteTime.ToString(), fi.LastAccessTime.ToString(), fi.CreationTime.ToString(), fi.FullName.ToString() };
+                    string[] rows = { fi.Name.ToString(), (fi.Length / 1024).ToString(), fi.Extension, "", fi.LastWriteTime.ToString(), fi.LastAccessTime.ToString(), fi.CreationTime.ToString(), fi.DirectoryName.ToString() };
                     ListViewItem lvis = new ListViewItem(rows);
                     lvis.Tag = 0;
                     lvImportfile.Items.Add(lvis);
@@ -640,7 +651,7 @@ namespace SOLRIFEN.MainLogin
                 ColumnHeader chlevel = new ColumnHeader();
                 chlevel.Width = 300;
                 chlevel.Text = "文件路径";
-                lvImportfile.VirtualMode = true;
+                lvImportfile.VirtualMode = false;
                 lvImportfile.Columns.Add(chds);
                 lvImportfile.Columns.Add(chdst);
                 lvImportfile.Columns.Add(chdtyp);
@@ -694,6 +705,11 @@ namespace SOLRIFEN.MainLogin
                 case "导入文件":
                     controlListView = lvImportfile;
                     break;
+                case "查找文档":
+                    controlListView = lvFindFile;
+                    break;
+                default :
+                    return;
             }
             CzWZSelect(controlListView);
         }
@@ -799,7 +815,7 @@ namespace SOLRIFEN.MainLogin
                     controlListView = lvallfile;
                     break;
                 case "临时文件":
-                    controlListView = lvlockfile;
+                    controlListView = lvtempfile;
                     break;
                 case "锁定文件":
                     controlListView = lvlockfile;

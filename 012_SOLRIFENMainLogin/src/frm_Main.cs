@@ -474,7 +474,10 @@ namespace SOLRIFEN.MainLogin
                     this.richTextBox1.Visible = false;
                     this.pictureBox1.Visible = true;
                     this.officeEmbed1.Visible = false;
+                    Image oldImage = pictureBox1.Image;
                     pictureBox1.Image = Image.FromFile(filenamefull);
+                    if (oldImage != null)
+                        oldImage.Dispose();
 
                 }
 
@@ -493,6 +496,8 @@ namespace SOLRIFEN.MainLogin
         private string WordToRTF(string fileName)
         {
             Word.ApplicationClass WordApp = new Word.ApplicationClass();
+            try
+            {
             object FileName = fileName;
             string PathTemp = AppDomain.CurrentDomain.BaseDirectory + @"\temp";
             // The temp folder under the application directory is deleted with everything in it and
@@ -513,8 +518,13 @@ namespace SOLRIFEN.MainLogin
                 ref NullObj, ref NullObj, ref NullObj, ref NullObj, ref NullObj, ref NullObj, ref NullObj);
             string txt = TheWordDoc.Content.Text;//获得word中的文本   
             TheWordDoc.Close(ref NullObj, ref NullObj, ref NullObj);   // 关闭此Word文档。
-            WordApp.Quit(ref NullObj, ref NullObj, ref NullObj); // 关闭Word应用程序实例。
             return txt;
+            }
+            finally
+            {
+                object QuitObj = System.Type.Missing;
+                WordApp.Quit(ref QuitObj, ref QuitObj, ref QuitObj); // 关闭Word应用程序实例。
+            }
         }
 
         #endregion
@@ -666,7 +676,10 @@ namespace SOLRIFEN.MainLogin
                     // The file is written to disk before it is registered with
                     // SOLRIFENFunction.SaveFile, so a failed registration leaves the file on disk
                     // without a record.
-                    frmfilenew.richTextBox1.SaveFile(fnamefull);
+                    if (Path.GetExtension(fnamefull).ToLower() == ".txt")
+                        File.WriteAllText(fnamefull, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
+                    else
+                        frmfilenew.richTextBox1.SaveFile(fnamefull);
 
                     SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), fname, fnamefull);
 
@@ -682,7 +695,10 @@ namespace SOLRIFEN.MainLogin
                 fname = frmfilenew.filename;
                 fnamefull = frmfilenew.filefullname;
 
-                frmfilenew.richTextBox1.SaveFile(fnamefull);
+                if (Path.GetExtension(fnamefull).ToLower() == ".txt")
+                    File.WriteAllText(fnamefull, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
+                else
+                    frmfilenew.richTextBox1.SaveFile(fnamefull);
                 if (IsEditfile)
                 {
                     // The record is saved against the folder selected in the tree at the moment of

@@ -230,7 +230,7 @@ namespace SOLRIFEN.MainLogin
             frm_remarks frmremark = new frm_remarks();
             frmremark.cnnInfo = cnnInfo;
             frmremark.CurrentUserInfo = CurrentUserInfo;
-            frmremark.id = Convert.ToInt16(lv.SelectedItems[0].Tag);
+            frmremark.id = Convert.ToInt32(lv.SelectedItems[0].Tag);
             frmremark.addname = lv.SelectedItems[0].Text;
             frmremark.ShowDialog();
             if (frmremark.DialogResult == DialogResult.OK)
@@ -277,7 +277,7 @@ namespace SOLRIFEN.MainLogin
             if (lv.SelectedItems == null)
                 return;
             if (lv.SelectedItems.Count == 0) return;
-            if (tab.Contains("不同") && tab.Contains("相同") && tab.Contains("相似"))
+            if (!tab.Contains("不同") && !tab.Contains("相同") && !tab.Contains("相似"))
             {
                 SOLRIFEN_FileList filemodel = SolrifenOpts.getFileInfo(cnnInfo, int.Parse(lv.SelectedItems[0].Tag.ToString()));
                 if (filemodel != null)
@@ -413,11 +413,15 @@ namespace SOLRIFEN.MainLogin
                 case "锁定文件":
                     lv = lvlockfile;
                     break;
+                case "回收站":
+                    lv = lvrecoverfile;
+                    break;
+                case "近期访问":
+                    lv = lvnearfile;
+                    break;
                 case "相似":
                 case "相同":
-                case "回收站":
                 case "计划":
-                case "近期访问":
                 case "查找文档":
                     lv = lvFindFile;
                     break;
@@ -563,6 +567,7 @@ namespace SOLRIFEN.MainLogin
                             break;
                         case ".doc":
                         case ".docx":
+                        case ".rtf":
                             if (this.Doc2Text(fileinfo.FullName.ToString(), strContext))
                             {
                                 continue;

@@ -42,7 +42,7 @@ namespace SOLRIFEN.MainLogin
 	/// <summary>A document's remark (添加备注), saved for id.</summary>
 	public class frm_remarks : RemarkDialog
 	{
-		public short id;
+		public int id;
 		public string addname;
 
 		public frm_remarks() : base("添加备注")

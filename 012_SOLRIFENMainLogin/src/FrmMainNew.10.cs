@@ -325,10 +325,10 @@ namespace SOLRIFEN.MainLogin
             try
             {
                 string label = e.Label.Trim();
-                int m_folderID = Convert.ToInt16(tc.SelectedNode.Tag);
+                int m_folderID = Convert.ToInt32(tc.SelectedNode.Tag);
                 string m_oldFolderName = tc.SelectedNode.Text;
                 strOldPath = SOLRIFENFunction.GetFolderPath(cnnInfo, m_folderID, "");
-                strNewPath = Path.Combine(SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt16(tc.SelectedNode.Parent.Tag), ""), label);
+                strNewPath = Path.Combine(SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt32(tc.SelectedNode.Parent.Tag), ""), label);
                 if (strNewPath == strOldPath)
                     return;
                 // A directory already at the new path, a sibling's or any other, is refused
@@ -557,7 +557,7 @@ namespace SOLRIFEN.MainLogin
                 frmRemark.CurrentUserInfo = this.CurrentUserInfo;
                 // frm_FolderRemark stores the remark, and the node tooltip is updated here so it
                 // shows without a reload.
-                frmRemark.folderID = System.Convert.ToInt16(tcFolder.SelectedNode.Tag);
+                frmRemark.folderID = System.Convert.ToInt32(tcFolder.SelectedNode.Tag);
                 frmRemark.folderName = tcFolder.SelectedNode.Text;
                 frmRemark.ShowDialog();
                 if (frmRemark.DialogResult == DialogResult.OK)

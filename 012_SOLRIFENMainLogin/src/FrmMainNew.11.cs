@@ -50,9 +50,8 @@ namespace SOLRIFEN.MainLogin
                     List<string> listsfolderpath = new List<string>();
                     for (int i = 0; i < tcFolder.SelectedNodes.Count; i++)
                     {
-                        // Each selected node's Tag holds the folder id, converted to Int16, so ids
-                        // outside the Int16 range throw here and end up in the catch below.
-                        string folderpath = SOLRIFEN.GeneralUtility.SOLRIFENFunction.GetFolderPath(cnnInfo, (Int16)Convert.ToInt16(tcFolder.SelectedNodes[i].Tag), "");
+                        // Each selected node's Tag holds the folder id.
+                        string folderpath = SOLRIFEN.GeneralUtility.SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt32(tcFolder.SelectedNodes[i].Tag), "");
                         if (!Directory.Exists(folderpath))
                         {
                             // The folder is created when missing, so the archive can still hold an
@@ -343,7 +342,7 @@ namespace SOLRIFEN.MainLogin
                     if (m_lvwRename == lvtempfile)
                         SOLRIFEN.Utility.SolrifenOpts.solrifen_tempFileRename(this.cnnInfo, Convert.ToInt32(m_lvwRename.SelectedItems[0].Tag), name, newname);
                     else
-                        SOLRIFEN.Utility.SolrifenOpts.solrifen_fileRename(this.cnnInfo, Convert.ToInt16(m_lvwRename.SelectedItems[0].Tag), newfilename);
+                        SOLRIFEN.Utility.SolrifenOpts.solrifen_fileRename(this.cnnInfo, Convert.ToInt32(m_lvwRename.SelectedItems[0].Tag), newfilename);
                     m_tbchange = false;
                     // Clearing the box keeps a later Leave event from renaming a second time.
                     tb.Text = "";
@@ -824,7 +823,7 @@ namespace SOLRIFEN.MainLogin
 
                 // The database is checked first. A file already locked there only has its row
                 // label brought in line, and is not locked again.
-                SOLRIFEN.Entity.SOLRIFEN_FileList query = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag));
+                SOLRIFEN.Entity.SOLRIFEN_FileList query = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag));
                 if (query != null)
                 {
                     if (query.islock == 1)
@@ -837,7 +836,7 @@ namespace SOLRIFEN.MainLogin
 
                 // The database flag is set before the file attribute. If the attribute call
                 // throws, the record stays locked.
-                bool value = SOLRIFEN.Utility.SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag), true);
+                bool value = SOLRIFEN.Utility.SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag), true);
                 if (value)
                 {
                     // Column 7 is the folder, without a trailing separator. UnlockFile matches rows
@@ -928,7 +927,7 @@ namespace SOLRIFEN.MainLogin
             {
                 if (lv.SelectedItems == null) { return; }
 
-                SOLRIFEN.Entity.SOLRIFEN_FileList query = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag));
+                SOLRIFEN.Entity.SOLRIFEN_FileList query = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag));
                 if (query != null)
                 {
                     // When the database already shows the file unlocked, the row is removed from
@@ -941,7 +940,7 @@ namespace SOLRIFEN.MainLogin
                     }
                 }
 
-                bool value = SOLRIFEN.Utility.SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag), false);
+                bool value = SOLRIFEN.Utility.SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag), false);
                 if (value)
                 {
                     string tmpfilename = Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].SubItems[0].Text);

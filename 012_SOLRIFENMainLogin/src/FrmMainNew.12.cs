@@ -152,7 +152,7 @@ namespace SOLRIFEN.MainLogin
                            {
                                // Mode 3 removes the record outright, the same mode used for
                                // permanent deletion from the recycle bin.
-                               int iFileCnt = SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(lvw.SelectedItems[i].Tag), 3);//直接删除记录
+                               int iFileCnt = SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(lvw.SelectedItems[i].Tag), 3);//直接删除记录
                                lvw.SelectedItems[i].Remove();
                                // After a record of a missing file is removed, the method returns
                                // at once. The remaining selected items are not processed, and no
@@ -161,7 +161,7 @@ namespace SOLRIFEN.MainLogin
                            }
                        }
                        //修改数据库中文档的状态
-                       int ires = SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(lvw.SelectedItems[i].Tag), 1);
+                       int ires = SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(lvw.SelectedItems[i].Tag), 1);
                        if (ires == 1)
                        {
                            //插入到回收站 
@@ -349,7 +349,7 @@ namespace SOLRIFEN.MainLogin
                           // cleared even if that update fails.
                           fileinfo.Attributes = fileinfo.Attributes & ~FileAttributes.ReadOnly & ~FileAttributes.Hidden;
                           //修改数据库中文档的状态
-                          int ires = SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(lvw.Items[i].Tag), 2);
+                          int ires = SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(lvw.Items[i].Tag), 2);
                           if (ires == 1)
                           {
                               //插入到全部文档列表
@@ -462,7 +462,7 @@ namespace SOLRIFEN.MainLogin
                         if (lv.Items[i].Checked)
                         {
                             //从数据库中删除该文档信息
-                            int iFileCnt = SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(lv.Items[i].Tag), 3);
+                            int iFileCnt = SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(lv.Items[i].Tag), 3);
 
                             //删除该文档
                             toFields = lv.Items[i].SubItems[7].Text + "\\" + lv.Items[i].SubItems[0].Text;
@@ -993,9 +993,8 @@ namespace SOLRIFEN.MainLogin
                 frm_remarks fmr = new frm_remarks();
                 fmr.cnnInfo = cnnInfo;
                 fmr.CurrentUserInfo = CurrentUserInfo;
-                // The Tag is converted through Int16, so the ID must fit in 16 bits. Only the
-                // first selected document is edited.
-                fmr.id = System.Convert.ToInt16(lv.SelectedItems[0].Tag);
+                // Only the first selected document is edited.
+                fmr.id = System.Convert.ToInt32(lv.SelectedItems[0].Tag);
                 fmr.addname = lv.SelectedItems[0].Text;
                 fmr.ShowDialog();
                 if (fmr.DialogResult == DialogResult.OK)

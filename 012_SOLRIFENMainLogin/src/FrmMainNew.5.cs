@@ -170,14 +170,14 @@ namespace SOLRIFEN.MainLogin
                 else
                 {
                     // Tag 0 is the root node, which has no folder path to save into.
-                    if (Convert.ToInt16(tcFolder.SelectedNode.Tag) == 0 )
+                    if (Convert.ToInt32(tcFolder.SelectedNode.Tag) == 0 )
                     {
                         MessageBox.Show("请选择要保存文档的文件夹", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         tcFolder.Focus();
                     }
                     else
                     {
-                        string spath = Path.Combine(GlobalParams.DataPath, SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt16(tcFolder.SelectedNode.Tag), ""));
+                        string spath = Path.Combine(GlobalParams.DataPath, SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt32(tcFolder.SelectedNode.Tag), ""));
                         if (!Directory.Exists(spath))
                         {
                             // The data directory for a folder may not exist on disk yet, even when
@@ -924,9 +924,9 @@ namespace SOLRIFEN.MainLogin
                             if (tcFolder.SelectedNode != null)
                             {
                                 if (m_IsShowChildFils)
-                                    ShowAllFile(Convert.ToInt16(tcFolder.SelectedNode.Tag), 99);
+                                    ShowAllFile(Convert.ToInt32(tcFolder.SelectedNode.Tag), 99);
                                 else
-                                    ShowAllFile(Convert.ToInt16(tcFolder.SelectedNode.Tag), 88);
+                                    ShowAllFile(Convert.ToInt32(tcFolder.SelectedNode.Tag), 88);
                             }
                         break;
                     case WorkType.Is_Import:

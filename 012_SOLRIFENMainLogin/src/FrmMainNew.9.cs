@@ -560,10 +560,10 @@ namespace SOLRIFEN.MainLogin
                     // Child folders are loaded lazily the first time a childless node is clicked.
                     if (tcFolder.SelectedNode.Nodes.Count == 0)
                     {
-                        List<SOLRIFEN_FolderTree> pFolder = SolrifenOpts.SelectChildFolder(cnnInfo, (Int16)Convert.ToInt16(tcFolder.SelectedNode.Tag.ToString()));
+                        List<SOLRIFEN_FolderTree> pFolder = SolrifenOpts.SelectChildFolder(cnnInfo, Convert.ToInt32(tcFolder.SelectedNode.Tag.ToString()));
                         if (pFolder.Count > 0)
                         {
-                            AddTreeNodeLeave(pFolder, tcFolder.SelectedNode, 0, cnnInfo, Convert.ToInt16(tcFolder.SelectedNode.Tag.ToString()));
+                            AddTreeNodeLeave(pFolder, tcFolder.SelectedNode, 0, cnnInfo, Convert.ToInt32(tcFolder.SelectedNode.Tag.ToString()));
                         }
                     }
                     Worktype = WorkType.Is_ShowFile;
@@ -691,7 +691,7 @@ namespace SOLRIFEN.MainLogin
                 {
                     System.Drawing.Point p = tc.PointToClient(new System.Drawing.Point(e.X, e.Y));
                     Node srcNode = tcFolder.GetNodeAt(p);
-                    string StrPath = SOLRIFENFunction.GetFolderPath(cnnInfo, (Int16)Convert.ToInt16(n.Tag), "");
+                    string StrPath = SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt32(n.Tag), "");
                     int result = 0;
                     if (dragType == DragType.AllFileItem)
                     {
@@ -814,7 +814,7 @@ namespace SOLRIFEN.MainLogin
                             return;
                         }
                         result = 0;
-                        string oldfoldpath = SOLRIFENFunction.GetFolderPath(cnnInfo, (Int16)Convert.ToInt16(srcTreeNode.Tag), "");
+                        string oldfoldpath = SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt32(srcTreeNode.Tag), "");
                         // The destination keeps the source folder's own name under the target
                         // folder's path, e.g. target "D:\Docs\A" plus node "B" gives
                         // "D:\Docs\A\B".

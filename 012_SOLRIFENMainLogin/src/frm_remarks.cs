@@ -65,7 +65,7 @@ namespace SOLRIFEN.MainLogin
 	/// <summary>A folder's remark, saved for folderID.</summary>
 	public class frm_FolderRemark : RemarkDialog
 	{
-		public short folderID;
+		public int folderID;
 		public string folderName;
 
 		public frm_FolderRemark() : base("文档夹备注")

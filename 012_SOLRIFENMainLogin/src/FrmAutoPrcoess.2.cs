@@ -253,7 +253,7 @@ namespace SOLRIFEN.MainLogin
                         GlobalParams.DataPath = dlgNew.SelectedPath;
                         SelectPath = dlgNew.SelectedPath;
                         //更新系统信息Xml文件的配置信息
-                        String BaseDirectory = Directory.GetCurrentDirectory();
+                        String BaseDirectory = Application.StartupPath;
                         String XmlPath = BaseDirectory + "\\SOLRIFEN_Info.xml";
                         XmlFiles XmlObject = new XmlFiles(XmlPath);
                         XmlNode DataPathNode = XmlObject.FindNode("configuration/appSettings/add[@key='DataPath']");

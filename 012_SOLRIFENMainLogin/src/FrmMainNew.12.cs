@@ -1124,8 +1124,7 @@ namespace SOLRIFEN.MainLogin
                 //查找内容
                 string finddoctext = fbt.textBox1.Text.Trim();
 
-                // Only these types are fetched. .rtf files are fetched but dropped later, because
-                // no content search handles them.
+                // Only these types are fetched; .rtf is searched through Word like .doc.
                 string like = @" (FileType='txt' or FileType='rtf' or FileType='doc' or FileType='docx')";
                 // The result is stored in the field that findfile displays afterwards.
                 searchFileList = SolrifenOpts.solrifen_fileFind(cnnInfo, like, 4);
@@ -1167,6 +1166,7 @@ namespace SOLRIFEN.MainLogin
                                 break;
                             case ".doc":
                             case ".docx":
+                            case ".rtf":
                                 if (Doc2Text(fileinfo.FullName.ToString(), finddoctext))
                                 {
                                     continue;
@@ -1178,7 +1178,7 @@ namespace SOLRIFEN.MainLogin
                         }
                         searchFileList.RemoveAt(i);
                         // Any file that reaches this point did not match the text, or has an
-                        // extension with no content search, such as .rtf. It is dropped from the
+                        // extension with no content search. It is dropped from the
                         // result, and the index is stepped back so no entry is skipped.
                         i--;
                     }

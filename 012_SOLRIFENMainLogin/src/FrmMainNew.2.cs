@@ -695,10 +695,11 @@ namespace SOLRIFEN.MainLogin
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 #region ---插件加载---
                 // Every DLL in the PlugIn folder is loaded. A file that fails to load or reflect
-                // stops plug-in loading and skips the remaining setup steps through the outer
-                // catch.
+                // is skipped, and the rest are still read.
                 foreach (string file in Directory.GetFiles(dllpath, "*.dll"))
                 {
+                    try
+                    {
                     assembly = Assembly.LoadFile(file);
                     Type[] types = assembly.GetTypes();
                     foreach (Type t in types)
@@ -717,6 +718,10 @@ namespace SOLRIFEN.MainLogin
 
                             }
                         }
+                    }
+                    }
+                    catch
+                    {
                     }
                 }//循环插件集合
 

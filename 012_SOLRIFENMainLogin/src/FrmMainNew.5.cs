@@ -198,7 +198,10 @@ namespace SOLRIFEN.MainLogin
                             path = Path.Combine(spath, filename);
                         }
 
-                        frmfilenew.richTextBox1.SaveFile(path);
+                        if (Path.GetExtension(path).ToLower() == ".txt")
+                            File.WriteAllText(path, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
+                        else
+                            frmfilenew.richTextBox1.SaveFile(path);
 
 
                         SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), filename, path);
@@ -218,7 +221,10 @@ namespace SOLRIFEN.MainLogin
             {
                 filename = frmfilenew.filename;
                 path = frmfilenew.filefullname;
-                frmfilenew.richTextBox1.SaveFile(path);
+                if (Path.GetExtension(path).ToLower() == ".txt")
+                    File.WriteAllText(path, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
+                else
+                    frmfilenew.richTextBox1.SaveFile(path);
                 if (IsEditfile)
                 {
                     SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), filename, path);
@@ -509,7 +515,7 @@ namespace SOLRIFEN.MainLogin
                 // tree, not the database. Any failure, such as dropping onto empty space, is
                 // swallowed.
                 Node nodeFrom = (Node)e.Data.GetData(typeof(Node));
-                Point clientPoint = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));
+                Point clientPoint = ((Control)sender).PointToClient(new Point(e.X, e.Y));
                 Node nodeTo = tcFolder.GetNodeAt(clientPoint);
 
                 // dumb drag and drop, no security check or tree recursion check

@@ -138,10 +138,13 @@ namespace SOLRIFEN.MainLogin
                             }
                             catch
                             {
-                                // A file that cannot be opened or hashed ends the whole pass, not
-                                // just this file. Files after it are not grouped, and the group
-                                // listing is never reported.
-                                return;
+                                // A file that cannot be opened or hashed is skipped, and the pass
+                                // goes on with the next file.
+                                if (fs != null)
+                                {
+                                    fs.Close();
+                                }
+                                continue;
                             }
                             #endregion
 
@@ -527,6 +530,7 @@ namespace SOLRIFEN.MainLogin
                 TranlikeCount = 0;
                 Hashtable ht1 = new Hashtable();
                 Hashtable ht2 = new Hashtable();
+                Hashtable htSeeds = new Hashtable();   //存放已列出的原文件
                 List<FileTwoName> ltwoFilename = new List<FileTwoName>();
                 // The default of 75 means the first 75% of the text is used as the leading key and
                 // the rest as the trailing key.
@@ -540,9 +544,8 @@ namespace SOLRIFEN.MainLogin
                 }
 
                 TranSize = decimal.Parse(NotTranSize);
-                // One Word instance and one PowerPoint instance are started for the whole pass.
-                // They are released only after the loop, so an exception inside the loop skips
-                // Quit.
+                // One Word instance and one PowerPoint instance are started for the whole pass,
+                // and released after the loop.
                 Word.ApplicationClass wordxls = new Word.ApplicationClass();
                 Word.Document wordxlsdoc = null;
                 PowerPoint.Application wordxPPT = new PowerPoint.ApplicationClass();
@@ -555,6 +558,8 @@ namespace SOLRIFEN.MainLogin
                 object oPassword = "123";
 
                 filecount = 0;
+                try
+                {
                 for (int m = 0; m < Trans_List.Count; m++)
                 {
                     bool isFile1 = false;
@@ -700,11 +705,11 @@ namespace SOLRIFEN.MainLogin
                                     // This is the first file with this leading text, and it
                                     // becomes the group key.
                                     string oneFilename = ht1[tranText1].ToString();
-                                    // Unlike the identical pass, nothing here stops the original
-                                    // from being emitted again for each further match. With three
-                                    // equal files, the original is listed twice.
+                                    // The original is listed once, at its first match; adding it
+                                    // to htSeeds again throws and skips it.
                                     try
                                     {
+                                        htSeeds.Add(oneFilename, oneFilename);
                                         FileTwoName fto = new FileTwoName();
                                         fto.onename = oneFilename;
                                         fto.twoname = oneFilename;
@@ -760,6 +765,7 @@ namespace SOLRIFEN.MainLogin
                                     string oneFilename = ht2[tranText2].ToString();
                                     try
                                     {
+                                        htSeeds.Add(oneFilename, oneFilename);
                                         FileTwoName fto = new FileTwoName();
                                         fto.onename = oneFilename;
                                         fto.twoname = oneFilename;
@@ -804,7 +810,10 @@ namespace SOLRIFEN.MainLogin
 
                     }
                 }
-                // Quit runs only when the loop finished without throwing.
+                }
+                finally
+                {
+                // Quit runs also when the loop throws.
                 wordxls.Quit(ref missing, ref missing, ref missing);
                 wordxls = null;
                 //关闭ppttemp这个process程序
@@ -814,6 +823,7 @@ namespace SOLRIFEN.MainLogin
                 // The listing below does not depend on this clean-up succeeding.
                 try { System.Runtime.InteropServices.Marshal.ReleaseComObject(wordxPPT); } catch { }
                 wordxPPT = null;
+                }
                 string keyString2 = "";
                 bool isTemp = false;
 

@@ -210,6 +210,22 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void AFolderWithAnIdAbove32767TakesANewSubfolder()
+        {
+            Assert.True(SolrifenOpts.ExecFileSql(cnn, "insert into tblFolder (ID, ParentID, FolderName) values (40000, 0, '档案')"));
+            var big = new Node("档案") { Tag = 40000 };
+            tree.Nodes[0].Nodes.Add(big);
+            big.Select();
+            using (var dialogs = new Dialogs())
+            {
+                main.Directory_Add(tree, cnn, "年度");
+                Assert.Empty(dialogs.Texts);
+            }
+            Assert.Equal("年度", big.Nodes[0].Text);
+            Assert.Equal("年度", SolrifenOpts.SelectChildFolder(cnn, 40000).Single().FolderName);
+        }
+
+        [Fact]
         public void PreviewShowsTextLinesAndRichTextAndKeepsTheAsIsChoiceForOfficeFiles()
         {
             string txt = Save("两行.txt", "line one\r\nline two\r\n");

@@ -120,6 +120,14 @@ namespace SOLRIFEN.Tests
             editor.filename = "note.txt";
             editor.changefileName();
             Assert.False(editor.IsChange);
+            // Saving from the main window keeps a .txt plain text.
+            editor.filefullname = file;
+            using (var main = new FrmMainNew())
+            {
+                Dialogs.Set(main, "frmfilenew", editor);
+                Dialogs.Call(main, "savefile");
+            }
+            Assert.Equal("第一行\n第二行", File.ReadAllText(file));
         }
 
         [Fact]

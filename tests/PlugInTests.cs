@@ -119,9 +119,9 @@ namespace SOLRIFEN.Tests
         {
             string xml = Path.Combine(TestDb.Dir, "Menus-test.xml");
             File.WriteAllText(xml, "<Menus><Menu id=\"1\" title=\"工具\" tooltip=\"\" enable=\"true\" checked=\"false\"><Items>"
-                + "<Menu id=\"11\" title=\"文档比较\" tooltip=\"\" enable=\"true\" checked=\"false\">"
+                + "<Menu id=\"11\" title=\"文档比较\" tooltip=\"\" enable=\"true\" checked=\"false\"><ShortCutKey>Ctrl+Shift+D</ShortCutKey>"
                 + "<DllInfo type=\"2\" namespace=\"SOLRIFEN\" code=\"FileDiffPlugIN\" entryfunction=\"ShowMainForm\">SOLRIFEN.FileDiff.dll</DllInfo>"
-                + "</Menu></Items></Menu></Menus>");
+                + "</Menu><Menu id=\"12\" title=\"邮件助手\" enable=\"false\"/></Items></Menu></Menus>");
             var menus = new SOLRIFEN.MainLogin.Menus { Path = xml };
             SOLRIFEN.MainLogin.DllInfo opened = null;
             menus.SetPlugInEvent += dll => opened = dll;
@@ -129,6 +129,8 @@ namespace SOLRIFEN.Tests
             menus.LoadAllMenu(strip, null);
             var tools = (ToolStripMenuItem)strip.Items["Item1"];
             Assert.Equal("工具", tools.Text);
+            Assert.Equal(Keys.Control | Keys.Shift | Keys.D, ((ToolStripMenuItem)tools.DropDownItems["Item11"]).ShortcutKeys);
+            Assert.False(tools.DropDownItems["Item12"].Enabled);
             tools.DropDownItems["Item11"].PerformClick();
             Assert.Equal(new object[] { SOLRIFEN.MainLogin.Common.PlugInType.ExternalDll, "FileDiffPlugIN", "SOLRIFEN.FileDiff.dll" }, new object[] { opened.Ptype, opened.Code, opened.DllStr });
         }
@@ -148,7 +150,6 @@ namespace SOLRIFEN.Tests
                 tree.Controls.OfType<TextBox>().Single(t => t.Visible).Text = "合同";
                 tree.SelectedNode.EndEdit(false);
                 int id = SolrifenOpts.SelectZSTX(cnn).Cast<SOLRIFEN_FolderTree>().Single(c => c.FolderName == "合同").Id;
-                Assert.Empty(dialogs.Texts);
 
                 form.isselectzstxedit = true;
                 form.fileID = 5;

@@ -79,10 +79,11 @@ namespace SOLRIFEN.Tests
         {
             string dir = Path.Combine(TestDb.Dir, "tidy-like");
             string lead = new string('x', 300);
-            // A presentation among them, which the Office stand-in opens, leaves the listing whole.
-            var files = new[] { Write(dir, "one.txt", lead + "tail one"), Write(dir, "two.txt", lead + "tail two"), Write(dir, "other.txt", "unrelated"), Write(dir, "slides.ppt", "slides") };
+            // A presentation among them, which the Office stand-in opens, leaves the listing whole;
+            // the first of three alike documents is listed once.
+            var files = new[] { Write(dir, "one.txt", lead + "tail one"), Write(dir, "two.txt", lead + "tail two"), Write(dir, "other.txt", "unrelated"), Write(dir, "slides.ppt", "slides"), Write(dir, "three.txt", lead + "tail 333") };
             using (FrmMainNew main = Analyse(2, files))
-                Assert.Equal(new[] { files[0], files[1] }, Listed(main, "lvlikefile").Distinct());
+                Assert.Equal(new[] { files[0], files[4], files[1] }, Listed(main, "lvlikefile"));
         }
 
         [Fact]

@@ -413,7 +413,7 @@ namespace SOLRIFEN.MainLogin
                     }
                     // Each folder is also checked on disk, because the tree may not show files or
                     // subfolders that exist there.
-                    string FolderPath = SOLRIFENFunction.GetFolderPath(cnnInfo, (int)System.Convert.ToInt32(n.Tag), "");
+                    string FolderPath = SOLRIFENFunction.GetFolderPath(cnnInfo, System.Convert.ToInt32(n.Tag), "");
                     if (System.IO.Directory.Exists(FolderPath))
                     {
                         string[] directory = System.IO.Directory.GetDirectories(FolderPath);
@@ -443,11 +443,11 @@ namespace SOLRIFEN.MainLogin
                 for (int k = 0; k < myselectnodecollection.Count; k++)
                 {
                     Node n = myselectnodecollection[k];
-                    string FolderPath = SOLRIFENFunction.GetFolderPath(this.cnnInfo, (int)System.Convert.ToInt32(n.Tag), "");
+                    string FolderPath = SOLRIFENFunction.GetFolderPath(this.cnnInfo, System.Convert.ToInt32(n.Tag), "");
                    
                     // The result codes -3, -1, 0 and 1 are all treated as a successful database
                     // delete. Only -2 and unknown codes count as failure.
-                    switch (SOLRIFEN.Utility.SolrifenOpts.solrifen_delFolder(cnnInfo, (int)System.Convert.ToInt32(n.Tag), true))
+                    switch (SOLRIFEN.Utility.SolrifenOpts.solrifen_delFolder(cnnInfo, System.Convert.ToInt32(n.Tag), true))
                     {
                         case -3:
                         case -1:
@@ -573,7 +573,7 @@ namespace SOLRIFEN.MainLogin
         private void rmfSendMail_Click(object sender, System.EventArgs e)
         {
             // Mailing needs the folder to exist on disk; if it does not, nothing happens.
-            string FolderPath = SOLRIFENFunction.GetFolderPath(cnnInfo, (int)System.Convert.ToInt32(tcFolder.SelectedNode.Tag), "");
+            string FolderPath = SOLRIFENFunction.GetFolderPath(cnnInfo, System.Convert.ToInt32(tcFolder.SelectedNode.Tag), "");
             if (!Directory.Exists(FolderPath))
             {
                 return;
@@ -871,7 +871,7 @@ namespace SOLRIFEN.MainLogin
                         string path1 = System.IO.Path.Combine(path, tcFolder.SelectedNodes[i].Text);
                         // A selected folder with no disk directory gets one, so the export still
                         // writes an empty folder for it.
-                        string path2 = SOLRIFENFunction.GetFolderPath(cnnInfo, (int)System.Convert.ToInt32(tcFolder.SelectedNodes[i].Tag), "");
+                        string path2 = SOLRIFENFunction.GetFolderPath(cnnInfo, System.Convert.ToInt32(tcFolder.SelectedNodes[i].Tag), "");
                         if (!System.IO.Directory.Exists(path2))
                         {
                             System.IO.Directory.CreateDirectory(path2);

@@ -52,7 +52,7 @@ namespace SOLRIFEN.Tests
                 form.Show();
                 Node dropped = null;
                 int plainDrops = 0;
-                // The main window subscribes both, as FolderDrapDropInit and the designer do.
+                // The main window subscribes both, as FolderDragDropInit and the designer do.
                 tree.DragDrop += delegate { plainDrops++; };
                 tree.NodeDragDrop += (tc, n, e) => dropped = n;
                 Point screen = tree.PointToScreen(Dialogs.Row(((TreeView)tree).Nodes[0].Nodes[1]));

@@ -771,7 +771,7 @@ namespace SOLRIFEN.MainLogin
                     return;
                 }
 
-                file_SendMain(lvw);
+                file_SendMail(lvw);
             }
             catch
             { 
@@ -781,7 +781,7 @@ namespace SOLRIFEN.MainLogin
         /// <summary>
         /// 发送到邮箱
         /// </summary> 
-        public void file_SendMain(ListView lvw)
+        public void file_SendMail(ListView lvw)
         {
             try
             {

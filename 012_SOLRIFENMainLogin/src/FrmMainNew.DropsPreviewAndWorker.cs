@@ -763,7 +763,7 @@ namespace SOLRIFEN.MainLogin
         #endregion
 
         #region 文档夹拖放初始化
-        public void FolderDrapDropInit(Control ctl)
+        public void FolderDragDropInit(Control ctl)
         {
             ctl.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(Folder_GiveFeedback);
             ctl.DragEnter += new System.Windows.Forms.DragEventHandler(Folder_DragEnter);

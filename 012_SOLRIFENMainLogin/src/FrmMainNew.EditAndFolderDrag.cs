@@ -462,7 +462,7 @@ namespace SOLRIFEN.MainLogin
                     pListView = lvnotlikefile;
                 }
 
-                file_SendMain(pListView);
+                file_SendMail(pListView);
             }
             catch
             {

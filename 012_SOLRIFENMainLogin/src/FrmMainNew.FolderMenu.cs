@@ -578,11 +578,11 @@ namespace SOLRIFEN.MainLogin
             {
                 return;
             }
-            folder_SendMain(FolderPath);
+            folder_SendMail(FolderPath);
         }
 
         //邮件整个文档夹发送
-        public void folder_SendMain(string sourcePath)
+        public void folder_SendMail(string sourcePath)
         {
             try
             {

@@ -323,7 +323,7 @@ namespace SOLRIFEN.MainLogin
             // Created tabs each select themselves, so this and the loop below put the view back on
             // the first tab and then on "全部".
             tabGroups.ActiveLeaf.TabPages[0].Select();
-            FolderDrapDropInit(tcFolder);
+            FolderDragDropInit(tcFolder);
             // Each list gets its own numbered drop handler pair, so a drop is handled according to
             // the list it lands on.
             lvtempfile.AllowDrop = true;

@@ -522,7 +522,7 @@ namespace SOLRIFEN.MainLogin
                 if (tbgImportFile.ActiveTabPage.Title.Contains("相似")) { lv = lvlikefile; }
                 if (tbgImportFile.ActiveTabPage.Title.Contains("相同")) { lv = lvalikefile; }
                 if (tbgImportFile.ActiveTabPage.Title.Contains("不同")) { lv = lvnotlikefile; }
-                file_SendMain(lv);
+                file_SendMail(lv);
             }
 
             /// <summary>

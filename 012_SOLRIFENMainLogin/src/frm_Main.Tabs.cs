@@ -309,7 +309,7 @@ namespace SOLRIFEN.MainLogin
 			((Control)lvrecoverfile).MouseDown += FileMenuEnabled;
 			CreateNewTab(Common.TabType.recover, false, "回收站", (Control)(object)lvrecoverfile);
 			((Control)tabGroups.ActiveLeaf.TabPages[0]).Select();
-			FolderDrapDropInit(tcFolder);
+			FolderDragDropInit(tcFolder);
 			((Control)lvtempfile).AllowDrop = true;
 			((Control)lvtempfile).DragEnter += File1_DragEnter;
 			((Control)lvtempfile).DragDrop += File1_DragDrop;

@@ -431,12 +431,12 @@ namespace SOLRIFEN.MainLogin
                 return;
             else
             {
-                // With no rows selected, file_SendMain builds an empty list and opens no dialog.
-                file_SendMain(lvw);
+                // With no rows selected, file_SendMail builds an empty list and opens no dialog.
+                file_SendMail(lvw);
             }
         }
         #region  发送邮件
-        public void file_SendMain(ListView lvw)
+        public void file_SendMail(ListView lvw)
         {
             string filelst = string.Empty;
             foreach (ListViewItem item in lvw.SelectedItems)

@@ -66,7 +66,7 @@ namespace SOLRIFEN.MainLogin
             InitBW();
 
             }
-        public void FolderDrapDropInit(Control ctl)
+        public void FolderDragDropInit(Control ctl)
             {
             // Each call adds another set of handlers, so calling it twice on one control runs each
             // handler twice.

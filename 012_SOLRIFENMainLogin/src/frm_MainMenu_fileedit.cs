@@ -863,9 +863,9 @@ namespace SOLRIFEN.MainLogin
         {
             string strdir = SOLRIFENFunction.GetFolderPath(cnnInfo, Convert.ToInt32(tcFolder.SelectedNode.Tag), "");
             if (!Directory.Exists(strdir)) return;
-            folder_SendMain(strdir);
+            folder_SendMail(strdir);
         }
-        public void folder_SendMain(string sourcePath)
+        public void folder_SendMail(string sourcePath)
         {
             string tempPath = Application.StartupPath + "\\TempFolder";
             if (!System.IO.Directory.Exists(tempPath))

@@ -1013,7 +1013,7 @@ namespace SOLRIFEN.MainLogin
 
         private void rmfileSendMail_Click(object sender, EventArgs e)
         {
-            frmMain.file_SendMain(lvwFiles);
+            frmMain.file_SendMail(lvwFiles);
         }
         private void rmfileremark_Click(object sender, EventArgs e)
         {

@@ -198,10 +198,7 @@ namespace SOLRIFEN.MainLogin
                             path = Path.Combine(spath, filename);
                         }
 
-                        if (Path.GetExtension(path).ToLower() == ".txt")
-                            File.WriteAllText(path, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
-                        else
-                            frmfilenew.richTextBox1.SaveFile(path);
+                        frmfilenew.richTextBox1.SaveFile(path);
 
 
                         SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), filename, path);
@@ -221,10 +218,7 @@ namespace SOLRIFEN.MainLogin
             {
                 filename = frmfilenew.filename;
                 path = frmfilenew.filefullname;
-                if (Path.GetExtension(path).ToLower() == ".txt")
-                    File.WriteAllText(path, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
-                else
-                    frmfilenew.richTextBox1.SaveFile(path);
+                frmfilenew.richTextBox1.SaveFile(path);
                 if (IsEditfile)
                 {
                     SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), filename, path);

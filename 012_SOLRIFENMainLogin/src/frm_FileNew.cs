@@ -26,6 +26,15 @@ namespace SOLRIFEN.MainLogin
 					Select(at, str.Length);
 				return at;
 			}
+
+			/// <summary>A .txt is saved as plain text in the system's encoding (Mono's plain-text save writes ASCII), any other file as rich text.</summary>
+			public new void SaveFile(string path)
+			{
+				if (Path.GetExtension(path).ToLower() == ".txt")
+					File.WriteAllText(path, Text, System.Text.Encoding.Default);
+				else
+					base.SaveFile(path);
+			}
 		}
 
 		public EditorTextBox richTextBox1 = new EditorTextBox { Dock = DockStyle.Fill, AcceptsTab = true, HideSelection = false };

@@ -676,10 +676,7 @@ namespace SOLRIFEN.MainLogin
                     // The file is written to disk before it is registered with
                     // SOLRIFENFunction.SaveFile, so a failed registration leaves the file on disk
                     // without a record.
-                    if (Path.GetExtension(fnamefull).ToLower() == ".txt")
-                        File.WriteAllText(fnamefull, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
-                    else
-                        frmfilenew.richTextBox1.SaveFile(fnamefull);
+                    frmfilenew.richTextBox1.SaveFile(fnamefull);
 
                     SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), fname, fnamefull);
 
@@ -695,10 +692,7 @@ namespace SOLRIFEN.MainLogin
                 fname = frmfilenew.filename;
                 fnamefull = frmfilenew.filefullname;
 
-                if (Path.GetExtension(fnamefull).ToLower() == ".txt")
-                    File.WriteAllText(fnamefull, frmfilenew.richTextBox1.Text, System.Text.Encoding.Default);
-                else
-                    frmfilenew.richTextBox1.SaveFile(fnamefull);
+                frmfilenew.richTextBox1.SaveFile(fnamefull);
                 if (IsEditfile)
                 {
                     // The record is saved against the folder selected in the tree at the moment of

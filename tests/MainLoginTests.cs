@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -204,6 +205,56 @@ namespace SOLRIFEN.Tests
             finally
             {
                 File.Delete(list);
+            }
+        }
+
+        [Fact]
+        public void ArchivePickerListsAFoldersOwnFilesThenThoseBelowAndStaysOpenWhenItsListCannotBeWritten()
+        {
+            string source = Fresh("挑选");
+            Directory.CreateDirectory(Path.Combine(source, "sub"));
+            foreach (string name in new[] { "c.txt", "d.txt", Path.Combine("sub", "e.txt") })
+                File.WriteAllText(Path.Combine(source, name), name);
+            DataTable files, folders;
+            using (var search = new FrmSearchResult { cnnInfo = cnn })
+            {
+                search.Show();
+                search.clbFolders.Items.Add(source, true);
+                search.Search();
+                search.BuildTables(out files, out folders);
+            }
+            // A folder where the list would be written.
+            string list = Path.Combine(Application.StartupPath, "ImportFiles.xml");
+            Directory.CreateDirectory(list);
+            try
+            {
+                using (var dialogs = new Dialogs())
+                using (var picker = new SOLRIFEN.FileSeach.FrmFileList { FileListTable = files, FolderListTable = folders })
+                {
+                    picker.Show();
+                    var tree = Dialogs.Field<Crownwood.DotNetMagic.Controls.TreeControl>(picker, "tcFolder");
+                    for (int i = 0; i < 250 && tree.Nodes[0].Nodes.Count == 0; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    tree.Nodes[0].Nodes[0].Select();
+                    Func<string[]> click = () =>
+                    {
+                        Dialogs.Call(picker, "tcFolder_Click", tree, EventArgs.Empty);
+                        return picker.ListView1.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
+                    };
+                    Assert.Equal(new[] { "c.txt", "d.txt" }, click());
+                    Dialogs.Field<CheckBox>(picker, "chkShowSubFolder").Checked = true;
+                    Assert.Equal(new[] { "c.txt", "d.txt", "e.txt" }, click());
+                    Dialogs.Field<Button>(picker, "btnNext").PerformClick();
+                    Assert.NotEqual(DialogResult.OK, picker.DialogResult);
+                    Assert.Single(dialogs.Texts);
+                }
+            }
+            finally
+            {
+                Directory.Delete(list);
             }
         }
 

@@ -437,9 +437,9 @@ namespace SOLRIFEN.FileSeach
 
                     if (lvi != null)
                     {
-                        // Joins column 7 (fullname) and column 0 (name) with a backslash and
-                        // passes the result to explorer.exe.
-                        string strFilePath = lvi.SubItems[7].Text.ToString() + "\\" + lvi.Text.ToString();
+                        // Column 7 (fullname) is the file's full path, which is passed to
+                        // explorer.exe.
+                        string strFilePath = lvi.SubItems[7].Text.ToString();
                         System.Diagnostics.Process.Start("explorer.exe", strFilePath);
                     }
                 }
@@ -519,8 +519,12 @@ namespace SOLRIFEN.FileSeach
                 doc.Save(strFilePath);
             }
 
-            catch
-            { }
+            catch (Exception ex)
+            {
+                // The dialog stays open, so Next does not report a list that was not written.
+                MessageBox.Show(ex.Message);
+                throw;
+            }
         }
         #endregion
 
@@ -557,7 +561,8 @@ namespace SOLRIFEN.FileSeach
                     break;
 
                 case WorkType.Is_ShowFolder:
-                    AddTree(0, parentNode);
+                    // The tree is shown, so its nodes are added on the UI thread.
+                    Invoke(new MethodInvoker(delegate { AddTree(0, parentNode); }));
                     break;
 
                 case WorkType.Is_ShowFile:
@@ -694,7 +699,9 @@ namespace SOLRIFEN.FileSeach
                 dvTree = new System.Data.DataView(fileListTable);
 
 
-                if (!IsShowSubFolderFile)
+                // With subfolder files on, a folder lists its own files and then those below it.
+                // The root has no files of its own, so its subfolders list every file.
+                if (!IsShowSubFolderFile || ParentID != "0")
                 {
                     // The root node's Tag "0" leaves the view unfiltered, so every row of
                     // FileListTable is listed.
@@ -704,7 +711,7 @@ namespace SOLRIFEN.FileSeach
 
                     // Items are added to the list view in batches of 100 through AddRange. For
                     // example, 250 rows give two full batches inside the loop and the last 50 are
-                    // added after it.
+                    // added after it, without the empty slots of the last batch.
                     ListViewItem[] arrayListViewItem = new ListViewItem[100];
                     int k = 0;
 
@@ -748,9 +755,10 @@ namespace SOLRIFEN.FileSeach
                             return;
                     }
 
+                    Array.Resize(ref arrayListViewItem, k);
                     ListView1.Items.AddRange(arrayListViewItem);
                 }
-                else
+                if (IsShowSubFolderFile)
                 {
                     //获取子节点数据
                     showAllFileToListView(ParentID, isBw);

@@ -210,6 +210,22 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void SavingImportedDocumentsGoesOnPastOneThatFails()
+        {
+            string source = Path.Combine(TestDb.Dir, "list-src", "kept.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(source));
+            File.WriteAllText(source, "kept");
+            // The rows 文档保存 queues: folder id, folder path, name, source and position; the first source is gone.
+            Dialogs.Set(main, "Savefileinfo", new System.Collections.Generic.List<string[]> {
+                new[] { folder.ToString(), dir, "gone.txt", Path.Combine(TestDb.Dir, "list-src", "gone.txt"), "0" },
+                new[] { folder.ToString(), dir, "kept.txt", source, "1" } });
+            Dialogs.Set(main, "Worktype", FrmMainNew.WorkType.Is_SaveFile1);
+            Dialogs.Call(main, "SaveImportFileToData");
+            Assert.Equal("kept.txt", SolrifenOpts.getFolderFile(cnn, folder, "kept.txt").fileName);
+            Assert.True(File.Exists(Path.Combine(dir, "kept.txt")));
+        }
+
+        [Fact]
         public void AFolderWithAnIdAbove32767TakesANewSubfolder()
         {
             Assert.True(SolrifenOpts.ExecFileSql(cnn, "insert into tblFolder (ID, ParentID, FolderName) values (40000, 0, '档案')"));

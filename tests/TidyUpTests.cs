@@ -21,7 +21,7 @@ namespace SOLRIFEN.Tests
             return Dialogs.Field<ListView>(main, list).Items.Cast<ListViewItem>().Select(i => Path.Combine(i.SubItems[7].Text, i.Text)).OrderBy(p => p).ToArray();
         }
 
-        /// <summary>Runs the analysis the menu item of this kind starts (0 全部, 2 相似) on these files.</summary>
+        /// <summary>Runs the analysis the menu item of this kind starts (0 全部, 2 相似, 3 不同) on these files.</summary>
         FrmMainNew Analyse(int kind, IEnumerable<string> files)
         {
             var main = new FrmMainNew { cnnInfo = cnn };
@@ -84,6 +84,15 @@ namespace SOLRIFEN.Tests
             var files = new[] { Write(dir, "one.txt", lead + "tail one"), Write(dir, "two.txt", lead + "tail two"), Write(dir, "other.txt", "unrelated"), Write(dir, "slides.ppt", "slides"), Write(dir, "three.txt", lead + "tail 333") };
             using (FrmMainNew main = Analyse(2, files))
                 Assert.Equal(new[] { files[0], files[4], files[1] }, Listed(main, "lvlikefile"));
+        }
+
+        [Fact]
+        public void DifferentAnalysisLeavesOutEveryOneOfThreeNearCopies()
+        {
+            string dir = Path.Combine(TestDb.Dir, "tidy-near");
+            var files = new[] { Write(dir, "plan.txt", new string('p', 600)), Write(dir, "plan2.txt", new string('q', 610)), Write(dir, "other.txt", "other"), Write(dir, "plan3.txt", new string('r', 620)) };
+            using (FrmMainNew main = Analyse(3, files))
+                Assert.Equal(new[] { files[2] }, Listed(main, "lvnotlikefile"));
         }
 
         [Fact]

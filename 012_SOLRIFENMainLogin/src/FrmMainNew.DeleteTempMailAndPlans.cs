@@ -543,6 +543,8 @@ namespace SOLRIFEN.MainLogin
                         iptr = 1;
                         break;
                     case "锁定文档":
+                        lvw = lvlockfile;
+                        break;
                     case "近期访问":
                         lvw = lvnearfile;
                         break;
@@ -749,7 +751,11 @@ namespace SOLRIFEN.MainLogin
                         lvw = lvallfile;
                         break;
                     case "相似":
+                        lvw = lvlikefile;
+                        break;
                     case "相同":
+                        lvw = lvalikefile;
+                        break;
                     case "临时文档":
                         lvw = lvtempfile;
                         break;
@@ -831,10 +837,20 @@ namespace SOLRIFEN.MainLogin
                         lvw = lvlockfile;
                         break;
                     case "相似":
+                        lvw = lvlikefile;
+                        break;
                     case "相同":
+                        lvw = lvalikefile;
+                        break;
                     case "回收站":
+                        lvw = lvrecoverfile;
+                        break;
                     case "计划":
+                        lvw = lvplanfile;
+                        break;
                     case "近期访问":
+                        lvw = lvnearfile;
+                        break;
                     case "查找文档":
                         lvw=lvFindFile;
                         break;

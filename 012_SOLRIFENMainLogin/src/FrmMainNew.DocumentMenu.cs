@@ -201,8 +201,8 @@ namespace SOLRIFEN.MainLogin
         //文档重命名
         private void rmfileRename_Click(object sender, EventArgs e)
         {
-            // Renaming is only offered on some tabs. The lock tab and unknown titles return at
-            // once. The import tab leaves lv null, so the event hookup below throws.
+            // Renaming is only offered on some tabs. The lock tab, the import tab and unknown
+            // titles return at once.
             string type = tabGroups.ActiveTabPage.Title.ToString();
             ListView lv = null;
             switch (type)
@@ -222,7 +222,7 @@ namespace SOLRIFEN.MainLogin
                     lv = this.lvrecoverfile;
                     break;
                 case "导入文档":
-                    break;
+                    return;
                 case "查找文档":
                     lv = this.lvFindFile;
                     break;

@@ -37,9 +37,10 @@ namespace SOLRIFEN.MainLogin
             {
                 return;
             }
-            // Tab titles containing all three of the words 不同, 相同 and 相似 get the lock check
-            // against the database; editfileID is set only when the title is exactly 全部.
-            if (tab.Contains("不同") && tab.Contains("相同") && tab.Contains("相似"))
+            // Tab titles containing none of the words 不同, 相同 and 相似 list archived documents
+            // and get the lock check against the database; editfileID is set only when the title
+            // is exactly 全部.
+            if (!tab.Contains("不同") && !tab.Contains("相同") && !tab.Contains("相似"))
             {
                 SOLRIFEN_FileList pfileinfo = SolrifenOpts.getFileInfo(cnnInfo, int.Parse(lv.SelectedItems[0].Tag.ToString()));
                 if (pfileinfo != null)
@@ -230,7 +231,7 @@ namespace SOLRIFEN.MainLogin
                 pListView = lvnotlikefile;
             }
             
-            if (pListView.SelectedItems == null)
+            if (pListView == null || pListView.SelectedItems == null)
             {
                 return;
             }

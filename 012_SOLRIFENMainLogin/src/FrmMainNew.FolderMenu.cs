@@ -676,11 +676,11 @@ namespace SOLRIFEN.MainLogin
                             {
                                 isExit = 0; break;
                             }
-                            // A name that begins with an existing child's name is taken as covered
-                            // by that child and is skipped.
+                            // A name that begins with an existing child's name and a backslash is
+                            // taken as covered by that child and is skipped.
                             if (strFolderName.Length > nStart.Nodes[k].Text.ToString().Length)
                             {
-                                if (strFolderName.Substring(0, nStart.Nodes[k].Text.ToString().Length).ToLower() == nStart.Nodes[k].Text.ToString().ToLower())
+                                if (strFolderName.ToLower().StartsWith(nStart.Nodes[k].Text.ToString().ToLower() + "\\"))
                                 {
                                     MessageBox.Show("文件夹:" + strFolderName + "已经有上级文件夹添加", "提示信息");
                                     isExit = 0;
@@ -759,7 +759,7 @@ namespace SOLRIFEN.MainLogin
                             }
                             if (strFolderName.Length > nStart.Nodes[k].Text.ToString().Length)
                             {
-                                if (strFolderName.Substring(0, nStart.Nodes[k].Text.ToString().Length).ToLower() == nStart.Nodes[k].Text.ToString().ToLower())
+                                if (strFolderName.ToLower().StartsWith(nStart.Nodes[k].Text.ToString().ToLower() + "\\"))
                                 {
                                     MessageBox.Show("文件夹:" + strFolderName + "已经有上级文件夹添加", "提示信息");
                                     isExit = 0;

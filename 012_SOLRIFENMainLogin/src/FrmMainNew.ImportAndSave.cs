@@ -356,8 +356,16 @@ namespace SOLRIFEN.MainLogin
                         bw.ReportProgress(0, item);
 
                         // Savefileinfo rows are laid out as [0] folder id, [1] folder path, [2]
-                        // file name, [3] full source path and [4] sequence number.
-                        Dg.SaveFile(this.cnnInfo, this.CurrentUserInfo.CurrentUser, int.Parse(item[0]), item[2], item[3], item[1]);
+                        // file name, [3] full source path and [4] sequence number. A file that
+                        // fails is left in the XML list and the rest are still saved.
+                        try
+                        {
+                            Dg.SaveFile(this.cnnInfo, this.CurrentUserInfo.CurrentUser, int.Parse(item[0]), item[2], item[3], item[1]);
+                        }
+                        catch
+                        {
+                            continue;
+                        }
                         if (Fromxml)
                         {
                             // XPath string literals cannot escape quotes. A path that contains an

@@ -544,6 +544,7 @@ namespace SOLRIFEN.MainLogin
                         case ".xlsx":
                             // For Excel files the text stays empty and the method returns "".
                             Microsoft.Office.Interop.Excel.ApplicationClass excelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                            excelApp.Quit();
                             break;
                         case ".ppt":
                         case ".pptx":

@@ -437,11 +437,13 @@ namespace SOLRIFEN.MainLogin
 
 
                         isHaveFind = false;
-                        // Only files later in the list are compared. For A and B that match, A is
+                        // Every other file in the list is compared. For A and B that match, A is
                         // dropped from this listing and B is marked complete, so neither file is
-                        // listed.
-                        for (int k = m + 1; k < Trans_List.Count; k++)
+                        // listed, and a later C that matches A is not listed either.
+                        for (int k = 0; k < Trans_List.Count; k++)
                         {
+                            if (k == m)
+                                continue;
 
                             FileInfo fileinfo1 = new FileInfo(Trans_List[k][0]);
 

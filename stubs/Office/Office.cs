@@ -49,6 +49,7 @@ namespace Microsoft.Office.Interop.Excel
 {
 	public class ApplicationClass
 	{
+		public void Quit() { }
 	}
 }
 

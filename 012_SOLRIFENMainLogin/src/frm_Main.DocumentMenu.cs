@@ -121,7 +121,7 @@ namespace SOLRIFEN.MainLogin
                         // Disk file goes to the Windows recycle bin first, then the database is
                         // updated with mode 1. Only a result of 1 moves the row into the
                         // recycle-bin list.
-                        int  res =SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(controlListView.SelectedItems[k].Tag), 1);	
+                        int  res =SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(controlListView.SelectedItems[k].Tag), 1);	
                         if (res == 1)
                         {
                             // All eight columns are copied, along with Tag (the file id) and
@@ -242,7 +242,7 @@ namespace SOLRIFEN.MainLogin
                  i = 0;
                 for (int j = 0; j < controlListView.SelectedItems.Count; j++)
                 {
-                    int res = SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(controlListView.SelectedItems[j].Tag), 2);
+                    int res = SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(controlListView.SelectedItems[j].Tag), 2);
                     if (res == 1)
                     {
                         String[] rows ={controlListView.SelectedItems[j].SubItems[0].Text.ToString(),
@@ -331,7 +331,7 @@ namespace SOLRIFEN.MainLogin
                 {
                     if (lv.SelectedItems[i].Checked == true)
                     {
-                        SolrifenOpts.solrifen_filedelete(cnnInfo, (int)Convert.ToInt16(lv.SelectedItems[i].Tag), 3);
+                        SolrifenOpts.solrifen_filedelete(cnnInfo, Convert.ToInt32(lv.SelectedItems[i].Tag), 3);
                         delFile = lv.SelectedItems[i].SubItems[1].Text;
                         if (File.Exists(delFile))
                         {
@@ -838,7 +838,7 @@ namespace SOLRIFEN.MainLogin
         {
             ZSTXManage.frm_ZSTXManage zst = new ZSTXManage.frm_ZSTXManage();
             // Uses the first selected row's Tag as the file id; an empty selection throws here.
-            zst.fileID = Convert.ToInt16(lv.SelectedItems[0].Tag);
+            zst.fileID = Convert.ToInt32(lv.SelectedItems[0].Tag);
             zst.isselectzstxedit = true;
             zst.cnnInfo = this.cnnInfo;
             zst.CurrentUserInfo = this.CurrentUserInfo;

@@ -785,7 +785,7 @@ namespace SOLRIFEN.MainLogin
             color = this.lvalikefile.Items[0].BackColor;
             int delNums = 0;
             // Rows with the same color as the current reference color are removed. A row of a
-            // different color is painted white, and white becomes the new reference. Row 0 is
+            // different color becomes the new reference and is then painted white. Row 0 is
             // never removed. After each removal, i-- re-tests the row that shifted into slot i, so
             // the loop runs exactly original Count−1 times, which keeps the progress bar within
             // its Maximum.
@@ -813,8 +813,8 @@ namespace SOLRIFEN.MainLogin
                 }
                 else
                 {
-                    this.lvalikefile.Items[i].BackColor = Color.White;
                     color = this.lvalikefile.Items[i].BackColor;
+                    this.lvalikefile.Items[i].BackColor = Color.White;
                 }
                 this.toolStripProgressBar1.Value += 1;
                 Application.DoEvents();

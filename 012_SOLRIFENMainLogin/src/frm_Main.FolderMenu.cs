@@ -600,7 +600,7 @@ namespace SOLRIFEN.MainLogin
                 // Only the first selected row is used, and an empty selection does nothing.
                 if (m_lvList.SelectedItems == null || m_lvList.SelectedItems.Count == 0)
                     return;
-                SOLRIFEN_FileList fileinfo = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt16(m_lvList.SelectedItems[0].Tag));
+                SOLRIFEN_FileList fileinfo = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt32(m_lvList.SelectedItems[0].Tag));
                 if (fileinfo != null)
                 {
                     // The database already marks the file locked (islock 1). Column 3 is just
@@ -614,7 +614,7 @@ namespace SOLRIFEN.MainLogin
                 }
                 // This path only sets the database flag and column 3. It neither marks the file
                 // read-only nor adds it to the locked list, unlike rmfileLock_Click.
-                bool bTask = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt16(m_lvList.SelectedItems[0].Tag), true);
+                bool bTask = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt32(m_lvList.SelectedItems[0].Tag), true);
                 if (bTask)
                 {
                     MessageBox.Show("文件锁定成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -660,7 +660,7 @@ namespace SOLRIFEN.MainLogin
                 }
                 if (m_lvList.SelectedItems == null || m_lvList.SelectedItems.Count == 0)
                     return;
-                SOLRIFEN_FileList fileinfo = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt16(m_lvList.SelectedItems[0].Tag));
+                SOLRIFEN_FileList fileinfo = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt32(m_lvList.SelectedItems[0].Tag));
                 if (fileinfo != null)
                 {
                     if (fileinfo.islock == 1)
@@ -670,7 +670,7 @@ namespace SOLRIFEN.MainLogin
                         return;
                     }
                 }
-                bool bTask = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt16(m_lvList.SelectedItems[0].Tag), true);
+                bool bTask = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt32(m_lvList.SelectedItems[0].Tag), true);
                 if (bTask)
                 {
                     // Full path is column 7 followed by column 0, so column 7 must end with a
@@ -750,7 +750,7 @@ namespace SOLRIFEN.MainLogin
         {
             if (lv.SelectedItems == null || lv.SelectedItems.Count == 0)
                 return;
-            SOLRIFEN_FileList fileinfo = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag));
+            SOLRIFEN_FileList fileinfo = SolrifenOpts.getFileInfo(cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag));
             if (fileinfo != null)
             {
                 // islock 0 means already unlocked. Only the status column is corrected.
@@ -761,7 +761,7 @@ namespace SOLRIFEN.MainLogin
                     return;
                 }
             }
-            bool bTask = SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt16(lv.SelectedItems[0].Tag), false);
+            bool bTask = SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag), false);
             if (bTask)
             {
                 string strfile = lv.SelectedItems[0].SubItems[7].Text + lv.SelectedItems[0].SubItems[0].Text;

@@ -501,10 +501,12 @@ namespace SOLRIFEN.MainLogin
                 //文件比较
                 liked = false;
 
-                // Only later rows are compared. A match found here puts the partner into
+                // Every other row is compared. A match found here puts the partner into
                 // hashTranNotlike, so the partner is skipped on its own turn.
-                for (int _fi = fi + 1; _fi < Trans_List.Count; _fi++)
+                for (int _fi = 0; _fi < Trans_List.Count; _fi++)
                 {
+                    if (_fi == fi)
+                        continue;
                     FileInfo afileIn2 = new FileInfo(Trans_List[_fi][0]);
                     string tmpA = afileIn.Name.ToLower().Replace(afileIn.Extension, "");
                     string tmpB = afileIn2.Name.ToLower().Replace(afileIn2.Extension, "");

@@ -316,11 +316,11 @@ namespace SOLRIFEN.MainLogin
             if (lv.SelectedItems.Count <= 0)
                 return;
 
-            // Tag holds the file id as text; Convert.ToInt16 throws for ids above 32767 or text
-            // that is not a number, so ids must stay in that range.
+            // Tag holds the file id as text; Convert.ToInt32 throws for text that is not a
+            // number.
             string fileid = lv.SelectedItems[0].Tag.ToString();
             // fileID, connection and user must all be set before showLinkfile, which reads them.
-            F_FileLink.fileID = Convert.ToInt16(fileid);
+            F_FileLink.fileID = Convert.ToInt32(fileid);
             F_FileLink.cnnInfo = cnnInfo;
             F_FileLink.CurrentUserInfo = CurrentUserInfo;
             F_FileLink.showLinkfile();
@@ -726,7 +726,7 @@ namespace SOLRIFEN.MainLogin
             }
             else
             {
-                frmInfo.fileID = Convert.ToInt16(lv.SelectedItems[0].Tag);
+                frmInfo.fileID = Convert.ToInt32(lv.SelectedItems[0].Tag);
             }
 
             frmInfo.filefrom = filefrom;
@@ -796,9 +796,11 @@ namespace SOLRIFEN.MainLogin
                         }
                     case "xls":
                         Excel.ApplicationClass xlsApp = new Excel.ApplicationClass();
+                        xlsApp.Quit();
                         break;
                     case "xlsx":
                         Excel.ApplicationClass xlxsApp = new Excel.ApplicationClass();
+                        xlxsApp.Quit();
                         break;
                     case ".ppt":
                         {

@@ -32,7 +32,7 @@ namespace SOLRIFEN.MainLogin
         public frm_Login objLogin;
         public CurrentInfo CurrentUserInfo;
         public ConnInfo cnnInfo;
-        private ListViewColumnSorter lvwColumnSorter; 
+        private ListViewColumnSorter lvwColumnSorter = new ListViewColumnSorter(); 
         private Hashtable formObjects = new Hashtable();
         /// <summary>
         /// Chooses the job that the single BackgroundWorker runs. bw_DoWork, bw_ProgressChanged and
@@ -288,6 +288,7 @@ namespace SOLRIFEN.MainLogin
                     isImportFile = false;
                     btnSave.Enabled = false;
                     lblFileName.Text = "";
+                    Worktype = WorkType.Is_ShowFile;
                     bw.RunWorkerAsync();
                 }
             }
@@ -963,7 +964,7 @@ namespace SOLRIFEN.MainLogin
                 }
                 else
                 {
-                    int ick = SolrifenOpts.solrifen_filedelete(frmMain.cnnInfo, Convert.ToInt16(lvwFiles.SelectedItems[i].Tag), 1);
+                    int ick = SolrifenOpts.solrifen_filedelete(frmMain.cnnInfo, Convert.ToInt32(lvwFiles.SelectedItems[i].Tag), 1);
                     if (ick == 1)
                     {
                         lvwFiles.SelectedItems[i].Remove();
@@ -983,7 +984,7 @@ namespace SOLRIFEN.MainLogin
                 for (int i = 0; i < lvwFiles.SelectedItems.Count; i++)
                 {
                     // Uses mode 2 of the call that deletion uses with mode 1. Success returns 1.
-                    int ick = SolrifenOpts.solrifen_filedelete(frmMain.cnnInfo, Convert.ToInt16(lvwFiles.SelectedItems[i].Tag), 2);
+                    int ick = SolrifenOpts.solrifen_filedelete(frmMain.cnnInfo, Convert.ToInt32(lvwFiles.SelectedItems[i].Tag), 2);
                     if (ick == 1)
                     {
                         // The status cell is cleared, so FileMenuEnabled matches none of its three
@@ -1029,10 +1030,10 @@ namespace SOLRIFEN.MainLogin
         {
             // The record is locked first. The file attribute changes only after the database call
             // succeeds.
-            bool isOk = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt16(lvwFiles.SelectedItems[0].Tag), true);
+            bool isOk = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt32(lvwFiles.SelectedItems[0].Tag), true);
             if (isOk)
             {
-                string fileName = lvwFiles.SelectedItems[0].SubItems[7].Text + lvwFiles.SelectedItems[0].SubItems[0].Text;
+                string fileName = Path.Combine(lvwFiles.SelectedItems[0].SubItems[7].Text, lvwFiles.SelectedItems[0].SubItems[0].Text);
                 // SetAttributes replaces the whole attribute set, leaving only ReadOnly.
                 File.SetAttributes(fileName, FileAttributes.ReadOnly);
 

@@ -673,9 +673,8 @@ namespace SOLRIFEN.MainLogin
                 bool bTask = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt32(m_lvList.SelectedItems[0].Tag), true);
                 if (bTask)
                 {
-                    // Full path is column 7 followed by column 0, so column 7 must end with a
-                    // separator.
-                    string strfile = m_lvList.SelectedItems[0].SubItems[7].Text + m_lvList.SelectedItems[0].SubItems[0].Text;
+                    // Full path is column 7 (the directory) joined with column 0.
+                    string strfile = Path.Combine(m_lvList.SelectedItems[0].SubItems[7].Text, m_lvList.SelectedItems[0].SubItems[0].Text);
                     // SetAttributes replaces all attributes, so ReadOnly becomes the only one set.
                     File.SetAttributes(strfile, FileAttributes.ReadOnly);
 
@@ -764,7 +763,7 @@ namespace SOLRIFEN.MainLogin
             bool bTask = SolrifenOpts.solrifen_fileLock(this.cnnInfo, Convert.ToInt32(lv.SelectedItems[0].Tag), false);
             if (bTask)
             {
-                string strfile = lv.SelectedItems[0].SubItems[7].Text + lv.SelectedItems[0].SubItems[0].Text;
+                string strfile = Path.Combine(lv.SelectedItems[0].SubItems[7].Text, lv.SelectedItems[0].SubItems[0].Text);
                 // The attribute reset, success message, column update and log all happen only if
                 // the file is on disk. The database lock is cleared either way.
                 if (File.Exists(strfile))

@@ -220,9 +220,33 @@ namespace SOLRIFEN.Tests
                 new[] { folder.ToString(), dir, "gone.txt", Path.Combine(TestDb.Dir, "list-src", "gone.txt"), "0" },
                 new[] { folder.ToString(), dir, "kept.txt", source, "1" } });
             Dialogs.Set(main, "Worktype", FrmMainNew.WorkType.Is_SaveFile1);
-            Dialogs.Call(main, "SaveImportFileToData");
+            using (var dialogs = new Dialogs())
+            {
+                Dialogs.Call(main, "SaveImportFileToData");
+                Assert.Contains("gone.txt", Assert.Single(dialogs.Texts));
+            }
             Assert.Equal("kept.txt", SolrifenOpts.getFolderFile(cnn, folder, "kept.txt").fileName);
             Assert.True(File.Exists(Path.Combine(dir, "kept.txt")));
+        }
+
+        [Fact]
+        public void AnEditedDocumentSavedAgainStaysInTheFolderItWasFirstSavedInto()
+        {
+            string file = Save("draft.txt", "first");
+            GlobalParams.DataPath = SOLRIFENFunction.DataPath(cnn);
+            tree.Nodes[0].Nodes[0].Select();
+            using (var dialogs = new Dialogs())
+            {
+                dialogs.On<frm_filesavename>(f => { f.txtName.Text = "draft2.txt"; f.btnOK.PerformClick(); });
+                Dialogs.Call(main, "editfile", file, false);
+                Dialogs.Call(main, "savefile");
+                // The folder is no longer selected when the text is saved again.
+                tree.Nodes[0].Nodes[0].Deselect();
+                Dialogs.Field<frm_FileNew>(main, "frmfilenew").richTextBox1.Text = "second";
+                Dialogs.Call(main, "savefile");
+            }
+            Assert.Equal("second", File.ReadAllText(Path.Combine(dir, "draft2.txt")));
+            Assert.Equal(new FileInfo(Path.Combine(dir, "draft2.txt")).Length, SolrifenOpts.getFolderFile(cnn, folder, "draft2.txt").fileSize);
         }
 
         [Fact]

@@ -96,6 +96,31 @@ namespace SOLRIFEN.Tests
         }
 
         [Fact]
+        public void ReferenceCheckGoesOnPastDocumentsWithoutText()
+        {
+            string dir = Path.Combine(TestDb.Dir, "tidy-ref");
+            // A rich text file with no text before a copy of the reference, then a spreadsheet
+            // reference, whose text is never read, with its copy.
+            foreach (var files in new[] {
+                new[] { Write(dir, "ref.rtf", "{\\rtf1 reference text}"), Write(dir, "blank.rtf", "{\\rtf1 }"), Write(dir, "copy.rtf", "{\\rtf1 reference text}") },
+                new[] { Write(dir, "ref.xls", "sheet"), Write(dir, "copy.xls", "sheet") } })
+            using (var main = new FrmMainNew { cnnInfo = cnn })
+            using (var dialogs = new Dialogs())
+            {
+                var imported = new SOLRIFEN.FileSeach.DoubleBufferListView();
+                foreach (string f in files.Skip(1))
+                    imported.Items.Add(new ListViewItem(new[] { Path.GetFileName(f), f, "", "", "", "", "", dir }));
+                Dialogs.Set(main, "lvImportfile", imported);
+                Dialogs.Set(main, "lvlikefile", new SOLRIFEN.FileSeach.DoubleBufferListView());
+                Dialogs.Set(main, "lvalikefile", new SOLRIFEN.FileSeach.DoubleBufferListView());
+                Dialogs.Field<TextBox>(main, "txtCZ").Text = files[0];
+                Dialogs.Call(main, "CZFileTran");
+                Assert.Equal(new[] { files.Last() }, Listed(main, "lvalikefile"));
+                Assert.Single(dialogs.Texts);
+            }
+        }
+
+        [Fact]
         public void OneClickClearKeepsOneDocumentOfEachIdenticalGroup()
         {
             string a = Path.Combine(TestDb.Dir, "tidy-clear", "a"), b = Path.Combine(TestDb.Dir, "tidy-clear", "b");

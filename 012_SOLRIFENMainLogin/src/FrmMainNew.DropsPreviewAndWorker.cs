@@ -154,7 +154,8 @@ namespace SOLRIFEN.MainLogin
         /// <summary>
         /// With no file path yet, the text is saved into the selected folder's directory under a
         /// name the user enters, and is registered in the database. A document that already has a
-        /// path is overwritten in place and registered again only when it was opened for editing.
+        /// path is overwritten in place and registered again, in the folder it was first saved into,
+        /// only when it was opened for editing.
         /// </summary>
         private void savefile()
         {
@@ -201,7 +202,8 @@ namespace SOLRIFEN.MainLogin
                         frmfilenew.richTextBox1.SaveFile(path);
 
 
-                        SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), filename, path);
+                        savefolderID = int.Parse(tcFolder.SelectedNode.Tag.ToString());
+                        SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, savefolderID, filename, path);
 
 
 
@@ -221,7 +223,7 @@ namespace SOLRIFEN.MainLogin
                 frmfilenew.richTextBox1.SaveFile(path);
                 if (IsEditfile)
                 {
-                    SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), filename, path);
+                    SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, savefolderID, filename, path);
                 }
             }
         }

@@ -357,13 +357,14 @@ namespace SOLRIFEN.MainLogin
 
                         // Savefileinfo rows are laid out as [0] folder id, [1] folder path, [2]
                         // file name, [3] full source path and [4] sequence number. A file that
-                        // fails is left in the XML list and the rest are still saved.
+                        // fails is reported, left in the XML list, and the rest are still saved.
                         try
                         {
                             Dg.SaveFile(this.cnnInfo, this.CurrentUserInfo.CurrentUser, int.Parse(item[0]), item[2], item[3], item[1]);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             continue;
                         }
                         if (Fromxml)
@@ -371,7 +372,7 @@ namespace SOLRIFEN.MainLogin
                             // XPath string literals cannot escape quotes. A path that contains an
                             // apostrophe is therefore wrapped in double quotes, and any other path
                             // in single quotes. A path that holds both kinds of quote still fails
-                            // to parse and ends in the empty catch.
+                            // to parse and ends in the catch, which shows the error.
                             string pathLiteral = item[3].Contains("'") ? "\"" + item[3] + "\"" : "'" + item[3] + "'";
                             XmlNode _node = xmlDoc.FindNode("Files/FileList/File[@Path=" + pathLiteral + "]");
                             XmlNode _pnode = _node != null ? _node.ParentNode : null;
@@ -390,7 +391,11 @@ namespace SOLRIFEN.MainLogin
 
                 }
             }
-            catch { return; }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
         }
 
         /// <summary>

@@ -964,9 +964,8 @@ namespace SOLRIFEN.MainLogin
                 string tranText1 = filetexttemp.Substring(0, filetexttemp.ToString().Length / 10 * 7);
                 int firstLength = (filetexttemp.ToString().Length / 10) * 3;
                 // This starts at 30% and drops the final character. For 95 characters it starts at
-                // 27 and takes 67. Text shorter than 1 character makes the length negative and
-                // throws, and the empty catch then ends without a message.
-                string tranText2 = filetexttemp.Substring(firstLength, filetexttemp.ToString().Length - firstLength - 1);
+                // 27 and takes 67. Empty text, such as an Excel file gives, leaves it empty.
+                string tranText2 = filetexttemp.Substring(firstLength, Math.Max(filetexttemp.ToString().Length - firstLength - 1, 0));
 
                 lvlikefile.Items.Clear();
                 lvalikefile.Items.Clear();
@@ -1007,6 +1006,11 @@ namespace SOLRIFEN.MainLogin
                     else
                     {
                         keyString1 = fileText(lvImportfile.Items[k].SubItems[1].Text);
+                        // A candidate without text, such as an Excel file, has nothing to compare.
+                        if (keyString1.Length == 0)
+                        {
+                            continue;
+                        }
                         keyStringmd = keyString1.Substring(0, keyString1.Length / 10 * 7);
                         firstLength = (keyString1.Length / 10) * 3;
                         // This uses the same 30% start and drop-the-last-character rule as the

@@ -87,6 +87,7 @@ namespace SOLRIFEN.MainLogin
 
         int editfileID = 0;
         bool IsEditfile = false;//正在编辑文档，点击目录树文件夹进行提示
+        int savefolderID = 0;// The folder an edited document was first saved into; later saves register it there.
 
         frm_FileNew frmfilenew = null;
         frm_FileLink F_FileLink = null;

@@ -960,8 +960,9 @@ namespace SOLRIFEN.MainLogin
                         }
 
 
-                        // Each entry is saved in list order. Any exception ends the loop without a
-                        // message, and entries already processed stay saved.
+                        // Each entry is saved in list order. A file that fails is reported, left in
+                        // the XML list, and the rest are still saved; any other exception ends the
+                        // loop with a message, and entries already processed stay saved.
                         foreach (string[] sarr in Savefileinfo)
                         {
                             // Progress is reported before each save, passing the whole entry as
@@ -971,7 +972,15 @@ namespace SOLRIFEN.MainLogin
                             // Entry layout is [0] folder ID, [1] folder path, [2] file name, [3]
                             // full source path, but the call takes them in the order ID, name,
                             // source path, folder path.
-                            SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(sarr[0]), sarr[2], sarr[3], sarr[1]);
+                            try
+                            {
+                                SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(sarr[0]), sarr[2], sarr[3], sarr[1]);
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                continue;
+                            }
 
                             //离线整理的在XMl列表中的文档需要删除掉
                             if (ishaveXmlData)
@@ -1001,9 +1010,9 @@ namespace SOLRIFEN.MainLogin
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    
+                    MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
 

@@ -51,7 +51,8 @@ namespace SOLRIFEN.MainLogin
             int fileIndexStart = fileString.ToString().Length / 10 * 3;
             // The end window starts at 2*3 = 6 and takes 25-6-1 = 18 characters, 6 to 23. The
             // final character is never compared, and the two windows overlap in the middle 40%.
-            string fileEnd = fileString.Substring(fileIndexStart, fileString.ToString().Length - fileIndexStart - 1);
+            // Empty text, such as an Excel file gives, leaves it empty.
+            string fileEnd = fileString.Substring(fileIndexStart, Math.Max(fileString.ToString().Length - fileIndexStart - 1, 0));
             
             // Both result lists are cleared so each run shows only this comparison.
             lvlikefile.Items.Clear();
@@ -94,6 +95,11 @@ namespace SOLRIFEN.MainLogin
                 else
                 {
                     mdContent = fileText(lvImportfile.Items[i].SubItems[1].Text);
+                    // A candidate without text, such as an Excel file, has nothing to compare.
+                    if (mdContent.Length == 0)
+                    {
+                        continue;
+                    }
                     mdStart = mdContent.Substring(0, mdContent.Length / 10 * 7);
                     // fileIndexStart is reused for the candidate. The reference fileEnd has
                     // already been cut, so overwriting it here does not change it.

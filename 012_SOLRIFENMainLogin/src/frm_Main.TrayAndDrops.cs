@@ -79,13 +79,13 @@ namespace SOLRIFEN.MainLogin
                                     parentadd = 0;
                                     break;
                                 }                                
-                                // The length guard keeps the Substring below within fileName.
+                                // Only a name longer than the child's can begin with it.
                                 if (fileName.Length > parentNode.Nodes[i].Text.ToString().Length)
                                 {
-                                    // A child whose name is a prefix of fileName counts as
-                                    // covering it. With child "Doc", the folder "Docs2" is
-                                    // reported and not added.
-                                    if (fileName.Substring(0, parentNode.Nodes[i].Text.ToString().Length).ToLower() == parentNode.Nodes[i].Text.ToString().ToLower())
+                                    // A child whose name and a backslash begin fileName
+                                    // counts as covering it. With child "Doc", the folder
+                                    // "Docs2" is still added.
+                                    if (fileName.ToLower().StartsWith(parentNode.Nodes[i].Text.ToString().ToLower() + "\\"))
                                     {
                                         MessageBox.Show("目录:" + fileName + "已经有上级目录添加", "提示信息");
                                         parentadd = 0;//父目录目录不添加
@@ -235,7 +235,7 @@ namespace SOLRIFEN.MainLogin
                                 }
                                 if (fileName.Length > parentNode.Nodes[i].Text.ToString().Length)
                                 {
-                                    if (fileName.Substring(0, parentNode.Nodes[i].Text.ToString().Length).ToLower() == parentNode.Nodes[i].Text.ToString().ToLower())
+                                    if (fileName.ToLower().StartsWith(parentNode.Nodes[i].Text.ToString().ToLower() + "\\"))
                                     {
                                         MessageBox.Show("目录:" + fileName + "已经有上级目录添加", "提示信息");
                                         parentadd = 0;//父目录目录不添加

@@ -32,6 +32,7 @@ namespace SOLRIFEN.MainLogin
         private int editfileID = 0;
         private bool IsNewFile = false;
         private bool IsEditfile = false;
+        private int savefolderID = 0;// The folder an edited document was first saved into; later saves register it there.
         private DragType dragType = DragType.None;
         private string LastBackupDatetime = "";
         private MDIClass mdi = new MDIClass();

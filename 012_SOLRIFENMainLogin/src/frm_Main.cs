@@ -678,7 +678,8 @@ namespace SOLRIFEN.MainLogin
                     // without a record.
                     frmfilenew.richTextBox1.SaveFile(fnamefull);
 
-                    SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), fname, fnamefull);
+                    savefolderID = int.Parse(tcFolder.SelectedNode.Tag.ToString());
+                    SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, savefolderID, fname, fnamefull);
 
                     // Storing the name and full path sends every later save through the overwrite
                     // branch below, without asking again.
@@ -695,10 +696,9 @@ namespace SOLRIFEN.MainLogin
                 frmfilenew.richTextBox1.SaveFile(fnamefull);
                 if (IsEditfile)
                 {
-                    // The record is saved against the folder selected in the tree at the moment of
-                    // saving, which can differ from the folder the file was first saved into;
-                    // SelectedNode must not be null here.
-                    SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, int.Parse(tcFolder.SelectedNode.Tag.ToString()), fname, fnamefull);
+                    // The record is saved against the folder the file was first saved into,
+                    // whatever the tree shows now.
+                    SOLRIFENFunction.SaveFile(cnnInfo, CurrentUserInfo.CurrentUser, savefolderID, fname, fnamefull);
                 }
             }
         }

@@ -937,6 +937,7 @@ namespace SOLRIFEN.MainLogin
         /// </summary>
         private void rmfileCZ_Click(object sender, EventArgs e)
         {
+            if (lvwFiles.SelectedItems.Count == 0) return;
             lblFileName.Text = lvwFiles.SelectedItems[0].SubItems[7].Text + "\\" + lvwFiles.SelectedItems[0].SubItems[0].Text;
         }
 
@@ -1028,6 +1029,7 @@ namespace SOLRIFEN.MainLogin
 
         private void rmfileLock_Click(object sender, EventArgs e)
         {
+            if (lvwFiles.SelectedItems.Count == 0) return;
             // The record is locked first. The file attribute changes only after the database call
             // succeeds.
             bool isOk = SolrifenOpts.solrifen_fileLock(cnnInfo, Convert.ToInt32(lvwFiles.SelectedItems[0].Tag), true);
@@ -1096,6 +1098,7 @@ namespace SOLRIFEN.MainLogin
 
         private void rmfileopen_Click(object sender, EventArgs e)
         {
+            if (lvwFiles.SelectedItems.Count == 0) return;
             string strfiles = lvwFiles.SelectedItems[0].SubItems[7].Text + "\\" + lvwFiles.SelectedItems[0].SubItems[0].Text;
             frmMain.openFile(strfiles);
         }

@@ -233,7 +233,8 @@ namespace SOLRIFEN.Tests
                 {
                     picker.Show();
                     var tree = Dialogs.Field<Crownwood.DotNetMagic.Controls.TreeControl>(picker, "tcFolder");
-                    for (int i = 0; i < 250 && tree.Nodes[0].Nodes.Count == 0; i++)
+                    // The tree is filled from the picker's worker; it is whole once the worker is done.
+                    for (int i = 0; i < 250 && Dialogs.Field<System.ComponentModel.BackgroundWorker>(picker, "bw").IsBusy; i++)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
